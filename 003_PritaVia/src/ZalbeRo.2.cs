@@ -1,0 +1,1140 @@
+using System;
+using System.IO;
+using ZalbeRo;
+using Utilities;
+using PConnect;
+using System.Media;
+using System.Collections;
+using System.IO.Compression;
+using System.Windows.Forms;
+namespace PritaVia
+{
+	public partial class ZalbeRo : Form
+	{
+		/// <summary>
+		/// Loads a saved .ezh list chosen by the user, replacing the current tree and
+		/// Workspace.SelectedHMList. It returns true only when every line parsed; a malformed line
+		/// clears the list and returns false.
+		/// </summary>
+		private bool OpenFile()
+		{
+			// These locals are declared outside the read loop, so a 26-field line leaves the
+			// secondary class, label and description values from the last 34-field line unchanged.
+			string proper_shipping_name = null;
+			string Comm_desc_shipping_name = null;
+			string claccCODE = null;
+			string UNNumber = null;
+			string PNGroup = null;
+			string title = null;
+			string ClassDivision = null;
+			string ClassDivision_ = null;
+			string ClassDivision__ = null;
+			string ClassDivision___ = null;
+			string ClassDivision____ = null;
+			string Label = null;
+			string Label_ = null;
+			string Label__ = null;
+			string state = null;
+			string _volume = null; 
+			bool tank = false;
+			bool poison_zone_a = false;
+			bool poison_zone_b = false;
+			bool marine_polutant = false;
+			bool material_poison = false;
+			double net_weight = 0.0;
+			bool marine_smells_gas = false;
+			bool marine_leaks = false;
+			bool Additional_Emegency_Info = false;
+			bool Additional_Emegency_Info_TREM_cards_24_25 = false;
+			bool Class1_1div_TP1_TP2 = false;
+			bool Class6_1_TP2 = false;
+			bool SpecialAmounts = false;
+			bool LimitedQuantities = false;
+			bool Product_RQ = false;
+			bool TREM_GUIA = false;
+			bool Class7_TI = false;
+			string paramdescription = "";
+			System.Collections.ArrayList Comboy = new ArrayList();
+
+			openFileDialog.Filter = "ezh files|*.ezh";
+			openFileDialog.RestoreDirectory = true;
+			// The custom FileDialog picks the file; the standard openFileDialog is given filter
+			// settings but is not shown here.
+			FileDialog nativedibwindow = new FileDialog();
+			nativedibwindow.SetTypeOfFile = "*.ezh";
+			DialogResult re = nativedibwindow.ShowDialog();
+			// globalFilePath is assigned before the cancel check, so it is overwritten even when
+			// the user cancels.
+			globalFilePath = nativedibwindow.GetPath;
+			if (re == DialogResult.Cancel)
+				return false;
+			// An empty path is treated like a cancel and returns false without touching the
+			// current list.
+			if(globalFilePath != "")
+			{
+				if (HMTreeView.Nodes.Count > 0)
+				{
+					HMTreeView.Nodes.Clear();
+				}
+				// The old selection is dropped before reading, so a file that fails part way never
+				// merges with earlier materials.
+				Workspace.SelectedHMList.Clear();
+				string line;
+				StreamReader sr = new StreamReader(globalFilePath);
+				while ((line = sr.ReadLine()) != null)
+				{
+					string[] STRING = null;
+					// Each line is one material with '|' between fields. The field count selects
+					// the layout: 26 for the short layout and 34 for the long one with secondary
+					// classes, labels and a description.
+					STRING = line.Split('|');
+					// In the short layout the secondary class divisions, the labels and
+					// paramdescription keep their current values.
+					if (STRING.Length == 26)
+					{
+						proper_shipping_name = STRING[0].Trim();
+						Comm_desc_shipping_name = STRING[1].Trim();
+						claccCODE = STRING[2].Trim();
+						UNNumber = STRING[3].Trim();
+						PNGroup = STRING[4].Trim();
+						title = STRING[5].Trim();
+						ClassDivision = STRING[6].Trim();
+						state = STRING[7].Trim();
+						string result1 = STRING[8].Trim();
+						// Flags are true only for the exact lowercase text "true" after trimming.
+						// "True", "1" or an empty field all read as false.
+						if (result1 == "true")
+							tank = true;
+						else
+							tank = false;
+						result1 = STRING[9].Trim();
+						if (result1 == "true")
+							poison_zone_a = true;
+						else
+							poison_zone_a = false;
+						result1 = STRING[10].Trim();
+						if (result1 == "true")
+							poison_zone_b = true;
+						else
+							poison_zone_b = false;
+						result1 = STRING[11].Trim();
+						if (result1 == "true")
+							marine_polutant = true;
+						else
+							marine_polutant = false;
+						result1 = STRING[12].Trim();
+						if (result1 == "true")
+							material_poison = true;
+						else
+							material_poison = false;
+						// double.Parse uses the current culture and throws on an empty or
+						// non-numeric weight, so "12.5" may fail where the decimal separator is a
+						// comma.
+						net_weight = double.Parse(STRING[13].Trim());
+						_volume = STRING[14].Trim();
+						result1 = STRING[15].Trim();
+						if (result1 == "true")
+							marine_smells_gas = true;
+						else
+							marine_smells_gas = false;
+						result1 = STRING[16].Trim();
+						if (result1 == "true")
+							marine_leaks = true;
+						else
+							marine_leaks = false;
+						result1 = STRING[17].Trim();
+						if (result1 == "true")
+							Additional_Emegency_Info = true;
+						else
+							Additional_Emegency_Info = false;
+						result1 = STRING[18].Trim();
+						if (result1 == "true")
+							Additional_Emegency_Info_TREM_cards_24_25 = true;
+						else
+							Additional_Emegency_Info_TREM_cards_24_25 = false;
+						result1 = STRING[19].Trim();
+						if (result1 == "true")
+							Class1_1div_TP1_TP2 = true;
+						else
+							Class1_1div_TP1_TP2 = false;
+						result1 = STRING[20].Trim();
+						if (result1 == "true")
+							Class6_1_TP2 = true;
+						else
+							Class6_1_TP2 = false;
+						result1 = STRING[21].Trim();
+						if (result1 == "true")
+							SpecialAmounts = true;
+						else
+							SpecialAmounts = false;
+						result1 = STRING[22].Trim();
+						if (result1 == "true")
+							LimitedQuantities = true;
+						else
+							LimitedQuantities = false;
+						result1 = STRING[23].Trim();
+						if (result1 == "true")
+							Product_RQ = true;
+						else
+							Product_RQ = false;
+						result1 = STRING[24].Trim();
+						if (result1 == "true")
+							TREM_GUIA = true;
+						else
+							TREM_GUIA = false;
+						result1 = STRING[25].Trim();
+						if (result1 == "true")
+							Class7_TI = true;
+						else
+							Class7_TI = false;
+					}
+					else if (STRING.Length == 34)
+					{
+						proper_shipping_name = STRING[0].Trim();
+						Comm_desc_shipping_name = STRING[1].Trim();
+						claccCODE = STRING[2].Trim();
+						UNNumber = STRING[3].Trim();
+						PNGroup = STRING[4].Trim();
+						title = STRING[5].Trim();
+						ClassDivision = STRING[6].Trim();
+						ClassDivision_ = STRING[7].Trim();
+						ClassDivision__ = STRING[8].Trim();
+						ClassDivision___ = STRING[9].Trim();
+						ClassDivision____ = STRING[10].Trim();
+						Label = STRING[11].Trim();
+						Label_ = STRING[12].Trim();
+						Label__ = STRING[13].Trim();
+						state = STRING[14].Trim();
+						string result1 = STRING[15].Trim();
+						if (result1 == "true")
+							tank = true;
+						else
+							tank = false;
+						result1 = STRING[16].Trim();
+						if (result1 == "true")
+							poison_zone_a = true;
+						else
+							poison_zone_a = false;
+						result1 = STRING[17].Trim();
+						if (result1 == "true")
+							poison_zone_b = true;
+						else
+							poison_zone_b = false;
+						result1 = STRING[18].Trim();
+						if (result1 == "true")
+							marine_polutant = true;
+						else
+							marine_polutant = false;
+						result1 = STRING[19].Trim();
+						if (result1 == "true")
+							material_poison = true;
+						else
+							material_poison = false;
+						net_weight = double.Parse(STRING[20].Trim());
+						_volume = STRING[21].Trim();
+						result1 = STRING[22].Trim();
+						if (result1 == "true")
+							marine_smells_gas = true;
+						else
+							marine_smells_gas = false;
+						result1 = STRING[23].Trim();
+						if (result1 == "true")
+							marine_leaks = true;
+						else
+							marine_leaks = false;
+						result1 = STRING[24].Trim();
+						if (result1 == "true")
+							Additional_Emegency_Info = true;
+						else
+							Additional_Emegency_Info = false;
+						result1 = STRING[25].Trim();
+						if (result1 == "true")
+							Additional_Emegency_Info_TREM_cards_24_25 = true;
+						else
+							Additional_Emegency_Info_TREM_cards_24_25 = false;
+						result1 = STRING[26].Trim();
+						if (result1 == "true")
+							Class1_1div_TP1_TP2 = true;
+						else
+							Class1_1div_TP1_TP2 = false;
+						result1 = STRING[27].Trim();
+						if (result1 == "true")
+							Class6_1_TP2 = true;
+						else
+							Class6_1_TP2 = false;
+						result1 = STRING[28].Trim();
+						if (result1 == "true")
+							SpecialAmounts = true;
+						else
+							SpecialAmounts = false;
+						result1 = STRING[29].Trim();
+						if (result1 == "true")
+							LimitedQuantities = true;
+						else
+							LimitedQuantities = false;
+						result1 = STRING[30].Trim();
+						if (result1 == "true")
+							Product_RQ = true;
+						else
+							Product_RQ = false;
+						result1 = STRING[31].Trim();
+						if (result1 == "true")
+							TREM_GUIA = true;
+						else
+							TREM_GUIA = false;
+						result1 = STRING[32].Trim();
+						if (result1 == "true")
+							Class7_TI = true;
+						else
+							Class7_TI = false;
+						paramdescription = STRING[33].Trim();
+					}
+					else
+					{
+						// ezMSG is tried first. If it throws, the standard MessageBox is shown
+						// instead, so the error is still reported.
+						try
+						{
+							ezMSG ms = new ezMSG();
+							ms.OK();
+							ms.MSG = "Cannot open file!";
+							ms.ERROR();
+							ms.ShowDialog();
+							ms.Dispose();
+						}
+						catch
+						{
+							System.Windows.Forms.MessageBox.Show("Cannot open file",
+					"ERROR!", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+						}
+						// Any line with a field count other than 26 or 34, including a blank line,
+						// aborts the whole load.
+						Workspace.SelectedHMList.Clear();
+						sr.Close();
+						return false;
+					}
+					// An empty volume field is passed on as null, so an empty string never reaches
+					// SelectedHM.
+					if (_volume == "")
+						_volume = null;
+
+					HM _selection = new HM(proper_shipping_name, Comm_desc_shipping_name, claccCODE, UNNumber, PNGroup, title, ClassDivision, ClassDivision_, ClassDivision__, ClassDivision___,
+						ClassDivision____, Label, Label_, Label__);
+					// The list of subsidiary classes is taken from the HM built on the line above,
+					// so it reflects that line's class fields.
+					Comboy = Utilites.GetListOfSubs(_selection);
+					SelectedHM selection = new SelectedHM(_selection, (state), tank, poison_zone_a, poison_zone_b, marine_polutant, material_poison, net_weight,
+						_volume, marine_smells_gas, marine_leaks, Additional_Emegency_Info, Comboy, Additional_Emegency_Info_TREM_cards_24_25, Class1_1div_TP1_TP2,
+						Class6_1_TP2, SpecialAmounts, LimitedQuantities, TREM_GUIA, Product_RQ, Class7_TI, paramdescription);
+
+					Workspace.SelectedHMList.Add(selection);
+					AddToHMTreeView(selection);
+				}
+				this.LoadName.Enabled = true;
+				// The loaded name is shown only after every line has been accepted.
+				LoadName.Text = SetFileName(true);
+				FileFullPath = globalFilePath;
+				sr.Close();
+				return true;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Loads a list from a path given as an argument, with no dialog. It follows the same line
+		/// rules as OpenFile but takes the displayed name from the path itself.
+		/// </summary>
+		private bool OpenLoadFileArgument(string file)
+		{
+			string proper_shipping_name = null;
+			string Comm_desc_shipping_name = null;
+			string claccCODE = null;
+			string UNNumber = null;
+			string PNGroup = null;
+			string title = null;
+			string ClassDivision = null;
+			string ClassDivision_ = null;
+			string ClassDivision__ = null;
+			string ClassDivision___ = null;
+			string ClassDivision____ = null;
+			string Label = null;
+			string Label_ = null;
+			string Label__ = null;
+			string state = null;
+			string _volume = null;
+			bool tank = false;
+			bool poison_zone_a = false;
+			bool poison_zone_b = false;
+			bool marine_polutant = false;
+			bool material_poison = false;
+			double net_weight = 0.0;
+			bool marine_smells_gas = false;
+			bool marine_leaks = false;
+			bool Additional_Emegency_Info = false;
+			bool Additional_Emegency_Info_TREM_cards_24_25 = false;
+			bool Class1_1div_TP1_TP2 = false;
+			bool Class6_1_TP2 = false;
+			bool SpecialAmounts = false;
+			bool LimitedQuantities = false;
+			bool Product_RQ = false;
+			bool TREM_GUIA = false;
+			bool Class7_TI = false;
+			string paramdescription = "";
+
+			System.Collections.ArrayList Comboy = new ArrayList();
+			// A null or empty path returns false and leaves the current list and tree untouched.
+			if (file != "" && file != null)
+			{
+				if (HMTreeView.Nodes.Count > 0)
+				{
+					HMTreeView.Nodes.Clear();
+				}
+				Workspace.SelectedHMList.Clear();
+				string line;
+				StreamReader sr = new StreamReader(file);
+				while ((line = sr.ReadLine()) != null)
+				{
+					string[] STRING = null;
+					STRING = line.Split('|');
+					if (STRING.Length == 26)
+					{
+						proper_shipping_name = STRING[0].Trim();
+						Comm_desc_shipping_name = STRING[1].Trim();
+						claccCODE = STRING[2].Trim();
+						UNNumber = STRING[3].Trim();
+						PNGroup = STRING[4].Trim();
+						title = STRING[5].Trim();
+						ClassDivision = STRING[6].Trim();
+						state = STRING[7].Trim();
+						string result1 = STRING[8].Trim();
+						if (result1 == "true")
+							tank = true;
+						else
+							tank = false;
+						result1 = STRING[9].Trim();
+						if (result1 == "true")
+							poison_zone_a = true;
+						else
+							poison_zone_a = false;
+						result1 = STRING[10].Trim();
+						if (result1 == "true")
+							poison_zone_b = true;
+						else
+							poison_zone_b = false;
+						result1 = STRING[11].Trim();
+						if (result1 == "true")
+							marine_polutant = true;
+						else
+							marine_polutant = false;
+						result1 = STRING[12].Trim();
+						if (result1 == "true")
+							material_poison = true;
+						else
+							material_poison = false;
+						net_weight = double.Parse(STRING[13].Trim());
+						_volume = STRING[14].Trim();
+						result1 = STRING[15].Trim();
+						if (result1 == "true")
+							marine_smells_gas = true;
+						else
+							marine_smells_gas = false;
+						result1 = STRING[16].Trim();
+						if (result1 == "true")
+							marine_leaks = true;
+						else
+							marine_leaks = false;
+						result1 = STRING[17].Trim();
+						if (result1 == "true")
+							Additional_Emegency_Info = true;
+						else
+							Additional_Emegency_Info = false;
+						result1 = STRING[18].Trim();
+						if (result1 == "true")
+							Additional_Emegency_Info_TREM_cards_24_25 = true;
+						else
+							Additional_Emegency_Info_TREM_cards_24_25 = false;
+						result1 = STRING[19].Trim();
+						if (result1 == "true")
+							Class1_1div_TP1_TP2 = true;
+						else
+							Class1_1div_TP1_TP2 = false;
+						result1 = STRING[20].Trim();
+						if (result1 == "true")
+							Class6_1_TP2 = true;
+						else
+							Class6_1_TP2 = false;
+						result1 = STRING[21].Trim();
+						if (result1 == "true")
+							SpecialAmounts = true;
+						else
+							SpecialAmounts = false;
+						result1 = STRING[22].Trim();
+						if (result1 == "true")
+							LimitedQuantities = true;
+						else
+							LimitedQuantities = false;
+						result1 = STRING[23].Trim();
+						if (result1 == "true")
+							Product_RQ = true;
+						else
+							Product_RQ = false;
+						result1 = STRING[24].Trim();
+						if (result1 == "true")
+							TREM_GUIA = true;
+						else
+							TREM_GUIA = false;
+						result1 = STRING[25].Trim();
+						if (result1 == "true")
+							Class7_TI = true;
+						else
+							Class7_TI = false;
+					}
+					else if (STRING.Length == 34)
+					{
+						proper_shipping_name = STRING[0].Trim();
+						Comm_desc_shipping_name = STRING[1].Trim();
+						claccCODE = STRING[2].Trim();
+						UNNumber = STRING[3].Trim();
+						PNGroup = STRING[4].Trim();
+						title = STRING[5].Trim();
+						ClassDivision = STRING[6].Trim();
+						ClassDivision_ = STRING[7].Trim();
+						ClassDivision__ = STRING[8].Trim();
+						ClassDivision___ = STRING[9].Trim();
+						ClassDivision____ = STRING[10].Trim();
+						Label = STRING[11].Trim();
+						Label_ = STRING[12].Trim();
+						Label__ = STRING[13].Trim();
+						state = STRING[14].Trim();
+						string result1 = STRING[15].Trim();
+						if (result1 == "true")
+							tank = true;
+						else
+							tank = false;
+						result1 = STRING[16].Trim();
+						if (result1 == "true")
+							poison_zone_a = true;
+						else
+							poison_zone_a = false;
+						result1 = STRING[17].Trim();
+						if (result1 == "true")
+							poison_zone_b = true;
+						else
+							poison_zone_b = false;
+						result1 = STRING[18].Trim();
+						if (result1 == "true")
+							marine_polutant = true;
+						else
+							marine_polutant = false;
+						result1 = STRING[19].Trim();
+						if (result1 == "true")
+							material_poison = true;
+						else
+							material_poison = false;
+						net_weight = double.Parse(STRING[20].Trim());
+						// Unlike OpenFile, an empty volume here is not turned into null and is
+						// passed on as an empty string.
+						_volume = STRING[21].Trim();
+						result1 = STRING[22].Trim();
+						if (result1 == "true")
+							marine_smells_gas = true;
+						else
+							marine_smells_gas = false;
+						result1 = STRING[23].Trim();
+						if (result1 == "true")
+							marine_leaks = true;
+						else
+							marine_leaks = false;
+						result1 = STRING[24].Trim();
+						if (result1 == "true")
+							Additional_Emegency_Info = true;
+						else
+							Additional_Emegency_Info = false;
+						result1 = STRING[25].Trim();
+						if (result1 == "true")
+							Additional_Emegency_Info_TREM_cards_24_25 = true;
+						else
+							Additional_Emegency_Info_TREM_cards_24_25 = false;
+						result1 = STRING[26].Trim();
+						if (result1 == "true")
+							Class1_1div_TP1_TP2 = true;
+						else
+							Class1_1div_TP1_TP2 = false;
+						result1 = STRING[27].Trim();
+						if (result1 == "true")
+							Class6_1_TP2 = true;
+						else
+							Class6_1_TP2 = false;
+						result1 = STRING[28].Trim();
+						if (result1 == "true")
+							SpecialAmounts = true;
+						else
+							SpecialAmounts = false;
+						result1 = STRING[29].Trim();
+						if (result1 == "true")
+							LimitedQuantities = true;
+						else
+							LimitedQuantities = false;
+						result1 = STRING[30].Trim();
+						if (result1 == "true")
+							Product_RQ = true;
+						else
+							Product_RQ = false;
+						result1 = STRING[31].Trim();
+						if (result1 == "true")
+							TREM_GUIA = true;
+						else
+							TREM_GUIA = false;
+						result1 = STRING[32].Trim();
+						if (result1 == "true")
+							Class7_TI = true;
+						else
+							Class7_TI = false;
+						paramdescription = STRING[33].Trim();
+					}
+					else
+					{
+						try
+						{
+							ezMSG ms = new ezMSG();
+							ms.OK();
+							ms.MSG = "Cannot open file!";
+							ms.ERROR();
+							ms.ShowDialog();
+							ms.Dispose();
+						}
+						catch
+						{
+							System.Windows.Forms.MessageBox.Show("Cannot open file!",
+				"ERROR!", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+
+						}
+						Workspace.SelectedHMList.Clear();
+						sr.Close();
+						return false;
+					}
+					HM _selection = new HM(proper_shipping_name, Comm_desc_shipping_name, claccCODE, UNNumber, PNGroup, title, ClassDivision, ClassDivision_, ClassDivision__, ClassDivision___,
+						ClassDivision____, Label, Label_, Label__);
+					Comboy = Utilites.GetListOfSubs(_selection);
+					SelectedHM selection = new SelectedHM(_selection, (state), tank, poison_zone_a, poison_zone_b, marine_polutant, material_poison, net_weight,
+						_volume, marine_smells_gas, marine_leaks, Additional_Emegency_Info, Comboy, Additional_Emegency_Info_TREM_cards_24_25, Class1_1div_TP1_TP2,
+						Class6_1_TP2, SpecialAmounts, LimitedQuantities, TREM_GUIA, Product_RQ, Class7_TI, paramdescription);
+
+					Workspace.SelectedHMList.Add(selection);
+					AddToHMTreeView(selection);
+				}
+				this.LoadName.Enabled = true;
+				string[] STRING1 = null;
+				// The display name is the file name without its extension. For example,
+				// "C:\\lists\\acid.ezh" splits into "acid.ezh" and then into "acid".
+				STRING1 = file.Split('\\');
+				// A path with no backslash, or a file name with more or fewer than one dot, such
+				// as "a.b.ezh", leaves LoadName.Text unchanged.
+				if (STRING1.Length > 1)
+				{
+					string[] s = null;
+					s = STRING1[STRING1.Length - 1].Split('.');
+					if (s.Length == 2)
+					{
+                        LoadName.Text = s[0];
+					}
+				}
+				FileFullPath = file;
+				sr.Close();
+				return true;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Adds materials sent as text by another program. Records are separated by '^' and fields
+		/// by '|', using the same 26- or 34-field layouts as the files. Unlike the file loaders, it
+		/// does not clear the current list; each record is checked against the materials already
+		/// chosen.
+		/// </summary>
+		private bool GetMaterialsFromClient(string file)
+		{
+			string proper_shipping_name = null;
+			string Comm_desc_shipping_name = null;
+			string claccCODE = null;
+			string UNNumber = null;
+			string PNGroup = null;
+			string title = null;
+			string ClassDivision = null;
+			string ClassDivision_ = null;
+			string ClassDivision__ = null;
+			string ClassDivision___ = null;
+			string ClassDivision____ = null;
+			string Label = null;
+			string Label_ = null;
+			string Label__ = null;
+			string state = null;
+			string _volume = null;
+			string[] STRINGY = null;
+			string[] strng_ = null;
+			bool tank = false;
+			bool poison_zone_a = false;
+			bool poison_zone_b = false;
+			bool marine_polutant = false;
+			bool material_poison = false;
+			double net_weight = 0.0;
+			bool marine_smells_gas = false;
+			bool marine_leaks = false;
+			bool Additional_Emegency_Info = false;
+			bool Additional_Emegency_Info_TREM_cards_24_25 = false;
+			bool Class1_1div_TP1_TP2 = false;
+			bool Class6_1_TP2 = false;
+			bool SpecialAmounts = false;
+			bool LimitedQuantities = false;
+			bool Product_RQ = false;
+			bool TREM_GUIA = false;
+			bool Class7_TI = false;
+			string paramdescription = "";
+			
+			System.Collections.ArrayList Comboy = new ArrayList();
+			// A null or empty text returns false with no change.
+			if (file != "" && file != null)
+			{
+
+				// A trailing '^' produces an empty last record, which fails the field-count check.
+				STRINGY = file.Split('^');
+				foreach (string g in STRINGY)
+				{
+				
+					strng_ = g.Split('|');
+					if (strng_.Length == 26)
+					{
+						proper_shipping_name = strng_[0].Trim();
+						Comm_desc_shipping_name = strng_[1].Trim();
+						claccCODE = strng_[2].Trim();
+						UNNumber = strng_[3].Trim();
+						PNGroup = strng_[4].Trim();
+						title = strng_[5].Trim();
+						ClassDivision = strng_[6].Trim();
+						state = strng_[7].Trim();
+						string result1 = strng_[8].Trim();
+						if (result1 == "true")
+							tank = true;
+						else
+							tank = false;
+						result1 = strng_[9].Trim();
+						if (result1 == "true")
+							poison_zone_a = true;
+						else
+							poison_zone_a = false;
+						result1 = strng_[10].Trim();
+						if (result1 == "true")
+							poison_zone_b = true;
+						else
+							poison_zone_b = false;
+						result1 = strng_[11].Trim();
+						if (result1 == "true")
+							marine_polutant = true;
+						else
+							marine_polutant = false;
+						result1 = strng_[12].Trim();
+						if (result1 == "true")
+							material_poison = true;
+						else
+							material_poison = false;
+						net_weight = double.Parse(strng_[13].Trim());
+						_volume = strng_[14].Trim();
+						result1 = strng_[15].Trim();
+						if (result1 == "true")
+							marine_smells_gas = true;
+						else
+							marine_smells_gas = false;
+						result1 = strng_[16].Trim();
+						if (result1 == "true")
+							marine_leaks = true;
+						else
+							marine_leaks = false;
+						result1 = strng_[17].Trim();
+						if (result1 == "true")
+							Additional_Emegency_Info = true;
+						else
+							Additional_Emegency_Info = false;
+						result1 = strng_[18].Trim();
+						if (result1 == "true")
+							Additional_Emegency_Info_TREM_cards_24_25 = true;
+						else
+							Additional_Emegency_Info_TREM_cards_24_25 = false;
+						result1 = strng_[19].Trim();
+						if (result1 == "true")
+							Class1_1div_TP1_TP2 = true;
+						else
+							Class1_1div_TP1_TP2 = false;
+						result1 = strng_[20].Trim();
+						if (result1 == "true")
+							Class6_1_TP2 = true;
+						else
+							Class6_1_TP2 = false;
+						result1 = strng_[21].Trim();
+						if (result1 == "true")
+							SpecialAmounts = true;
+						else
+							SpecialAmounts = false;
+						result1 = strng_[22].Trim();
+						if (result1 == "true")
+							LimitedQuantities = true;
+						else
+							LimitedQuantities = false;
+						result1 = strng_[23].Trim();
+						if (result1 == "true")
+							Product_RQ = true;
+						else
+							Product_RQ = false;
+						result1 = strng_[24].Trim();
+						if (result1 == "true")
+							TREM_GUIA = true;
+						else
+							TREM_GUIA = false;
+						result1 = strng_[25].Trim();
+						if (result1 == "true")
+							Class7_TI = true;
+						else
+							Class7_TI = false;
+					}
+					else if (strng_.Length == 34)
+					{
+						proper_shipping_name = strng_[0].Trim();
+						Comm_desc_shipping_name = strng_[1].Trim();
+						claccCODE = strng_[2].Trim();
+						UNNumber = strng_[3].Trim();
+						PNGroup = strng_[4].Trim();
+						title = strng_[5].Trim();
+						ClassDivision = strng_[6].Trim();
+						ClassDivision_ = strng_[7].Trim();
+						ClassDivision__ = strng_[8].Trim();
+						ClassDivision___ = strng_[9].Trim();
+						ClassDivision____ = strng_[10].Trim();
+						Label = strng_[11].Trim();
+						Label_ = strng_[12].Trim();
+						Label__ = strng_[13].Trim();
+						state = strng_[14].Trim();
+						string result1 = strng_[15].Trim();
+						if (result1 == "true")
+							tank = true;
+						else
+							tank = false;
+						result1 = strng_[16].Trim();
+						if (result1 == "true")
+							poison_zone_a = true;
+						else
+							poison_zone_a = false;
+						result1 = strng_[17].Trim();
+						if (result1 == "true")
+							poison_zone_b = true;
+						else
+							poison_zone_b = false;
+						result1 = strng_[18].Trim();
+						if (result1 == "true")
+							marine_polutant = true;
+						else
+							marine_polutant = false;
+						result1 = strng_[19].Trim();
+						if (result1 == "true")
+							material_poison = true;
+						else
+							material_poison = false;
+						net_weight = double.Parse(strng_[20].Trim());
+						_volume = strng_[21].Trim();
+						result1 = strng_[22].Trim();
+						if (result1 == "true")
+							marine_smells_gas = true;
+						else
+							marine_smells_gas = false;
+						result1 = strng_[23].Trim();
+						if (result1 == "true")
+							marine_leaks = true;
+						else
+							marine_leaks = false;
+						result1 = strng_[24].Trim();
+						if (result1 == "true")
+							Additional_Emegency_Info = true;
+						else
+							Additional_Emegency_Info = false;
+						result1 = strng_[25].Trim();
+						if (result1 == "true")
+							Additional_Emegency_Info_TREM_cards_24_25 = true;
+						else
+							Additional_Emegency_Info_TREM_cards_24_25 = false;
+						result1 = strng_[26].Trim();
+						if (result1 == "true")
+							Class1_1div_TP1_TP2 = true;
+						else
+							Class1_1div_TP1_TP2 = false;
+						result1 = strng_[27].Trim();
+						if (result1 == "true")
+							Class6_1_TP2 = true;
+						else
+							Class6_1_TP2 = false;
+						result1 = strng_[28].Trim();
+						if (result1 == "true")
+							SpecialAmounts = true;
+						else
+							SpecialAmounts = false;
+						result1 = strng_[29].Trim();
+						if (result1 == "true")
+							LimitedQuantities = true;
+						else
+							LimitedQuantities = false;
+						result1 = strng_[30].Trim();
+						if (result1 == "true")
+							Product_RQ = true;
+						else
+							Product_RQ = false;
+						result1 = strng_[31].Trim();
+						if (result1 == "true")
+							TREM_GUIA = true;
+						else
+							TREM_GUIA = false;
+						result1 = strng_[32].Trim();
+						if (result1 == "true")
+							Class7_TI = true;
+						else
+							Class7_TI = false;
+						paramdescription = strng_[33].Trim();
+					}
+					else
+					{
+						try
+						{
+							ezMSG ms = new ezMSG();
+							ms.OK();
+							ms.MSG = "Cannot open file!";
+							ms.ERROR();
+							ms.ShowDialog();
+							ms.Dispose();
+						}
+						catch
+						{
+							System.Windows.Forms.MessageBox.Show("Cannot open file!",
+				"ERROR!", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+
+						}
+						// A malformed record clears the whole selection, including materials
+						// accepted from earlier records in the same text and those chosen before
+						// the call.
+						Workspace.SelectedHMList.Clear();
+						return false;
+					}
+					if (_volume == "")
+                    {
+						_volume = null;
+                    }
+					HM _selection = new HM(proper_shipping_name, Comm_desc_shipping_name, claccCODE, UNNumber, PNGroup, title, ClassDivision, ClassDivision_, ClassDivision__, ClassDivision___,
+						ClassDivision____, Label, Label_, Label__);
+					Comboy = Utilites.GetListOfSubs(_selection);
+					SelectedHM selection = new SelectedHM(_selection, (state), tank, poison_zone_a, poison_zone_b, marine_polutant, material_poison, net_weight,
+						_volume, marine_smells_gas, marine_leaks, Additional_Emegency_Info, Comboy, Additional_Emegency_Info_TREM_cards_24_25, Class1_1div_TP1_TP2,
+						Class6_1_TP2, SpecialAmounts, LimitedQuantities, TREM_GUIA, Product_RQ, Class7_TI, paramdescription);
+				
+					// WarningsList is cleared so that only the warnings from this record's
+					// segregation check are shown.
+					WarningsList.Clear();
+					// Segregate returns false when the material may be added. Only on that path is
+					// the material added, with its notices shown and the placards and messages
+					// refreshed.
+					if (Segregate(_selection, Workspace.SelectedHMList, selection.Liquid, true, TREM_GUIA, Product_RQ) == false)
+					{
+						if (WarningsList.Count > 0)
+						{
+							for (int i = 0; i < WarningsList.Count; i++)
+							{
+								string justmessage = (string)WarningsList[i];
+								// Messages that start with "~" are kept in WarningsList but never
+								// shown to the user.
+								if (justmessage.StartsWith("~") == false)
+								{
+									try
+									{
+										ezMSG ms = new ezMSG();
+										ms.EXCLAMATION();
+										ms.OK();
+										ms.MSG = justmessage;
+										ms.ShowDialog();
+										ms.Dispose();
+									}
+									catch
+									{
+										// The second try uses the same ezMSG calls in a different
+										// order. MessageBox is the last fallback.
+										try
+										{
+											ezMSG ms = new ezMSG();
+											ms.OK();
+											ms.MSG = justmessage;
+											ms.EXCLAMATION();
+											ms.ShowDialog();
+											ms.Dispose();
+										}
+										catch
+										{
+											System.Windows.Forms.MessageBox.Show(justmessage,
+								"Warning!", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+										}
+									}
+								}
+							}
+						}
+						// The class comparison is case-insensitive. A null ClassID would throw
+						// here.
+						if (_selection.ClassID.ToUpper() == "COMB LIQ")
+						{
+
+							try
+							{
+								ezMSG ms = new ezMSG();
+								ms.OK();
+								ms.MSG = _172_202_a_2_ii;
+								ms.INFORMATION();
+								ms.ShowDialog();
+								ms.Dispose();
+							}
+							catch
+							{
+								System.Windows.Forms.MessageBox.Show(_172_202_a_2_ii,
+	"Message", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+							}
+								// This notice is shown and also recorded in MSGAndWARNINGLIST. The
+								// RQ-only notice below is shown but not recorded.
+								MSGAndWARNINGLIST.Add(_172_202_a_2_ii);
+							if (selection.RQ || selection.MarinePollutant)
+							{
+								try
+								{
+									ezMSG ms = new ezMSG();
+									ms.OK();
+									ms.MSG = _173_150_f_2;
+									ms.INFORMATION();
+									ms.ShowDialog();
+									ms.Dispose();
+								}
+								catch
+								{
+									System.Windows.Forms.MessageBox.Show(_173_150_f_2,
+			"Message", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+								}
+								MSGAndWARNINGLIST.Add(_173_150_f_2);
+							}
+							if (selection.RQ)
+							{
+								try
+								{
+									ezMSG ms = new ezMSG();
+									ms.OK();
+									ms.MSG = _173_150_f;
+									ms.INFORMATION();
+									ms.ShowDialog();
+									ms.Dispose();
+								}
+								catch
+								{
+									System.Windows.Forms.MessageBox.Show(_173_150_f,
+			"Message", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+								}
+							}
+						}
+						// The water notice is shown at most once, on the first subsidiary entry
+						// equal to "3" after trimming.
+						if (selection.Water)
+						{
+							string z = null;
+							System.Collections.ArrayList SUBS = Utilites.GetListOfSubs(_selection);
+							if (SUBS.Count > 0)
+							{
+								for (int i = 0; i < SUBS.Count; i++)
+								{
+									z = (string)SUBS[i];
+									z = z.Trim();
+									if (z == "3")
+									{
+										try
+										{
+											ezMSG ms = new ezMSG();
+											ms.OK();
+											ms.MSG = _172_203_i;
+											ms.INFORMATION();
+											ms.ShowDialog();
+											ms.Dispose();
+										}
+										catch
+										{
+											System.Windows.Forms.MessageBox.Show(_172_203_i,
+			"Message", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+										}
+										break;
+									}
+								}
+							}
+						}
+						if (selection.Bulk && selection.MarinePollutant)
+						{
+							try
+							{
+								ezMSG ms = new ezMSG();
+								ms.OK();
+								ms.MSG = _172_322_b_1_2;
+								ms.INFORMATION();
+								ms.ShowDialog();
+								ms.Dispose();
+							}
+							catch
+							{
+								System.Windows.Forms.MessageBox.Show(_172_322_b_1_2,
+	"Message", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+							}
+						}
+						// The material is added only after its notices have been shown, so the
+						// placards and messages are recalculated with it included.
+						Workspace.SelectedHMList.Add(selection);
+						AddToHMTreeView(selection);
+						LoadPlacards();
+						GetMessages();
+					}
+                    else
+                    {
+						// A rejected material is not added, but its warnings are still shown and
+						// processing continues with the next record.
+						if (WarningsList.Count > 0)
+						{
+							for (int i = 0; i < WarningsList.Count; i++)
+							{
+								string justmessage = (string)WarningsList[i];
+								if (justmessage.StartsWith("~") == false)
+								{
+								try
+								{
+									ezMSG ms = new ezMSG();
+									ms.EXCLAMATION();
+									ms.OK();
+									ms.MSG = justmessage;
+									ms.ShowDialog();
+									ms.Dispose();
+								}
+								catch
+								{
+									System.Windows.Forms.MessageBox.Show(justmessage,
+			"Error!", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
+								}
+								}
+							}
+						}
+					}
+					// The warnings are cleared after each record so that they do not carry over to
+					// the next one.
+					WarningsList.Clear();
+				}
+				// Returns true once every record has parsed, even if some were rejected by
+				// segregation.
+				return true;
+			}
+			return false;
+		}
+
+		private void BOL()
+		{
+		}
+	}
+}
