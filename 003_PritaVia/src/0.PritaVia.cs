@@ -88,7 +88,7 @@ namespace PritaVia
                                     // The custom ezMSG dialog is tried first; if building or
                                     // showing it throws, the plain MessageBox below shows the same
                                     // text instead.
-                                    ezMSG doc = new ezMSG();
+                                    MessageDialog doc = new MessageDialog();
                                     doc.OK();
                                     doc.MSG = (E.Message);
                                     doc.ERROR();
@@ -103,7 +103,7 @@ namespace PritaVia
                 }
             } catch (Exception E) {
                 try{
-                      ezMSG doc = new ezMSG();
+                      MessageDialog doc = new MessageDialog();
                       doc.OK();
                       doc.MSG = (E.Message);
                       doc.ERROR();
@@ -162,7 +162,7 @@ namespace PritaVia
                                 ListOfSubstance.Add(new EZHazMat.SubstanceMarineClass(RqArray[1].Trim(), RqArray[0].Trim()));
                             } catch (Exception E) {
                                 try {
-                                    ezMSG doc = new ezMSG();
+                                    MessageDialog doc = new MessageDialog();
                                     doc.OK();
                                     doc.MSG = (E.Message);
                                     doc.ERROR();
@@ -177,7 +177,7 @@ namespace PritaVia
                 }
             } catch (Exception E) {
                 try {
-                    ezMSG doc = new ezMSG();
+                    MessageDialog doc = new MessageDialog();
                     doc.OK();
                     doc.MSG = (E.Message);
                     doc.ERROR();
@@ -269,7 +269,7 @@ namespace PritaVia
 					keyisvalid=true;
                     try
                     {
-                        ezMSG doc = new ezMSG();
+                        MessageDialog doc = new MessageDialog();
                         doc.EXCLAMATION();
                         doc.OK();
                         doc.MSG = "Registration successful!";
@@ -324,7 +324,7 @@ namespace PritaVia
 								{
                                     try
                                     {
-                                        ezMSG doc = new ezMSG();
+                                        MessageDialog doc = new MessageDialog();
                                         doc.EXCLAMATION();
                                         doc.OK();
                                         doc.MSG = "Material is already in database!";
@@ -339,7 +339,7 @@ namespace PritaVia
 								{
                                     try
                                     {
-                                        ezMSG doc = new ezMSG();
+                                        MessageDialog doc = new MessageDialog();
                                         doc.EXCLAMATION();
                                         doc.OK();
                                         doc.MSG = "Material sent!";
@@ -354,7 +354,7 @@ namespace PritaVia
 								{
                                     try
                                     {
-                                        ezMSG doc = new ezMSG();
+                                        MessageDialog doc = new MessageDialog();
                                         doc.ERROR();
                                         doc.OK();
                                         doc.MSG = "Error, Unavailable internet connection, server is down, or wrong user/password/database";
@@ -380,7 +380,7 @@ namespace PritaVia
                     DialogResult result;
                     try
                     {
-                        ezMSG doc = new ezMSG();
+                        MessageDialog doc = new MessageDialog();
                         doc.EXCLAMATION();
                         doc.OK();
                         doc.CANCEL();
@@ -405,7 +405,7 @@ namespace PritaVia
 								{
                                     try
                                     {
-                                        ezMSG doc = new ezMSG();
+                                        MessageDialog doc = new MessageDialog();
                                         doc.EXCLAMATION();
                                         doc.OK();
                                         doc.MSG = "No Data Found!";
@@ -438,7 +438,7 @@ namespace PritaVia
 						{
                             try
                             {
-                                ezMSG doc = new ezMSG();
+                                MessageDialog doc = new MessageDialog();
                                 doc.EXCLAMATION();
                                 doc.OK();
                                 doc.MSG = "No Data Found!";
@@ -474,7 +474,7 @@ namespace PritaVia
                                 DialogResult result2;
                                 try
                                 {
-                                    ezMSG doc = new ezMSG();
+                                    MessageDialog doc = new MessageDialog();
                                     doc.QUESTION();
                                     doc.YES();
                                     doc.NO();
@@ -497,7 +497,7 @@ namespace PritaVia
 										{
                                             try
                                             {
-                                                ezMSG doc = new ezMSG();
+                                                MessageDialog doc = new MessageDialog();
                                                 doc.INFORMATION();
                                                 doc.OK();
                                                 doc.MSG = "Material deleted from the database!";
@@ -516,7 +516,7 @@ namespace PritaVia
 										{
                                             try
                                             {
-                                                ezMSG doc = new ezMSG();
+                                                MessageDialog doc = new MessageDialog();
                                                 doc.ERROR();
                                                 doc.OK();
                                                 doc.MSG = "Error, Unavailable Internet Connection, Or Server Is Down";
@@ -577,7 +577,7 @@ namespace PritaVia
 					}
                                catch (Exception E)
                               {
-                                    Workspace.OnSendMessage(null, new Utilites.MessageArgs(E.Message, "ezhazmat", Utilites.EzhazmatMessageBoxButtons.OK, Utilites.EzhazmatMessageBoxIcon.Error));
+                                    Workspace.OnSendMessage(null, new Utilites.MessageArgs(E.Message, "ezhazmat", Utilites.ZalberoMessageBoxButtons.OK, Utilites.ZalberoMessageBoxIcon.Error));
                               }
 				}
 			}
@@ -706,7 +706,7 @@ namespace PritaVia
 					catch(Exception E)
 					{
 						try{
-                            ezMSG doc=new ezMSG();
+                            MessageDialog doc=new MessageDialog();
                             doc.ERROR();
                             doc.OK();
                             doc.MSG=(E.Message);
@@ -767,7 +767,7 @@ namespace PritaVia
                                     DialogResult result;
                                     try
                                     {
-                                        ezMSG doc = new ezMSG();
+                                        MessageDialog doc = new MessageDialog();
                                         doc.QUESTION();
                                         doc.YES();
                                         doc.NO();
@@ -850,7 +850,7 @@ namespace PritaVia
 			{
                             try
                             {
-                                ezMSG doc = new ezMSG();
+                                MessageDialog doc = new MessageDialog();
                                 doc.ERROR();
                                 doc.OK();
                                 doc.MSG = "Invalid identification number!";
@@ -933,7 +933,7 @@ namespace PritaVia
 		DialogResult result;
                 try
                 {
-                    ezMSG doc = new ezMSG();
+                    MessageDialog doc = new MessageDialog();
                     doc.QUESTION();
                     doc.YES();
                     doc.NO();
@@ -1008,7 +1008,7 @@ namespace PritaVia
 		DialogResult result;
                 try
                 {
-                    ezMSG doc = new ezMSG();
+                    MessageDialog doc = new MessageDialog();
                     doc.QUESTION();
                     doc.YES();
                     doc.NO();

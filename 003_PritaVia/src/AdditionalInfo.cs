@@ -870,16 +870,16 @@ namespace PritaVia {
 		}
 		private void OK__Click(object sender, System.EventArgs e) {
 			if(this.OnOK()) {
-				DialogResult = DialogResult.OK;
 				this.oktoclose = true;
+				DialogResult = DialogResult.OK;
 				this.Close();
 			}
 		}
 		private void OK__KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
 			if(e.KeyCode == Keys.Enter) {
 				if(this.OnOK()) {
-					DialogResult = DialogResult.OK;
 					this.oktoclose = true;
+					DialogResult = DialogResult.OK;
 					this.Close();
 				}
 			}

@@ -78,7 +78,7 @@ namespace PritaVia
 		public string[] GetPartArray(String Part)
 		{
 			string[] Words;
-			ezMSG MSG;
+			MessageDialog MSG;
 
 			try
 			{
@@ -90,7 +90,7 @@ namespace PritaVia
 			{
                 try
                 {
-                    MSG = new ezMSG();
+                    MSG = new MessageDialog();
                     MSG.ERROR();
                     MSG.OK();
                     MSG.MSG = ex.Message;
@@ -114,7 +114,7 @@ namespace PritaVia
 		{
 			ArrayList RectangleArray = new ArrayList();
 			ArrayList PartArray = new ArrayList();
-			ezMSG MSG;
+			MessageDialog MSG;
 
 			SolidBrush b = null;
 			if(color == "red")
@@ -177,7 +177,7 @@ namespace PritaVia
 			{
                 try
                 {
-                    MSG = new ezMSG();
+                    MSG = new MessageDialog();
                     MSG.ERROR();
                     MSG.OK();
                     MSG.MSG = ex.Message;

@@ -749,7 +749,7 @@ namespace PritaVia
                     // in a standard MessageBox.
                     try
                     {
-                        ezMSG m = new ezMSG();
+                        MessageDialog m = new MessageDialog();
                         m.OK();
                         m.EXCLAMATION();
                         m.MSG = "172.202(b) Effective January 1, 2013 this sequence is no longer acceptable. The Identification number must be listed first.";

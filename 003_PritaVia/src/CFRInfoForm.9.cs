@@ -179,7 +179,7 @@ namespace PritaVia
 					// shown in a standard message box.
 					try
 					{
-						ezMSG msg = new ezMSG();
+						MessageDialog msg = new MessageDialog();
 						msg.OK();
 						msg.EXCLAMATION();
 						msg.MSG = "172.202(b) Effective January 1, 2013 this sequence is no longer acceptable. The Identification number must be listed first.";

@@ -254,8 +254,8 @@ namespace PritaVia
 			{
 				acid = true;
 			}
-			this.DialogResult = DialogResult.OK;
 			isOKToClose = true;
+			this.DialogResult = DialogResult.OK;
 			Close();
 		}
 
@@ -319,8 +319,8 @@ namespace PritaVia
 			{
 				acid = true;
 			}
-			this.DialogResult = DialogResult.OK;
 			isOKToClose = true;
+			this.DialogResult = DialogResult.OK;
 			Close();
 		}
 
@@ -363,8 +363,8 @@ namespace PritaVia
 				{
 					acid = true;
 				}
-				this.DialogResult = DialogResult.OK;
 				isOKToClose = true;
+				this.DialogResult = DialogResult.OK;
 				Close();
 			}
 		}

@@ -261,15 +261,15 @@ namespace PritaVia {
 				keyb.WindowState=FormWindowState.Minimized;
 			}catch{}
 			pass=passTextBox.Text.Trim();
-			this.DialogResult=System.Windows.Forms.DialogResult.OK;
 			oktoclose=true;
+			this.DialogResult=System.Windows.Forms.DialogResult.OK;
 			this.Close();
 		
 		}
 
 		private void cancelButton__Click(object sender, System.EventArgs e) {
-			this.DialogResult=System.Windows.Forms.DialogResult.Cancel;
 			oktoclose=true;
+			this.DialogResult=System.Windows.Forms.DialogResult.Cancel;
 			this.Close();
 		}
 
@@ -312,8 +312,8 @@ namespace PritaVia {
 			if(e.KeyCode==Keys.Enter){
 				// Do Cancel
 
-				this.DialogResult=System.Windows.Forms.DialogResult.Cancel;
 				oktoclose=true;
+				this.DialogResult=System.Windows.Forms.DialogResult.Cancel;
 				this.Close();
 			}	
 		}
@@ -325,8 +325,8 @@ namespace PritaVia {
 					keyb.WindowState=FormWindowState.Minimized;
 				}catch{}
 				pass=passTextBox.Text.Trim();
-				this.DialogResult=System.Windows.Forms.DialogResult.OK;
 				oktoclose=true;
+				this.DialogResult=System.Windows.Forms.DialogResult.OK;
 				this.Close();
 			}			
 		}
@@ -335,8 +335,8 @@ namespace PritaVia {
 			if(e.KeyCode==Keys.Enter){
 				// Do Cancel
 
-				this.DialogResult=System.Windows.Forms.DialogResult.Cancel;
 				oktoclose=true;
+				this.DialogResult=System.Windows.Forms.DialogResult.Cancel;
 				this.Close();
 			}
 		}

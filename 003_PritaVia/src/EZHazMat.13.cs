@@ -179,7 +179,7 @@ private void DrawPlacard2(ArrayList HMList, Placard placard, string file, int in
                 {
                     try
                     {
-                        ezMSG msgBox = new ezMSG();
+                        MessageDialog msgBox = new MessageDialog();
                         msgBox.OK();
                         msgBox.MSG = e.Message;
                         msgBox.ERROR();
@@ -317,7 +317,7 @@ private void DrawPlacard2(ArrayList HMList, Placard placard, string file, int in
                 {
                     try
                     {
-                        ezMSG msgBox = new ezMSG();
+                        MessageDialog msgBox = new MessageDialog();
                         msgBox.OK();
                         msgBox.MSG = e.Message;
                         msgBox.ERROR();
@@ -455,7 +455,7 @@ private void DrawPlacard2(ArrayList HMList, Placard placard, string file, int in
                 {
                     try
                     {
-                        ezMSG msgBox = new ezMSG();
+                        MessageDialog msgBox = new MessageDialog();
                         msgBox.OK();
                         msgBox.MSG = e.Message;
                         msgBox.ERROR();
@@ -592,7 +592,7 @@ private void DrawPlacard2(ArrayList HMList, Placard placard, string file, int in
                 {
                     try
                     {
-                        ezMSG msgBox = new ezMSG();
+                        MessageDialog msgBox = new MessageDialog();
                         msgBox.OK();
                         msgBox.MSG = e.Message;
                         msgBox.ERROR();
@@ -763,7 +763,7 @@ private void DrawPlacard2(ArrayList HMList, Placard placard, string file, int in
 		{
 			try
 			{
-				ezMSG msgBox = new ezMSG();
+				MessageDialog msgBox = new MessageDialog();
 				msgBox.OK();
 				msgBox.MSG = failure.Message;
 				msgBox.ERROR();

@@ -54,7 +54,7 @@ namespace PritaVia
                 // MessageBox is the fallback.
                 try
                 {
-                    ezMSG msg=new ezMSG();
+                    MessageDialog msg=new MessageDialog();
                     msg.OK();
                     msg.MSG=oe.Message;
                     msg.ERROR();
@@ -98,7 +98,7 @@ namespace PritaVia
             {
                 try
                 {
-                    ezMSG msg=new ezMSG();
+                    MessageDialog msg=new MessageDialog();
                     msg.OK();
                     msg.MSG=oe.Message;
                     msg.ERROR();
@@ -942,7 +942,7 @@ namespace PritaVia
                     DialogResult result;
                     try
                     {
-                        ezMSG msg=new ezMSG();
+                        MessageDialog msg=new MessageDialog();
                         msg.QUESTION();
                         msg.YES();
                         msg.NO();
@@ -974,7 +974,7 @@ namespace PritaVia
                         {
                             try
                             {
-                                ezMSG msg=new ezMSG();
+                                MessageDialog msg=new MessageDialog();
                                 msg.ERROR();
                                 msg.OK();
                                 msg.MSG=ex.Message;
@@ -1332,7 +1332,7 @@ namespace PritaVia
                 keyisvalid=true;
                 try
                 {
-                    ezMSG msg=new ezMSG();
+                    MessageDialog msg=new MessageDialog();
                     msg.EXCLAMATION();
                     msg.OK();
                     msg.MSG="Registration successful!";

@@ -65,7 +65,7 @@ namespace PritaVia
                              {
                                  try
                                  {
-                                     IxnenexMessage.ezMSG dlg = new IxnenexMessage.ezMSG();
+                                     MessageDialog dlg = new MessageDialog();
                                      dlg.ERROR();
                                      dlg.OK();
                                      dlg.MSG = "Invalid password!";
@@ -98,7 +98,7 @@ namespace PritaVia
             {
                 try
                 {
-                    IxnenexMessage.ezMSG dlg = new IxnenexMessage.ezMSG();
+                    MessageDialog dlg = new MessageDialog();
                     dlg.ERROR();
                     dlg.OK();
                     dlg.MSG = err.Message;
@@ -726,7 +726,7 @@ namespace PritaVia
 
                        try
                        {
-                           IxnenexMessage.ezMSG dlg = new IxnenexMessage.ezMSG();
+                           MessageDialog dlg = new MessageDialog();
                            dlg.QUESTION();
                            dlg.YES();
                            dlg.NO();
@@ -747,7 +747,7 @@ namespace PritaVia
                                 {
                                     try
                                     {
-                                        IxnenexMessage.ezMSG dlg = new IxnenexMessage.ezMSG();
+                                        MessageDialog dlg = new MessageDialog();
                                         dlg.INFORMATION();
                                         dlg.OK();
                                         dlg.MSG = "Material deleted from the database!";
@@ -764,7 +764,7 @@ namespace PritaVia
                                 {
                                     try
                                     {
-                                        IxnenexMessage.ezMSG dlg = new IxnenexMessage.ezMSG();
+                                        MessageDialog dlg = new MessageDialog();
                                         dlg.ERROR();
                                         dlg.OK();
                                         dlg.MSG = "Error! Unavailable internet connection, or server is down!";
@@ -796,7 +796,7 @@ namespace PritaVia
 
                 try
                 {
-                    IxnenexMessage.ezMSG dlg = new IxnenexMessage.ezMSG();
+                    MessageDialog dlg = new MessageDialog();
                     dlg.EXCLAMATION();
                     dlg.OK();
                     dlg.CANCEL();
@@ -826,7 +826,7 @@ namespace PritaVia
                     {
                         try
                         {
-                            IxnenexMessage.ezMSG dlg = new IxnenexMessage.ezMSG();
+                            MessageDialog dlg = new MessageDialog();
                             dlg.EXCLAMATION();
                             dlg.OK();
                             dlg.MSG = "No data found, or material cannot be loaded!";
@@ -855,7 +855,7 @@ namespace PritaVia
                     {
                         try
                         {
-                            IxnenexMessage.ezMSG dlg = new IxnenexMessage.ezMSG();
+                            MessageDialog dlg = new MessageDialog();
                             dlg.EXCLAMATION();
                             dlg.OK();
                             dlg.MSG = "No data found, or material cannot be loaded!";
@@ -891,7 +891,7 @@ namespace PritaVia
                         {
                             try
                             {
-                                IxnenexMessage.ezMSG dlg = new IxnenexMessage.ezMSG();
+                                MessageDialog dlg = new MessageDialog();
                                 dlg.EXCLAMATION();
                                 dlg.OK();
                                 dlg.MSG = "Material is already in database!";
@@ -909,7 +909,7 @@ namespace PritaVia
                             {
                                 try
                                 {
-                                    IxnenexMessage.ezMSG dlg = new IxnenexMessage.ezMSG();
+                                    MessageDialog dlg = new MessageDialog();
                                     dlg.EXCLAMATION();
                                     dlg.OK();
                                     dlg.MSG = "Material sent!";
@@ -926,7 +926,7 @@ namespace PritaVia
                             {
                                 try
                                 {
-                                    IxnenexMessage.ezMSG dlg = new IxnenexMessage.ezMSG();
+                                    MessageDialog dlg = new MessageDialog();
                                     dlg.ERROR();
                                     dlg.OK();
                                     dlg.MSG = "Error! Unavailable internet connection, server is down, or wrong user/password/database";

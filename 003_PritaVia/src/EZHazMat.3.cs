@@ -161,7 +161,7 @@ namespace PritaVia
              
                                 try
                                 {
-                                    ezMSG msg = new ezMSG();
+                                    MessageDialog msg = new MessageDialog();
                                     msg.EXCLAMATION();
                                     msg.OK();
                                     msg.MSG = "Your subscription will expire in " + days + " days. Renew now!";
@@ -212,7 +212,7 @@ namespace PritaVia
                             }
                             try
                             {
-                                ezMSG msg = new ezMSG();
+                                MessageDialog msg = new MessageDialog();
                                 msg.OK();
                                 msg.EXCLAMATION();
                                 msg.MSG = "Your subscription has expired, you will not be able to use this program once it is closed";
@@ -458,7 +458,7 @@ namespace PritaVia
                 {
                     try
                     {
-                        ezMSG msg = new ezMSG();
+                        MessageDialog msg = new MessageDialog();
                         msg.OK();
                         msg.ERROR();
                         msg.MSG = ex.Message;
@@ -862,7 +862,7 @@ namespace PritaVia
 										{
 											try
 											{
-												ezMSG msg = new ezMSG();
+												MessageDialog msg = new MessageDialog();
 												msg.EXCLAMATION();
 												msg.OK();
 												msg.MSG = temp;
@@ -888,7 +888,7 @@ namespace PritaVia
 										{
 											try
 											{
-												ezMSG msg = new ezMSG();
+												MessageDialog msg = new MessageDialog();
 												msg.EXCLAMATION();
 												msg.OK();
 												msg.MSG = temp;

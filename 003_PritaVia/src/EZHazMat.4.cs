@@ -334,7 +334,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 									{
 										try
 										{
-											ezMSG ez=new ezMSG();
+											MessageDialog ez=new MessageDialog();
 											ez.EXCLAMATION();
 											ez.OK();
 											ez.MSG=msg1;
@@ -355,7 +355,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 							{
 								try
 								{
-									ezMSG ez=new ezMSG();
+									MessageDialog ez=new MessageDialog();
 									ez.OK();
 									ez.INFORMATION();
 									ez.MSG=_172_202_a_2_ii;
@@ -373,7 +373,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 								{
 									try
 									{
-										ezMSG ez2=new ezMSG();
+										MessageDialog ez2=new MessageDialog();
 										ez2.OK();
 										ez2.INFORMATION();
 										ez2.MSG=_173_150_f_2;
@@ -391,7 +391,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 								{
 									try
 									{
-										ezMSG ez3=new ezMSG();
+										MessageDialog ez3=new MessageDialog();
 										ez3.OK();
 										ez3.INFORMATION();
 										ez3.MSG=_173_150_f;
@@ -421,7 +421,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 										{
 											try
 											{
-												ezMSG ez=new ezMSG();
+												MessageDialog ez=new MessageDialog();
 												ez.OK();
 												ez.INFORMATION();
 												ez.MSG=_172_203_i;
@@ -442,7 +442,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 							{
 								try
 								{
-									ezMSG ez=new ezMSG();
+									MessageDialog ez=new MessageDialog();
 									ez.OK();
 									ez.INFORMATION();
 									ez.MSG=_172_322_b_1_2;
@@ -488,7 +488,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 								{
 									try
 									{
-										ezMSG ez=new ezMSG();
+										MessageDialog ez=new MessageDialog();
 										ez.EXCLAMATION();
 										ez.OK();
 										ez.MSG=msg1;
@@ -510,7 +510,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 				{
 					try
 					{
-						ezMSG ez=new ezMSG();
+						MessageDialog ez=new MessageDialog();
 						ez.OK();
 						ez.ERROR();
 						ez.MSG="Cannot open file!";
@@ -551,7 +551,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 		{
 			try
 			{
-				ezMSG ez=new ezMSG();
+				MessageDialog ez=new MessageDialog();
 				ez.OK();
 				ez.EXCLAMATION();
 				ez.MSG="Cannot send material! a reference number is required";
@@ -685,7 +685,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 		{
 			try
 			{
-				ezMSG ez=new ezMSG();
+				MessageDialog ez=new MessageDialog();
 				ez.OK();
 				ez.ERROR();
 				ez.MSG="Unable to retrieve user name and password";
@@ -717,7 +717,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 		{
 			try
 			{
-				ezMSG ez=new ezMSG();
+				MessageDialog ez=new MessageDialog();
 				ez.OK();
 				ez.ERROR();
 				ez.MSG=expc.Message;
@@ -857,7 +857,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 		{
 			try
 			{
-				ezMSG ez=new ezMSG();
+				MessageDialog ez=new MessageDialog();
 				ez.OK();
 				ez.ERROR();
 				ez.MSG="Unable to retrieve user name and password";
@@ -888,7 +888,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 		{
 			try
 			{
-				ezMSG ez=new ezMSG();
+				MessageDialog ez=new MessageDialog();
 				ez.OK();
 				ez.ERROR();
 				ez.MSG=expc.Message;

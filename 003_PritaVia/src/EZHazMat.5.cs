@@ -55,7 +55,7 @@ namespace PritaVia
 			{
 				try
 				{
-					ezMSG msg = new ezMSG();
+					MessageDialog msg = new MessageDialog();
 					msg.OK();
 					msg.ERROR();
 					msg.MSG = e.Message;
@@ -124,7 +124,7 @@ namespace PritaVia
 			{
 				try
 				{
-					ezMSG msg = new ezMSG();
+					MessageDialog msg = new MessageDialog();
 					msg.OK();
 					msg.ERROR();
 					msg.MSG = e.Message;
@@ -170,7 +170,7 @@ namespace PritaVia
 			{
 				try
 				{
-					ezMSG msg = new ezMSG();
+					MessageDialog msg = new MessageDialog();
 					msg.ERROR();
 					msg.OK();
 					msg.MSG = e.Message;
@@ -266,10 +266,10 @@ namespace PritaVia
 			}
 			catch(System.Exception e)
 			{
-				Workspace.OnSendMessage(null, new Utilites.MessageArgs("Error opening file", "ezhazmat", Utilites.EzhazmatMessageBoxButtons.OK, Utilites.EzhazmatMessageBoxIcon.Error));
+				Workspace.OnSendMessage(null, new Utilites.MessageArgs("Error opening file", "ezhazmat", Utilites.ZalberoMessageBoxButtons.OK, Utilites.ZalberoMessageBoxIcon.Error));
 				try
 				{
-					ezMSG msg = new ezMSG();
+					MessageDialog msg = new MessageDialog();
 					msg.ERROR();
 					msg.OK();
 					msg.MSG = e.Message;
@@ -297,7 +297,7 @@ namespace PritaVia
 			{
 				try
 				{
-					ezMSG msg = new ezMSG();
+					MessageDialog msg = new MessageDialog();
 					msg.EXCLAMATION();
 					msg.OK();
 					msg.MSG = "You did not select an identification number!";
@@ -345,7 +345,7 @@ namespace PritaVia
 						{
 							try
 							{
-								ezMSG msg = new ezMSG();
+								MessageDialog msg = new MessageDialog();
 								msg.OK();
 								msg.EXCLAMATION();
 								msg.MSG = "Please go to the hazmat table to select your identification number";
@@ -373,7 +373,7 @@ namespace PritaVia
 				{
 					try
 					{
-						ezMSG msg = new ezMSG();
+						MessageDialog msg = new MessageDialog();
 						msg.OK();
 						msg.ERROR();
 						msg.MSG = "Invalid identification number";
@@ -442,7 +442,7 @@ namespace PritaVia
 				System.Windows.Forms.DialogResult test2 = new DialogResult();
 				try
 				{
-					ezMSG msg2 = new ezMSG();
+					MessageDialog msg2 = new MessageDialog();
 					msg2.YES();
 					msg2.NO();
 					msg2.MSG = "Is It a PIH? (Poison Inhalation Hazard)";

@@ -79,7 +79,7 @@ namespace PritaVia
                             // Each message uses the custom ezMSG dialog first. If that throws, the
                             // same text is shown in a standard MessageBox, so the user always sees
                             // the outcome.
-                            ezMSG ezMSG = new ezMSG();
+                            MessageDialog ezMSG = new MessageDialog();
                             ezMSG.ERROR();
                             ezMSG.OK();
                             ezMSG.MSG = ex.Message;
@@ -170,7 +170,7 @@ namespace PritaVia
                                         {
                                             try
                                             {
-                                                ezMSG ezMSG2 = new ezMSG();
+                                                MessageDialog ezMSG2 = new MessageDialog();
                                                 ezMSG2.OK();
                                                 ezMSG2.MSG = "Material sent!";
                                                 ezMSG2.EXCLAMATION();
@@ -186,7 +186,7 @@ namespace PritaVia
                                         {
                                             try
                                             {
-                                                ezMSG ezMSG3 = new ezMSG();
+                                                MessageDialog ezMSG3 = new MessageDialog();
                                                 ezMSG3.OK();
                                                 ezMSG3.MSG = "Error, unavailable internet connection, server is down, or wrong user/password/database";
                                                 ezMSG3.EXCLAMATION();
@@ -203,7 +203,7 @@ namespace PritaVia
                                     {
                                         try
                                         {
-                                            ezMSG ezMSG4 = new ezMSG();
+                                            MessageDialog ezMSG4 = new MessageDialog();
                                             ezMSG4.OK();
                                             ezMSG4.MSG = "Material is already in database";
                                             ezMSG4.EXCLAMATION();
@@ -231,7 +231,7 @@ namespace PritaVia
                             DialogResult dialogResult;
                             try
                             {
-                                ezMSG ezMSG5 = new ezMSG();
+                                MessageDialog ezMSG5 = new MessageDialog();
                                 ezMSG5.OK();
                                 ezMSG5.CANCEL();
                                 ezMSG5.MSG = "You must first create a load";
@@ -259,7 +259,7 @@ namespace PritaVia
                                 {
                                     try
                                     {
-                                        ezMSG ezMSG6 = new ezMSG();
+                                        MessageDialog ezMSG6 = new MessageDialog();
                                         ezMSG6.OK();
                                         ezMSG6.MSG = "No data found, or material cannot be loaded!";
                                         ezMSG6.EXCLAMATION();
@@ -291,7 +291,7 @@ namespace PritaVia
                             {
                                 try
                                 {
-                                    ezMSG ezMSG8 = new ezMSG();
+                                    MessageDialog ezMSG8 = new MessageDialog();
                                     ezMSG8.OK();
                                     ezMSG8.MSG = "No data found, or material cannot be loaded!";
                                     ezMSG8.EXCLAMATION();
@@ -332,7 +332,7 @@ namespace PritaVia
                                     DialogResult dialogResult2;
                                     try
                                     {
-                                        ezMSG ezMSG9 = new ezMSG();
+                                        MessageDialog ezMSG9 = new MessageDialog();
                                         ezMSG9.YES();
                                         ezMSG9.NO();
                                         ezMSG9.MSG = "Are you sure you want to permanently delete this material from the database?";
@@ -355,7 +355,7 @@ namespace PritaVia
                                             {
                                                 try
                                                 {
-                                                    ezMSG ezMSG10 = new ezMSG();
+                                                    MessageDialog ezMSG10 = new MessageDialog();
                                                     ezMSG10.OK();
                                                     ezMSG10.MSG = "Material deleted from the database!";
                                                     ezMSG10.EXCLAMATION();
@@ -374,7 +374,7 @@ namespace PritaVia
                                             {
                                                 try
                                                 {
-                                                    ezMSG ezMSG11 = new ezMSG();
+                                                    MessageDialog ezMSG11 = new MessageDialog();
                                                     ezMSG11.OK();
                                                     ezMSG11.MSG = "Error, unavailable internet connection, or server is down!";
                                                     ezMSG11.EXCLAMATION();
@@ -985,7 +985,7 @@ namespace PritaVia
                 streamWriter.Close();
                 try
                 {
-                    ezMSG ezMSG = new ezMSG();
+                    MessageDialog ezMSG = new MessageDialog();
                     ezMSG.OK();
                     ezMSG.MSG = "Your current load has been saved!";
                     ezMSG.INFORMATION();
@@ -1001,7 +1001,7 @@ namespace PritaVia
             {
                 try
                 {
-                    ezMSG ezMSG2 = new ezMSG();
+                    MessageDialog ezMSG2 = new MessageDialog();
                     ezMSG2.OK();
                     ezMSG2.MSG = ex.Message;
                     ezMSG2.ERROR();
@@ -1096,7 +1096,7 @@ namespace PritaVia
             {
                 try
                 {
-                    ezMSG ezMSG = new ezMSG();
+                    MessageDialog ezMSG = new MessageDialog();
                     ezMSG.OK();
                     ezMSG.MSG = "Cannot save! empy or no load!";
                     ezMSG.EXCLAMATION();

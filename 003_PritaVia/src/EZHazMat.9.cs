@@ -122,7 +122,7 @@ namespace PritaVia
                 // message once.
                 try
                 {
-                    ezMSG objezMsg = new ezMSG();
+                    MessageDialog objezMsg = new MessageDialog();
                     objezMsg.OK();
                     objezMsg.INFORMATION();
                     objezMsg.MSG = _172_504_f_8;
@@ -146,7 +146,7 @@ namespace PritaVia
             {
                 try
                 {
-                    ezMSG objezMsg = new ezMSG();
+                    MessageDialog objezMsg = new MessageDialog();
                     objezMsg.OK();
                     objezMsg.EXCLAMATION();
                     objezMsg.MSG = "Radioactive White-I, and Radioactive Yellow-II labels do not require vehicle placarding. Placarding is required for the following: Packages with the Yellow-III label, Exclusive Use LSA/SCO shipments in excepted packages, Highway Route Controlled Quantities of material";
@@ -235,7 +235,7 @@ namespace PritaVia
                     {
                         try
                         {
-                            ezMSG objezMsg = new ezMSG();
+                            MessageDialog objezMsg = new MessageDialog();
                             objezMsg.OK();
                             objezMsg.MSG = _172_504_f_3;
                             objezMsg.INFORMATION();
@@ -590,7 +590,7 @@ namespace PritaVia
                 {
                     try
                     {
-                        ezMSG objezMsg = new ezMSG();
+                        MessageDialog objezMsg = new MessageDialog();
                         objezMsg.INFORMATION();
                         objezMsg.OK();
                         objezMsg.MSG = "Materials shipped as a Limited Quantity are not subject to the placarding requirements 172.500(b)(3)";

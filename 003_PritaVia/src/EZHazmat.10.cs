@@ -45,7 +45,7 @@ namespace PritaVia
                     // question as a fallback.
                     try
                     {
-                        ezMSG msg = new ezMSG();
+                        MessageDialog msg = new MessageDialog();
                         msg.YES(); msg.NO(); msg.MSG = "There is 2,205 Lbs or over of PIH in zone A, was it loaded at one facility?"; msg.QUESTION();
                         result = msg.ShowDialog();
                         msg.Dispose();
@@ -128,7 +128,7 @@ namespace PritaVia
                     DialogResult result;
                     try
                     {
-                        ezMSG msg = new ezMSG();
+                        MessageDialog msg = new MessageDialog();
                         msg.YES(); msg.NO(); msg.MSG = "There is 2,205 Lbs or over of PIH in zone B, was it loaded at one facility?"; msg.QUESTION();
                         result = msg.ShowDialog();
                         msg.Dispose();
@@ -631,7 +631,7 @@ namespace PritaVia
                         tmpIDNumber = hm2.Hm.ID;
                         try
                         {
-                            ezMSG Msg = new ezMSG();
+                            MessageDialog Msg = new MessageDialog();
                             Msg.YES(); Msg.NO(); Msg.MSG = "There are 8,820 pounds or more of a HM in non-bulk packaging having the same shipping name and ID#, was it loaded at one facility, and does the trailer contain NO other freight (HM or non-HM)?"; Msg.QUESTION();
                             result = Msg.ShowDialog();
                             Msg.Dispose();
@@ -656,7 +656,7 @@ namespace PritaVia
                     {
                         try
                         {
-                            ezMSG Msg = new ezMSG();
+                            MessageDialog Msg = new MessageDialog();
                             Msg.OK(); Msg.MSG = "There are 8,820 pounds or more of a HM in non-bulk packaging having the same shipping name and ID#, however other HM's are loaded in the trailer, therefore there is no need to display the ID#"; Msg.INFORMATION();
                             Msg.ShowDialog();
                             Msg.Dispose();

@@ -662,7 +662,7 @@ namespace PritaVia
 			{
                 try
                 {
-                    ezMSG objMSG = new ezMSG();
+                    MessageDialog objMSG = new MessageDialog();
                     objMSG.OK();
                     objMSG.MSG = "A non flammable gas placard is not required when already placarded flammable gas";
                     objMSG.INFORMATION();

@@ -58,7 +58,7 @@ namespace PritaVia
                 // the custom form fails.
                 try
                 {
-                    ezMSG objezMSG = new ezMSG(); objezMSG.YES(); objezMSG.NO(); objezMSG.MSG = "Is It a Liquid?"; objezMSG.QUESTION();
+                    MessageDialog objezMSG = new MessageDialog(); objezMSG.YES(); objezMSG.NO(); objezMSG.MSG = "Is It a Liquid?"; objezMSG.QUESTION();
                     result = objezMSG.ShowDialog(); objezMSG.Dispose();
                 }
                 catch { result = MessageBox.Show("Is It a Liquid?", "EZHazmat", MessageBoxButtons.YesNo, MessageBoxIcon.Question); }
@@ -94,7 +94,7 @@ namespace PritaVia
                 {
                     try
                     {
-                        ezMSG objezMSG = new ezMSG(); objezMSG.YES(); objezMSG.NO(); objezMSG.MSG = "Is It a Liquid?"; objezMSG.QUESTION();
+                        MessageDialog objezMSG = new MessageDialog(); objezMSG.YES(); objezMSG.NO(); objezMSG.MSG = "Is It a Liquid?"; objezMSG.QUESTION();
                         result = objezMSG.ShowDialog(); objezMSG.Dispose();
                     }
                     catch { result = MessageBox.Show("Is It a Liquid?", "EZHazmat", MessageBoxButtons.YesNo, MessageBoxIcon.Question); }
@@ -183,7 +183,7 @@ namespace PritaVia
                 {
                     try
                     {
-                        ezMSG objezMSG = new ezMSG(); objezMSG.YES(); objezMSG.NO(); objezMSG.MSG = "Is It a PIH? (Poison Inhalation Hazard)"; objezMSG.QUESTION();
+                        MessageDialog objezMSG = new MessageDialog(); objezMSG.YES(); objezMSG.NO(); objezMSG.MSG = "Is It a PIH? (Poison Inhalation Hazard)"; objezMSG.QUESTION();
                         result = objezMSG.ShowDialog(); objezMSG.Dispose();
                     }
                     catch { result = MessageBox.Show("Is It a PIH? (Poison Inhalation Hazard)", "message", MessageBoxButtons.YesNo, MessageBoxIcon.Question); }
@@ -201,7 +201,7 @@ namespace PritaVia
                 {
                     try
                     {
-                        ezMSG objezMSG = new ezMSG(); objezMSG.YES(); objezMSG.NO(); objezMSG.MSG = "Is there a packing group assigned to this kit?"; objezMSG.QUESTION();
+                        MessageDialog objezMSG = new MessageDialog(); objezMSG.YES(); objezMSG.NO(); objezMSG.MSG = "Is there a packing group assigned to this kit?"; objezMSG.QUESTION();
                         result = objezMSG.ShowDialog(); objezMSG.Dispose();
                     }
                     catch { result = MessageBox.Show("Is there a packing group assigned to this kit?", "message", MessageBoxButtons.YesNo, MessageBoxIcon.Question); }
@@ -260,7 +260,7 @@ namespace PritaVia
                             {
                                 try
                                 {
-                                    ezMSG objezMSG = new ezMSG(); objezMSG.OK(); objezMSG.MSG = ex.Message; objezMSG.ERROR();
+                                    MessageDialog objezMSG = new MessageDialog(); objezMSG.OK(); objezMSG.MSG = ex.Message; objezMSG.ERROR();
                                     objezMSG.ShowDialog(); objezMSG.Dispose();
                                 }
                                 catch { MessageBox.Show(ex.Message, "EZHazmat", MessageBoxButtons.OK, MessageBoxIcon.Error); }
@@ -362,7 +362,7 @@ namespace PritaVia
                 {
                     try
                     {
-                        ezMSG objezMSG = new ezMSG(); objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = this._172_202_a_2_ii;
+                        MessageDialog objezMSG = new MessageDialog(); objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = this._172_202_a_2_ii;
                         objezMSG.ShowDialog(); objezMSG.Dispose();
                     }
                     catch { MessageBox.Show(this._172_202_a_2_ii, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information); }
@@ -371,7 +371,7 @@ namespace PritaVia
                     {
                         try
                         {
-                            ezMSG objezMSG = new ezMSG(); objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = this._173_150_f_2;
+                            MessageDialog objezMSG = new MessageDialog(); objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = this._173_150_f_2;
                             objezMSG.ShowDialog(); objezMSG.Dispose();
                         }
                         catch { MessageBox.Show(this._173_150_f_2, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information); }
@@ -381,7 +381,7 @@ namespace PritaVia
                     {
                         try
                         {
-                            ezMSG objezMSG = new ezMSG(); objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = this._173_150_f;
+                            MessageDialog objezMSG = new MessageDialog(); objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = this._173_150_f;
                             objezMSG.ShowDialog(); objezMSG.Dispose();
                         }
                         catch { MessageBox.Show(this._173_150_f, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information); }
@@ -406,7 +406,7 @@ namespace PritaVia
                             {
                                 try
                                 {
-                                    ezMSG objezMSG = new ezMSG(); objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = this._172_203_i;
+                                    MessageDialog objezMSG = new MessageDialog(); objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = this._172_203_i;
                                     objezMSG.ShowDialog(); objezMSG.Dispose();
                                 }
                                 catch { MessageBox.Show(this._172_203_i, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information); }
@@ -424,7 +424,7 @@ namespace PritaVia
                     {
                         try
                         {
-                            ezMSG objezMSG = new ezMSG(); objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = this._172_322_b_1_2;
+                            MessageDialog objezMSG = new MessageDialog(); objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = this._172_322_b_1_2;
                             objezMSG.ShowDialog(); objezMSG.Dispose();
                         }
                         catch { MessageBox.Show(this._172_322_b_1_2, "Message", MessageBoxButtons.OK, MessageBoxIcon.Information); }
@@ -449,7 +449,7 @@ namespace PritaVia
                         {
                             try
                             {
-                                ezMSG objezMSG = new ezMSG();
+                                MessageDialog objezMSG = new MessageDialog();
                                 objezMSG.EXCLAMATION(); objezMSG.OK();objezMSG.SetColor(System.Drawing.Color.Red);
                                 objezMSG.MSG = "POISON!! DO NOT LOAD WITH FOOD.";
                                 objezMSG.ShowDialog(); objezMSG.Dispose();
@@ -491,7 +491,7 @@ namespace PritaVia
                         {
                             try
                             {
-                                ezMSG objezMSG = new ezMSG();
+                                MessageDialog objezMSG = new MessageDialog();
                                 objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = output;
                                 objezMSG.ShowDialog(); objezMSG.Dispose();
                             }
@@ -515,7 +515,7 @@ namespace PritaVia
                                 catch { tempShippingName = loaded.Hm.ShippingName; }
                                 try
                                 {
-                                    ezMSG objezMSG = new ezMSG(); objezMSG.OK(); objezMSG.EXCLAMATION();
+                                    MessageDialog objezMSG = new MessageDialog(); objezMSG.OK(); objezMSG.EXCLAMATION();
                                     objezMSG.MSG = "This material: " + loaded.Weight + " lbs of " + loaded.Hm.ID + " " + tempShippingName + " has already been loaded!, EZHazmat does not allow loading identical materials. If you do want to load it, edit the weight.";
                                     result = objezMSG.ShowDialog(); objezMSG.Dispose();
                                 }
@@ -556,7 +556,7 @@ namespace PritaVia
                 {
                     try
                     {
-                        ezMSG objezMSG = new ezMSG(); objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = this._172_500_b_3;
+                        MessageDialog objezMSG = new MessageDialog(); objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = this._172_500_b_3;
                         objezMSG.ShowDialog(); objezMSG.Dispose();
                     }
                     catch { MessageBox.Show(this._172_500_b_3, "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning); }
@@ -566,7 +566,7 @@ namespace PritaVia
                         try
                         {
 
-                            ezMSG objezMSG = new ezMSG(); objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = _172_200_a;
+                            MessageDialog objezMSG = new MessageDialog(); objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = _172_200_a;
                             objezMSG.ShowDialog(); objezMSG.Dispose();
 
                         }
@@ -587,7 +587,7 @@ namespace PritaVia
                         {
                             try
                             {
-                                ezMSG objezMSG = new ezMSG(); objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = this._172_504_d;
+                                MessageDialog objezMSG = new MessageDialog(); objezMSG.INFORMATION(); objezMSG.OK(); objezMSG.MSG = this._172_504_d;
                                 objezMSG.ShowDialog(); objezMSG.Dispose();
                             }
                             catch { MessageBox.Show(this._172_504_d, "Message", MessageBoxButtons.OK, MessageBoxIcon.Warning); }

@@ -383,7 +383,7 @@ namespace PritaVia
 				// so the failure is still reported.
 				try
 				{
-					ezMSG l_msgAppClosing = new ezMSG();
+					MessageDialog l_msgAppClosing = new MessageDialog();
 
 					l_msgAppClosing.OK();
 					l_msgAppClosing.ERROR();

@@ -252,8 +252,8 @@ namespace PritaVia
 					}
 					// The result is OK even when RetrieveMaterial threw, so after an OK result
 					// GetMaterial may still be null.
-					this.DialogResult = DialogResult.OK;
 					oktoclose = true;
+					this.DialogResult = DialogResult.OK;
 					this.Close();
 				}
 				else
@@ -791,8 +791,8 @@ namespace PritaVia
 
 		private void Cancel__Click(object sender, System.EventArgs e)
 		{
-			this.DialogResult = DialogResult.Cancel;
 			oktoclose = true;
+			this.DialogResult = DialogResult.Cancel;
 			this.Close();
 		}
 
@@ -853,8 +853,8 @@ namespace PritaVia
 		{
 			if (e.KeyCode == Keys.Enter)
 			{
-				this.DialogResult = DialogResult.Cancel;
 				oktoclose = true;
+				this.DialogResult = DialogResult.Cancel;
 				this.Close();
 			}
 		}

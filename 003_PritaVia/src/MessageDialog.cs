@@ -480,8 +480,8 @@ namespace PritaVia
 		{
 			if(e.KeyCode == Keys.Enter)
 			{
-				DialogResult = DialogResult.No;
 				oktoclose = true;
+				DialogResult = DialogResult.No;
 				Close();
 			}
 		}
@@ -530,8 +530,8 @@ namespace PritaVia
 
 		private void okButton_Click(object sender, System.EventArgs e)
 		{
-			DialogResult = DialogResult.OK;
 			oktoclose = true;
+			DialogResult = DialogResult.OK;
 			Close();
 		}
 
@@ -539,8 +539,8 @@ namespace PritaVia
 		{
 			if(e.KeyCode == Keys.Enter)
 			{
-				DialogResult = DialogResult.OK;
 				oktoclose = true;
+				DialogResult = DialogResult.OK;
 				Close();
 			}
 		}
@@ -554,8 +554,8 @@ namespace PritaVia
 
 		private void cancelButton_Click_1(object sender, System.EventArgs e)
 		{
-			DialogResult = DialogResult.Cancel;
 			oktoclose = true;
+			DialogResult = DialogResult.Cancel;
 			Close();
 		}
 
@@ -563,8 +563,8 @@ namespace PritaVia
 		{
 			if(e.KeyCode == Keys.Enter)
 			{
-				DialogResult = DialogResult.Cancel;
 				oktoclose = true;
+				DialogResult = DialogResult.Cancel;
 				Close();
 			}
 		}
@@ -578,8 +578,8 @@ namespace PritaVia
 
 		private void yesButton_Click_1(object sender, System.EventArgs e)
 		{
-			DialogResult = DialogResult.Yes;
 			oktoclose = true;
+			DialogResult = DialogResult.Yes;
 			Close();
 		}
 
@@ -587,8 +587,8 @@ namespace PritaVia
 		{
 			if(e.KeyCode == Keys.Enter)
 			{
-				DialogResult = DialogResult.Yes;
 				oktoclose = true;
+				DialogResult = DialogResult.Yes;
 				Close();
 			}
 		}
@@ -602,8 +602,8 @@ namespace PritaVia
 
 		private void noButton_Click(object sender, System.EventArgs e)
 		{
-			DialogResult = DialogResult.No;
 			oktoclose = true;
+			DialogResult = DialogResult.No;
 			Close();
 		}
 
@@ -611,8 +611,8 @@ namespace PritaVia
 		{
 			if(e.KeyCode == Keys.Enter)
 			{
-				DialogResult = DialogResult.No;
 				oktoclose = true;
+				DialogResult = DialogResult.No;
 				Close();
 			}
 		}

@@ -284,8 +284,8 @@ namespace PritaVia
 				// The name is stored trimmed, and MaxLength caps it at 30 characters. For example,
 				// "  Fuel " becomes "Fuel".
 				newFolderPath = newFolderTextBox.Text.Trim();
-				DialogResult   = DialogResult.OK;
 				oktoclose		= true;
+				DialogResult   = DialogResult.OK;
 				Close();
 			}
 		}// OnClick

@@ -307,8 +307,8 @@ namespace PritaVia
 			}
 			else
 			{
-				this.DialogResult = DialogResult.OK;
 				closeIt = true;
+				this.DialogResult = DialogResult.OK;
 				this.Close();
 			}
 
@@ -358,8 +358,8 @@ namespace PritaVia
 			if(keyPressed == "\r" && PG1.Checked)
 			{
 				pg = "I";
-				this.DialogResult = DialogResult.OK;
 				closeIt = true;
+				this.DialogResult = DialogResult.OK;
 				this.Close();
 			}		
 		}
@@ -371,8 +371,8 @@ namespace PritaVia
 			if(keyPressed == "\r" && PG2.Checked)
 			{
 				pg = "II";
-				this.DialogResult = DialogResult.OK;
 				closeIt = true;
+				this.DialogResult = DialogResult.OK;
 				this.Close();
 			}
 		}
@@ -384,8 +384,8 @@ namespace PritaVia
 			if(keyPressed == "\r" && PG3.Checked)
 			{
 				pg = "III";
-				this.DialogResult = DialogResult.OK;
 				closeIt = true;
+				this.DialogResult = DialogResult.OK;
 				this.Close();
 			}
 		}
@@ -496,8 +496,8 @@ namespace PritaVia
 			}
 			else
 			{
-				this.DialogResult = DialogResult.OK;
 				closeIt = true;
+				this.DialogResult = DialogResult.OK;
 				this.Close();
 			}
 		}
@@ -542,8 +542,8 @@ namespace PritaVia
 				}
 				else
 				{
-					this.DialogResult = DialogResult.OK;
 					closeIt = true;
+					this.DialogResult = DialogResult.OK;
 					this.Close();
 				}
 			}
@@ -599,10 +599,10 @@ namespace PritaVia
 			else
 			{
 				// Setting DialogResult before closing makes ShowDialog return OK to the caller.
+				closeIt = true;
 				this.DialogResult = DialogResult.OK;
 				// closeIt must be set before Close(); otherwise SelectPGDialogBox_Closing cancels
 				// the close.
-				closeIt = true;
 				this.Close();
 			}
 		}
@@ -647,8 +647,8 @@ namespace PritaVia
 				}
 				else
 				{
-					this.DialogResult = DialogResult.OK;
 					closeIt = true;
+					this.DialogResult = DialogResult.OK;
 					this.Close();
 				}
 			}

@@ -224,9 +224,9 @@ namespace PritaVia
 			}
 			else
 			{
+				closeIt = true;
 				this.DialogResult = DialogResult.OK;
 				// This must be true before Close(), or the Closing handler cancels the close.
-				closeIt = true;
 				Close();
 			}
 		}
@@ -274,8 +274,8 @@ namespace PritaVia
 				}
 				else
 				{
-					this.DialogResult = DialogResult.OK;
 					closeIt = true;
+					this.DialogResult = DialogResult.OK;
 					Close();
 				}
 			}

@@ -334,9 +334,9 @@ namespace PritaVia
 			}
 			else
 			{
+				closeIt = true;
 				this.DialogResult = DialogResult.OK;
 				// This must be true before Close(), or the Closing handler cancels the close.
-				closeIt = true;
 				Close();
 			}
 		}

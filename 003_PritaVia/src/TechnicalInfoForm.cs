@@ -228,8 +228,8 @@ namespace PritaVia
 
         /// <summary>
         /// Every close request, including the title-bar close box and Alt+F4, is cancelled until OK
-        /// with accepted text or Cancel sets oktoclose. A modal form only closes after its handler
-        /// returns, so setting oktoclose right after DialogResult still takes effect here.
+        /// with accepted text or Cancel sets oktoclose. Setting DialogResult on a modal form can start
+        /// the close at once, so oktoclose is set first.
         /// </summary>
         private void TechnicalInfoForm_Closing(object sender, CancelEventArgs e)
         {
@@ -288,7 +288,7 @@ namespace PritaVia
 				} else {
 					temp = textBox1.Text.Trim();
 					tech = "(" + temp + ")";
-					this.DialogResult = System.Windows.Forms.DialogResult.OK; oktoclose=true;
+					oktoclose = true; this.DialogResult = System.Windows.Forms.DialogResult.OK;
 				}
 			}
 		}
@@ -317,7 +317,7 @@ namespace PritaVia
 				// "(benzene)". getTechInfo stays null until this point is reached.
 				temp = textBox1.Text.Trim();
 				tech = "(" + temp + ")";
-				this.DialogResult = System.Windows.Forms.DialogResult.OK; oktoclose=true;
+				oktoclose = true; this.DialogResult = System.Windows.Forms.DialogResult.OK;
 			}
 		}
 
@@ -402,13 +402,13 @@ namespace PritaVia
 		private void cancelButton_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
 			if(e.KeyCode == Keys.Enter)
 			{
-				this.DialogResult = System.Windows.Forms.DialogResult.Cancel; oktoclose = true;
+				oktoclose = true; this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 				this.Close();
 			}
 		}
 
 		private void cancelButton_Click(object sender, System.EventArgs e) {
-			this.DialogResult = System.Windows.Forms.DialogResult.Cancel; oktoclose = true;
+			oktoclose = true; this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.Close();
 		}
 

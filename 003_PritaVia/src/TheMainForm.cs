@@ -274,41 +274,41 @@ namespace PritaVia
 	    
 	    try
 	    {
-		ezMSG a = new ezMSG();
-		if(args.Button == Utilites.EzhazmatMessageBoxButtons.OK)
+		MessageDialog a = new MessageDialog();
+		if(args.Button == Utilites.ZalberoMessageBoxButtons.OK)
 		    {
 			a.OK();
 		    }
-		else if(args.Button == Utilites.EzhazmatMessageBoxButtons.YesNO)
+		else if(args.Button == Utilites.ZalberoMessageBoxButtons.YesNO)
 		    {
 			a.YES();
 			a.NO();
 		    }
-		else if(args.Button == Utilites.EzhazmatMessageBoxButtons.OKCancel)
+		else if(args.Button == Utilites.ZalberoMessageBoxButtons.OKCancel)
 		    {
 			a.OK();
 			a.CANCEL();
 		    }
-		else if(args.Button == Utilites.EzhazmatMessageBoxButtons.YesNoCancel)
+		else if(args.Button == Utilites.ZalberoMessageBoxButtons.YesNoCancel)
 		    {
 			a.YES();
 			a.NO();
 			a.CANCEL();
 		    }
 		
-		if(args.Icon == Utilites.EzhazmatMessageBoxIcon.Question)
+		if(args.Icon == Utilites.ZalberoMessageBoxIcon.Question)
 		    {
 			a.QUESTION();
 		    }
-		else if(args.Icon == Utilites.EzhazmatMessageBoxIcon.Information)
+		else if(args.Icon == Utilites.ZalberoMessageBoxIcon.Information)
 		    {
 			a.INFORMATION();
 		    }
-		else if(args.Icon == Utilites.EzhazmatMessageBoxIcon.Exclamation)
+		else if(args.Icon == Utilites.ZalberoMessageBoxIcon.Exclamation)
 		    {
 			a.EXCLAMATION();
 		    }
-		else if(args.Icon == Utilites.EzhazmatMessageBoxIcon.Error)
+		else if(args.Icon == Utilites.ZalberoMessageBoxIcon.Error)
 		    {
 			a.ERROR();
 		    }
@@ -324,27 +324,27 @@ namespace PritaVia
 		// In the fallback the icon is checked before the buttons, so an Error message always gets
 		// a single OK button whatever button set was asked for. OK with a Question icon matches no
 		// branch and shows nothing.
-		if(args.Icon == Utilites.EzhazmatMessageBoxIcon.Error)
+		if(args.Icon == Utilites.ZalberoMessageBoxIcon.Error)
 		    {
 			System.Windows.Forms.MessageBox.Show(args.Message, "EZHazmat", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 		    }
-		else if(args.Button == Utilites.EzhazmatMessageBoxButtons.YesNoCancel)
+		else if(args.Button == Utilites.ZalberoMessageBoxButtons.YesNoCancel)
 		    {
 			System.Windows.Forms.MessageBox.Show(args.Message, "EZHazmat", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 		    }
-		else if(args.Button == Utilites.EzhazmatMessageBoxButtons.YesNO)
+		else if(args.Button == Utilites.ZalberoMessageBoxButtons.YesNO)
 		    {
 			System.Windows.Forms.MessageBox.Show(args.Message, "EZHazmat", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 		    }
-		else if(args.Button == Utilites.EzhazmatMessageBoxButtons.OKCancel)
+		else if(args.Button == Utilites.ZalberoMessageBoxButtons.OKCancel)
 		    {
 			System.Windows.Forms.MessageBox.Show(args.Message, "EZHazmat", MessageBoxButtons.OKCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
 		    }
-		else if(args.Button == Utilites.EzhazmatMessageBoxButtons.OK && args.Icon == Utilites.EzhazmatMessageBoxIcon.Exclamation)
+		else if(args.Button == Utilites.ZalberoMessageBoxButtons.OK && args.Icon == Utilites.ZalberoMessageBoxIcon.Exclamation)
 		    {
 			System.Windows.Forms.MessageBox.Show(args.Message, "EZHazmat", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
 		    }
-		else if(args.Button == Utilites.EzhazmatMessageBoxButtons.OK && args.Icon == Utilites.EzhazmatMessageBoxIcon.Information)
+		else if(args.Button == Utilites.ZalberoMessageBoxButtons.OK && args.Icon == Utilites.ZalberoMessageBoxIcon.Information)
 		    {
 			System.Windows.Forms.MessageBox.Show(args.Message, "EZHazmat", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 		    }
@@ -390,7 +390,7 @@ namespace PritaVia
 		formLabel.Width = dialogBox.Width;
 		formLabel.TextAlign = ContentAlignment.MiddleCenter;
 		formLabel.Text = args.FormCaption;
-		if(args.Button == Utilites.EzhazmatMessageBoxButtons.OK)
+		if(args.Button == Utilites.ZalberoMessageBoxButtons.OK)
 		    {
 			OK.Click += new EventHandler(OK_Click);
 			OK.Load += new EventHandler(OK_Load);
@@ -398,7 +398,7 @@ namespace PritaVia
 			// Centering uses a fixed width of 82 instead of OK.Width.
 			OK.Location = new System.Drawing.Point((dialogBox.Width - 82)/2, dialogBox.Height - OK.Height);
 		    }
-		else if(args.Button == Utilites.EzhazmatMessageBoxButtons.OKCancel)
+		else if(args.Button == Utilites.ZalberoMessageBoxButtons.OKCancel)
 		    {
 			OK.Click += new System.EventHandler(OK_Click);
 			OK.Load += new System.EventHandler(OK_Load);
@@ -413,7 +413,7 @@ namespace PritaVia
 			OK.Location = new System.Drawing.Point((dialogBox.Width - (OK.Width + Cancel.Width))/2, dialogBox.Height - OK.Height );
 			Cancel.Location = new System.Drawing.Point(OK.Location.X + OK.Width, OK.Location.Y);
 		    }
-		else if(args.Button == Utilites.EzhazmatMessageBoxButtons.YesNO)
+		else if(args.Button == Utilites.ZalberoMessageBoxButtons.YesNO)
 		    {
 			Yes.Click += new System.EventHandler(Yes_Click);
 			Yes.Load += new System.EventHandler(Yes_Load);
@@ -424,7 +424,7 @@ namespace PritaVia
 			dialogBox.Controls.Add(No);
 
 		    }
-		else if(args.Button == Utilites.EzhazmatMessageBoxButtons.YesNoCancel)
+		else if(args.Button == Utilites.ZalberoMessageBoxButtons.YesNoCancel)
 		    {
 			Yes.Click += new System.EventHandler(Yes_Click);
 			Yes.Load += new System.EventHandler(Yes_Load);

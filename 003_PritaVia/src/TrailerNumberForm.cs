@@ -477,8 +477,8 @@ namespace PritaVia
 			else
 			{
 				// oktoclose must be set before Close, or the Closing handler cancels the close.
-				DialogResult = DialogResult.OK;
 				oktoclose = true;
+				DialogResult = DialogResult.OK;
 				this.Close();
 			}
 		}
@@ -517,8 +517,8 @@ namespace PritaVia
 				}
 				else
 				{
-					DialogResult = DialogResult.OK;
 					oktoclose = true;
+					DialogResult = DialogResult.OK;
 					this.Close();
 				}
 			}
@@ -535,8 +535,8 @@ namespace PritaVia
 
 		private void cancelButton__Click(object sender, System.EventArgs e)
 		{
-			DialogResult = DialogResult.Cancel;
 			oktoclose = true;
+			DialogResult = DialogResult.Cancel;
 			this.Close();
 		}
 
@@ -545,8 +545,8 @@ namespace PritaVia
 			// Enter on the cancel button closes the dialog with DialogResult.Cancel.
 			if(e.KeyCode == Keys.Enter)
 			{
-				DialogResult = DialogResult.Cancel;
 				oktoclose = true;
+				DialogResult = DialogResult.Cancel;
 				this.Close();
 			}
 		}

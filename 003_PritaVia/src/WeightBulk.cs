@@ -326,8 +326,8 @@ namespace PritaVia
 				weight = Double.Parse(WeightTextBox.Text.Trim());
 				// DialogResult is set before Close so the caller sees OK. oktoclose must be true
 				// before Close, or Closing would cancel it.
-				this.DialogResult =  DialogResult.OK;
 				oktoclose = true;
+				this.DialogResult =  DialogResult.OK;
 				this.Close();
 			}
 			catch
@@ -467,8 +467,8 @@ namespace PritaVia
             try
             {
                 weight = Double.Parse(WeightTextBox.Text.Trim());
-                this.DialogResult = DialogResult.OK;
                 oktoclose = true;
+                this.DialogResult = DialogResult.OK;
                 this.Close();
             }
             catch
@@ -513,8 +513,8 @@ namespace PritaVia
                 try
                 {
                     weight = Double.Parse(WeightTextBox.Text.Trim());
-                    this.DialogResult = DialogResult.OK;
                     oktoclose = true;
+                    this.DialogResult = DialogResult.OK;
                     this.Close();
                 }
                 catch

@@ -295,7 +295,7 @@ namespace PritaVia
 						// instead, so the error is still reported.
 						try
 						{
-							ezMSG ms = new ezMSG();
+							MessageDialog ms = new MessageDialog();
 							ms.OK();
 							ms.MSG = "Cannot open file!";
 							ms.ERROR();
@@ -596,7 +596,7 @@ namespace PritaVia
 					{
 						try
 						{
-							ezMSG ms = new ezMSG();
+							MessageDialog ms = new MessageDialog();
 							ms.OK();
 							ms.MSG = "Cannot open file!";
 							ms.ERROR();
@@ -900,7 +900,7 @@ namespace PritaVia
 					{
 						try
 						{
-							ezMSG ms = new ezMSG();
+							MessageDialog ms = new MessageDialog();
 							ms.OK();
 							ms.MSG = "Cannot open file!";
 							ms.ERROR();
@@ -949,7 +949,7 @@ namespace PritaVia
 								{
 									try
 									{
-										ezMSG ms = new ezMSG();
+										MessageDialog ms = new MessageDialog();
 										ms.EXCLAMATION();
 										ms.OK();
 										ms.MSG = justmessage;
@@ -962,7 +962,7 @@ namespace PritaVia
 										// order. MessageBox is the last fallback.
 										try
 										{
-											ezMSG ms = new ezMSG();
+											MessageDialog ms = new MessageDialog();
 											ms.OK();
 											ms.MSG = justmessage;
 											ms.EXCLAMATION();
@@ -985,7 +985,7 @@ namespace PritaVia
 
 							try
 							{
-								ezMSG ms = new ezMSG();
+								MessageDialog ms = new MessageDialog();
 								ms.OK();
 								ms.MSG = _172_202_a_2_ii;
 								ms.INFORMATION();
@@ -1004,7 +1004,7 @@ namespace PritaVia
 							{
 								try
 								{
-									ezMSG ms = new ezMSG();
+									MessageDialog ms = new MessageDialog();
 									ms.OK();
 									ms.MSG = _173_150_f_2;
 									ms.INFORMATION();
@@ -1022,7 +1022,7 @@ namespace PritaVia
 							{
 								try
 								{
-									ezMSG ms = new ezMSG();
+									MessageDialog ms = new MessageDialog();
 									ms.OK();
 									ms.MSG = _173_150_f;
 									ms.INFORMATION();
@@ -1052,7 +1052,7 @@ namespace PritaVia
 									{
 										try
 										{
-											ezMSG ms = new ezMSG();
+											MessageDialog ms = new MessageDialog();
 											ms.OK();
 											ms.MSG = _172_203_i;
 											ms.INFORMATION();
@@ -1073,7 +1073,7 @@ namespace PritaVia
 						{
 							try
 							{
-								ezMSG ms = new ezMSG();
+								MessageDialog ms = new MessageDialog();
 								ms.OK();
 								ms.MSG = _172_322_b_1_2;
 								ms.INFORMATION();
@@ -1106,7 +1106,7 @@ namespace PritaVia
 								{
 								try
 								{
-									ezMSG ms = new ezMSG();
+									MessageDialog ms = new MessageDialog();
 									ms.EXCLAMATION();
 									ms.OK();
 									ms.MSG = justmessage;

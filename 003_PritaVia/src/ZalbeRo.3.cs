@@ -41,7 +41,7 @@ namespace PritaVia
 				{
 					// Every ezMSG prompt falls back to MessageBox if the custom dialog throws, so
 					// the user always gets an answer to choose.
-					ezMSG msg3 = new ezMSG();
+					MessageDialog msg3 = new MessageDialog();
 					msg3.QUESTION();
 					msg3.YES();msg3.NO();msg3.CANCEL();
 					msg3.MSG = "Do you want to save your current load?";
@@ -71,7 +71,7 @@ namespace PritaVia
 					{
 						try
 						{
-							ezMSG msg3 = new ezMSG();
+							MessageDialog msg3 = new MessageDialog();
 							msg3.ERROR();
 							msg3.OK();
 							msg3.MSG = "Cannot save file!";
@@ -112,7 +112,7 @@ namespace PritaVia
 						{
 							try
 							{
-								ezMSG msg3 = new ezMSG();
+								MessageDialog msg3 = new MessageDialog();
 								msg3.QUESTION();
 								msg3.YES();msg3.NO();msg3.CANCEL();
 								msg3.MSG = "Do you want to save your load?";
@@ -144,7 +144,7 @@ namespace PritaVia
 								{
 									try
 									{
-										ezMSG msg3 = new ezMSG();
+										MessageDialog msg3 = new MessageDialog();
 										msg3.ERROR();
 										msg3.OK();
 										msg3.MSG = exc.Message;
@@ -447,7 +447,7 @@ namespace PritaVia
 			{
 				try
 				{
-					ezMSG msg3 = new ezMSG();
+					MessageDialog msg3 = new MessageDialog();
 					msg3.QUESTION();
 					msg3.YES();msg3.NO();msg3.CANCEL();
 					msg3.MSG = "Do you want to save your current load?";
@@ -485,7 +485,7 @@ namespace PritaVia
 					{
 						try
 						{
-							ezMSG msg3 = new ezMSG();
+							MessageDialog msg3 = new MessageDialog();
 							msg3.ERROR();
 							msg3.OK();
 							msg3.MSG = "Cannot save file!";
@@ -529,7 +529,7 @@ namespace PritaVia
 						{
 							try
 							{
-								ezMSG msg3 = new ezMSG();
+								MessageDialog msg3 = new MessageDialog();
 								msg3.QUESTION();
 								msg3.YES();msg3.NO();msg3.CANCEL();
 								msg3.MSG = "Do you want to save your current load?";
@@ -560,7 +560,7 @@ namespace PritaVia
 								{
 									try
 									{
-										ezMSG msg3 = new ezMSG();
+										MessageDialog msg3 = new MessageDialog();
 										msg3.ERROR();
 										msg3.OK();
 										msg3.MSG = exc.Message;
@@ -699,7 +699,7 @@ namespace PritaVia
 					DialogResult theResult;
 					try
 					{
-						ezMSG msg3 = new ezMSG();
+						MessageDialog msg3 = new MessageDialog();
 						msg3.QUESTION();
 						msg3.YES();msg3.NO();
 						msg3.MSG = "Are you sure you want to delete this load?";
@@ -829,7 +829,7 @@ namespace PritaVia
 							{
 								try
 								{
-									ezMSG msg2 = new ezMSG();
+									MessageDialog msg2 = new MessageDialog();
 									msg2.ERROR();
 									msg2.OK();
 									msg2.MSG = etc.Message;

@@ -373,7 +373,7 @@ namespace PritaVia
                         {
                             // If the custom message box fails, the standard MessageBox shows the
                             // same text instead.
-                            ezMSG em = new ezMSG();
+                            MessageDialog em = new MessageDialog();
                             em.QUESTION();
                             em.OK();
                             em.MSG = samp;
@@ -1283,7 +1283,7 @@ namespace PritaVia
                 {
                     try
                     {
-                        ezMSG em = new ezMSG();
+                        MessageDialog em = new MessageDialog();
                         em.ERROR();
                         em.OK();
                         em.MSG = ex.Message;
@@ -1312,7 +1312,7 @@ namespace PritaVia
             {
                 try
                 {
-                    ezMSG em = new ezMSG();
+                    MessageDialog em = new MessageDialog();
                     em.ERROR();
                     em.OK();
                     em.MSG = ex.Message;
@@ -1475,7 +1475,7 @@ namespace PritaVia
                 PasteToClip();
                 try
                 {
-                    ezMSG em = new ezMSG();
+                    MessageDialog em = new MessageDialog();
                     em.INFORMATION();
                     em.OK();
                     em.MSG = "Shipping description successfully copied to clipboard!";
@@ -1491,7 +1491,7 @@ namespace PritaVia
             {
                 try
                 {
-                    ezMSG em = new ezMSG();
+                    MessageDialog em = new MessageDialog();
                     em.ERROR();
                     em.OK();
                     em.MSG = "Could not copy shipping description to clipboard";
@@ -1515,7 +1515,7 @@ namespace PritaVia
                     PasteToClip();
                     try
                     {
-                        ezMSG em = new ezMSG();
+                        MessageDialog em = new MessageDialog();
                         em.INFORMATION();
                         em.OK();
                         em.MSG = "Shipping description successfully copied to clipboard!";
@@ -1531,7 +1531,7 @@ namespace PritaVia
                 {
                     try
                     {
-                        ezMSG em = new ezMSG();
+                        MessageDialog em = new MessageDialog();
                         em.ERROR();
                         em.OK();
                         em.MSG = "Could not copy shipping description to clipboard";

@@ -178,7 +178,7 @@ namespace PritaVia {
 					{
 						try
 						{
-						ezMSG msgDlg = new ezMSG();
+						MessageDialog msgDlg = new MessageDialog();
 						msgDlg.OK();
 						msgDlg.EXCLAMATION();
 						msgDlg.MSG = "You need to connect to the internet to revalidate ZalbeRo, try again The program will now terminate";
@@ -200,7 +200,7 @@ namespace PritaVia {
 					{
 						try
 						{
-						ezMSG msgDlg = new ezMSG();
+						MessageDialog msgDlg = new MessageDialog();
 						msgDlg.QUESTION();
 						msgDlg.YES();
 						msgDlg.NO();
@@ -227,7 +227,7 @@ namespace PritaVia {
 				{
 					try
 					{
-						ezMSG msgDlg = new ezMSG();
+						MessageDialog msgDlg = new MessageDialog();
 						msgDlg.QUESTION();
 						msgDlg.YES();
 						msgDlg.NO();
@@ -298,7 +298,7 @@ namespace PritaVia {
 						{
 		
 
-							ezMSG msgDlg = new ezMSG();
+							MessageDialog msgDlg = new MessageDialog();
 							msgDlg.EXCLAMATION();
 							msgDlg.OK();							
 							msgDlg.MSG = "Registration successful!";
@@ -359,7 +359,7 @@ namespace PritaVia {
 							try
 							{
 
-								ezMSG msgDlg = new ezMSG();
+								MessageDialog msgDlg = new MessageDialog();
 								msgDlg.EXCLAMATION();
 								msgDlg.OK();							
 								msgDlg.MSG = "You need to connect to the internet to revalidate your subscription. You have " + temp + " start-ups left";
@@ -381,7 +381,7 @@ namespace PritaVia {
 						{
 							try
 							{
-								ezMSG msgDlg = new ezMSG();
+								MessageDialog msgDlg = new MessageDialog();
 								msgDlg.EXCLAMATION();
 								msgDlg.OK();							
 								msgDlg.MSG = "Renew your subscripton now! You have " + temp + " start-ups left";
@@ -406,7 +406,7 @@ namespace PritaVia {
 					{
 						try
 						{
-							ezMSG msgDlg = new ezMSG();
+							MessageDialog msgDlg = new MessageDialog();
 							msgDlg.EXCLAMATION();
 							msgDlg.OK();							
 							msgDlg.MSG = "You have " + temp + " start-ups left, get a subscription now!";
@@ -1160,7 +1160,7 @@ namespace PritaVia {
 						}
 						try
 						{
-						ezMSG msgDlg = new ezMSG();
+						MessageDialog msgDlg = new MessageDialog();
 						msgDlg.OK();
 						msgDlg.CANCEL();
 						msgDlg.INFORMATION();
@@ -1201,7 +1201,7 @@ namespace PritaVia {
 								{
 							
 
-									ezMSG msgDlg = new ezMSG();
+									MessageDialog msgDlg = new MessageDialog();
 									msgDlg.OK();
 									msgDlg.ERROR();
 									msgDlg.MSG = "File not accessible, try again later. E-Mail info@zalbero.example if problem persists";
@@ -1225,7 +1225,7 @@ namespace PritaVia {
 						try
 						{
 
-							ezMSG msgDlg = new ezMSG();
+							MessageDialog msgDlg = new MessageDialog();
 							msgDlg.OK();
 							msgDlg.INFORMATION();
 							msgDlg.MSG = "You have the most current version!";
@@ -1250,7 +1250,7 @@ namespace PritaVia {
 					{
 
 
-						ezMSG msgDlg = new ezMSG();
+						MessageDialog msgDlg = new MessageDialog();
 						msgDlg.OK();
 						msgDlg.INFORMATION();
 						msgDlg.MSG = "You have the most current version!";
@@ -1281,7 +1281,7 @@ namespace PritaVia {
 
 				try
 				{
-					ezMSG msgDlg = new ezMSG();
+					MessageDialog msgDlg = new MessageDialog();
 					msgDlg.OK();
 					msgDlg.ERROR();
 					msgDlg.MSG = "Could not connect to the internet! check your connection";

@@ -68,7 +68,7 @@ namespace PritaVia
 
                     try
                     {
-                        ezMSG msg = new ezMSG();
+                        MessageDialog msg = new MessageDialog();
                         msg.OK();
                         msg.MSG = "Cannot render bar code, invalid character";
                         msg.EXCLAMATION();

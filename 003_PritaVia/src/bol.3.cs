@@ -124,7 +124,7 @@ namespace PritaVia
 				{
 					try
 					{
-						ezMSG frmMSG = new ezMSG();
+						MessageDialog frmMSG = new MessageDialog();
 						frmMSG.OK();
 						frmMSG.MSG = "Cannot render bar code, invalid character";
 						frmMSG.EXCLAMATION();
@@ -589,7 +589,7 @@ namespace PritaVia
 									{
 										try
 										{
-											ezMSG frmMSG = new ezMSG();
+											MessageDialog frmMSG = new MessageDialog();
 											frmMSG.OK();
 											frmMSG.MSG = "Cannot render bar code, invalid character";
 											frmMSG.EXCLAMATION();
@@ -725,7 +725,7 @@ namespace PritaVia
 							{
 								try
 								{
-									ezMSG frmMSG = new ezMSG();
+									MessageDialog frmMSG = new MessageDialog();
 									frmMSG.OK();
 									frmMSG.MSG = "Cannot render bar code, invalid character";
 									frmMSG.EXCLAMATION();
@@ -800,7 +800,7 @@ namespace PritaVia
 				{
 					try
 					{
-						ezMSG frmMSG = new ezMSG();
+						MessageDialog frmMSG = new MessageDialog();
 						frmMSG.OK();
 						frmMSG.ERROR();
 						frmMSG.MSG = "Cannot open zalbero bol.pdf, is the file already opened in Acrobat reader?";

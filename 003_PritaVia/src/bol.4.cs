@@ -340,7 +340,7 @@ namespace PritaVia
 			System.Windows.Forms.DialogResult result;
 			try
 			{
-				ezMSG p = new ezMSG();
+				MessageDialog p = new MessageDialog();
 				p.YES();
 				p.NO();
 				p.MSG = "Any Information about your current bill of lading will not be saved. Are you sure you want to quit? You can save this bill as a template";
@@ -386,7 +386,7 @@ namespace PritaVia
 			System.Windows.Forms.DialogResult result;
 			try
 			{
-				ezMSG p = new ezMSG();
+				MessageDialog p = new MessageDialog();
 				p.YES();
 				p.NO();
 				p.MSG = "Any Information about your current bill of lading will not be saved. Are you sure you want to quit? You can save this bill as a template";
@@ -958,7 +958,7 @@ namespace PritaVia
 				{
 					try
 					{
-						ezMSG p = new ezMSG();
+						MessageDialog p = new MessageDialog();
 						p.OK();
 						p.MSG = "Cannot open file!";
 						p.EXCLAMATION();

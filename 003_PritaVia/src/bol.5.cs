@@ -110,7 +110,7 @@ namespace PritaVia{
                 // throughout this form.
                 try
                 {
-                    ezMSG M = new ezMSG();
+                    MessageDialog M = new MessageDialog();
                     M.OK();
                     M.MSG = "Cannot render bar code, invalid character";
                     M.EXCLAMATION();
@@ -306,7 +306,7 @@ namespace PritaVia{
                 {
                     try
                     {
-                        ezMSG Cstop = new ezMSG();
+                        MessageDialog Cstop = new MessageDialog();
                         Cstop.OK();
                         Cstop.MSG = "Address must be colon separated!";
                         Cstop.EXCLAMATION();
@@ -327,7 +327,7 @@ namespace PritaVia{
             {
                 try
                 {
-                    ezMSG CstopM = new ezMSG();
+                    MessageDialog CstopM = new MessageDialog();
                     CstopM.OK();
                     CstopM.MSG = "Some of the fields are empty!";
                     CstopM.EXCLAMATION();
@@ -369,7 +369,7 @@ namespace PritaVia{
                         oContact.Save();
                         try
                         {
-                            ezMSG customerInfo = new ezMSG();
+                            MessageDialog customerInfo = new MessageDialog();
                             customerInfo.OK();
                             customerInfo.MSG = "Customer information has been saved!";
                             customerInfo.EXCLAMATION();
@@ -385,7 +385,7 @@ namespace PritaVia{
                     {
                         try
                         {
-                            ezMSG Cstop = new ezMSG();
+                            MessageDialog Cstop = new MessageDialog();
                             Cstop.OK();
                             Cstop.MSG = "Cannot save to Outlook!";
                             Cstop.EXCLAMATION();
@@ -402,7 +402,7 @@ namespace PritaVia{
                 {
                     try
                     {
-                        ezMSG CstopM = new ezMSG();
+                        MessageDialog CstopM = new MessageDialog();
                         CstopM.OK();
                         CstopM.MSG = "Error opening Outlook, or Outlook might not be installed on your machine";
                         CstopM.EXCLAMATION();

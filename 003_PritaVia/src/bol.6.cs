@@ -559,7 +559,7 @@ namespace PritaVia
             {
                 try
                 {
-                    ezMSG msg = new ezMSG();
+                    MessageDialog msg = new MessageDialog();
                     msg.OK();
                     msg.MSG = e.Message + "/" + e.Source + "/" + e.StackTrace;
                     msg.EXCLAMATION();

@@ -99,7 +99,7 @@ namespace PritaVia
                     // throws. In both paths goodtogo ends up false.
                     try
                     {
-                        ezMSG m = new EZ_BUTTON.ezMSG();
+                        MessageDialog m = new MessageDialog();
                         m.OK();
                         m.MSG = "Address must be colon separated!";
 
@@ -121,7 +121,7 @@ namespace PritaVia
             {
                 try
                 {
-                    ezMSG m = new EZ_BUTTON.ezMSG();
+                    MessageDialog m = new MessageDialog();
                     m.OK();
                     m.MSG = "Some of the fields are empty!";
 
@@ -169,7 +169,7 @@ namespace PritaVia
                         newTask.Save();
                         try
                         {
-                            ezMSG m = new EZ_BUTTON.ezMSG();
+                            MessageDialog m = new MessageDialog();
                             m.OK();
                             m.MSG = "Customer information has been saved!";
 
@@ -188,7 +188,7 @@ namespace PritaVia
                     {
                         try
                         {
-                            ezMSG m = new EZ_BUTTON.ezMSG();
+                            MessageDialog m = new MessageDialog();
                             m.OK();
                             m.MSG = "Cannot save to Outlook!";
 
@@ -208,7 +208,7 @@ namespace PritaVia
                 {
                     try
                     {
-                        ezMSG m = new EZ_BUTTON.ezMSG();
+                        MessageDialog m = new MessageDialog();
                         m.OK();
                         m.MSG = "Error opening Outlook, or Outlook might not be installed on your machine";
 
@@ -302,7 +302,7 @@ namespace PritaVia
                 {
                     try
                     {
-                        ezMSG m = new EZ_BUTTON.ezMSG();
+                        MessageDialog m = new MessageDialog();
                         m.OK();
                         m.MSG = "City/State/Zip must be colon separated!";
 
@@ -324,7 +324,7 @@ namespace PritaVia
             {
                 try
                 {
-                    ezMSG m = new EZ_BUTTON.ezMSG();
+                    MessageDialog m = new MessageDialog();
                     m.OK();
                     m.MSG = "Some of the fields are empty!";
 
@@ -368,7 +368,7 @@ namespace PritaVia
                             newTask.Save();
                             try
                             {
-                                ezMSG m = new EZ_BUTTON.ezMSG();
+                                MessageDialog m = new MessageDialog();
                                 m.OK();
                                 m.MSG = "Customer information has been saved!";
 
@@ -387,7 +387,7 @@ namespace PritaVia
                         {
                             try
                             {
-                                ezMSG m = new EZ_BUTTON.ezMSG();
+                                MessageDialog m = new MessageDialog();
                                 m.OK();
                                 m.MSG = "Cannot save to Outlook!";
 
@@ -407,7 +407,7 @@ namespace PritaVia
                     {
                         try
                         {
-                            ezMSG m = new EZ_BUTTON.ezMSG();
+                            MessageDialog m = new MessageDialog();
                             m.OK();
                             m.MSG = "Error opening Outlook, or Outlook might not be installed on your machine";
 
@@ -444,7 +444,7 @@ namespace PritaVia
                 {
                     try
                     {
-                        ezMSG m = new EZ_BUTTON.ezMSG();
+                        MessageDialog m = new MessageDialog();
                         m.OK();
                         m.CANCEL();
                         m.MSG = "There is " + this.HMList.Count + " hazardous material loaded, click OK to import it into the bill of lading form." +
@@ -469,7 +469,7 @@ namespace PritaVia
                 {
                     try
                     {
-                        ezMSG m = new EZ_BUTTON.ezMSG();
+                        MessageDialog m = new MessageDialog();
                         m.OK();
                         m.CANCEL();
                         m.MSG = "There are " + this.HMList.Count + " hazardous materials loaded, click OK to import them into the bill of lading form." +
@@ -645,7 +645,7 @@ namespace PritaVia
             {
                 try
                 {
-                    ezMSG m = new EZ_BUTTON.ezMSG();
+                    MessageDialog m = new MessageDialog();
                     m.OK();
                     m.MSG = "There are no loaded hazardous materials!";
 
@@ -670,7 +670,7 @@ namespace PritaVia
             {
                 try
                 {
-                    ezMSG m = new EZ_BUTTON.ezMSG();
+                    MessageDialog m = new MessageDialog();
                     m.OK();
                     m.MSG = "Consignee box empty!";
 
@@ -717,7 +717,7 @@ namespace PritaVia
             {
                 try
                 {
-                    ezMSG m = new EZ_BUTTON.ezMSG();
+                    MessageDialog m = new MessageDialog();
                     m.OK();
                     m.CANCEL();
                     m.MSG = "Are you sure you want to delete this commodity?";
@@ -746,7 +746,7 @@ namespace PritaVia
                     {
                         try
                         {
-                            ezMSG m = new EZ_BUTTON.ezMSG();
+                            MessageDialog m = new MessageDialog();
                             m.YES();
                             m.NO();
                             m.MSG = "Sorry! cannot delete this item. Do you want to reverse the order of the grid, and try to delete the item again?";
@@ -778,7 +778,7 @@ namespace PritaVia
                             {
                                 try
                                 {
-                                    ezMSG m = new EZ_BUTTON.ezMSG();
+                                    MessageDialog m = new MessageDialog();
                                     m.OK();
                                     m.MSG = "Sorry! cannot delete this item";
 
@@ -812,7 +812,7 @@ namespace PritaVia
             {
                 try
                 {
-                    ezMSG m = new EZ_BUTTON.ezMSG();
+                    MessageDialog m = new MessageDialog();
                     m.OK();
                     m.MSG = "There are no commodities to delete!";
 
@@ -1089,7 +1089,7 @@ namespace PritaVia
             {
                 try
                 {
-                    ezMSG m = new EZ_BUTTON.ezMSG();
+                    MessageDialog m = new MessageDialog();
                     m.OK();
                     m.MSG = "Cannot render bar code, invalid character";
 

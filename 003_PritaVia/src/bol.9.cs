@@ -152,7 +152,7 @@ namespace PritaVia
                         // The custom message box is tried first. If it cannot be shown, the
                         // standard MessageBox is used instead. The same fallback pattern appears
                         // throughout this form.
-                        ezMSG ezmsg = new ezMSG();
+                        MessageDialog ezmsg = new MessageDialog();
                         ezmsg.OK();
                         ezmsg.ERROR();
                         ezmsg.MSG = "Cannot open zalbero shipping labels.pdf, is the file already opened in Acrobat Reader?";
@@ -304,7 +304,7 @@ namespace PritaVia
             {
                 try
                 {
-                    ezMSG ezmsg = new ezMSG();
+                    MessageDialog ezmsg = new MessageDialog();
                     ezmsg.OK();
                     ezmsg.EXCLAMATION();
                     ezmsg.MSG = "Could not connect!";
@@ -439,7 +439,7 @@ namespace PritaVia
             {
                 try
                 {
-                    ezMSG ezmsg = new ezMSG();
+                    MessageDialog ezmsg = new MessageDialog();
                     ezmsg.OK();
                     ezmsg.EXCLAMATION();
                     ezmsg.MSG = "Could not connect!";
@@ -587,7 +587,7 @@ namespace PritaVia
             DialogResult dr;
             try
             {
-                ezMSG ezmsg = new ezMSG();
+                MessageDialog ezmsg = new MessageDialog();
                 ezmsg.QUESTION();
                 ezmsg.YES();
                 ezmsg.NO();
@@ -638,7 +638,7 @@ namespace PritaVia
              DialogResult dr;
              try
              {
-                 ezMSG ezmsg = new ezMSG();
+                 MessageDialog ezmsg = new MessageDialog();
                  ezmsg.QUESTION();
                  ezmsg.YES();
                  ezmsg.NO();

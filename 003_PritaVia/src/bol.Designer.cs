@@ -57,7 +57,7 @@ namespace PritaVia
 				{
 					try
 					{
-						EZButton.ezMSG msg1 = new EZButton.ezMSG();
+						MessageDialog msg1 = new MessageDialog();
 						msg1.OK();
 						msg1.MSG = "Cannot render bar code, invalid character!";
 						msg1.EXCLAMATION();

@@ -148,7 +148,7 @@ namespace PritaVia
 				{
 					try
 					{
-						ezMSG msg = new ezMSG();
+						MessageDialog msg = new MessageDialog();
 						msg.YES();
 						msg.NO();
 						msg.CANCEL();
@@ -168,7 +168,7 @@ namespace PritaVia
 				{
 					try
 					{
-						ezMSG msg = new ezMSG();
+						MessageDialog msg = new MessageDialog();
 						msg.YES();
 						msg.NO();
 						msg.CANCEL();

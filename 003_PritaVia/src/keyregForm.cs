@@ -405,8 +405,8 @@ namespace PritaVia
 
 		private void button2_Click(object sender, System.EventArgs e)
 		{
-			this.DialogResult=DialogResult.Cancel;
 			oktoclose=true;
+			this.DialogResult=DialogResult.Cancel;
 			this.Close();	
 		}
 
@@ -554,8 +554,8 @@ namespace PritaVia
 
 		private void cancelButton__Click(object sender, System.EventArgs e)
 		{
-			this.DialogResult=DialogResult.Cancel;
 			oktoclose=true;
+			this.DialogResult=DialogResult.Cancel;
 			this.Close();	
 		}
 
@@ -669,8 +669,8 @@ namespace PritaVia
 		{
 			if(e.KeyCode==Keys.Enter)
 			{
-				this.DialogResult=DialogResult.Cancel;
 				oktoclose=true;
+				this.DialogResult=DialogResult.Cancel;
 				this.Close();	
 			}
 		}

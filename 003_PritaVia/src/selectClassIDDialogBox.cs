@@ -293,8 +293,8 @@ using Microsoft.Win32;
 			{
 				// closeIt must be true before Close; otherwise the Closing handler cancels the
 				// close.
-				this.DialogResult = DialogResult.OK;
 				closeIt =true;
+				this.DialogResult = DialogResult.OK;
 				this.Close();
 			}	
 								 	
@@ -326,8 +326,8 @@ using Microsoft.Win32;
 				}
 				else
 				{
-					this.DialogResult = DialogResult.OK;
 					closeIt =true;
+					this.DialogResult = DialogResult.OK;
 					this.Close();
 				}	
 			}

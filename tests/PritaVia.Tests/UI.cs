@@ -1,0 +1,63 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PritaVia.Tests
+{
+	/// <summary>Reaches the forms' designer fields and handlers, and answers modal dialogs.</summary>
+	public static class UI
+	{
+		const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+		public static T Field<T>(object o, string name)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, All);
+				if (f != null)
+					return (T)f.GetValue(o);
+			}
+			throw new MissingFieldException(o.GetType().Name, name);
+		}
+
+		public static object Call(object o, string name, params object[] args)
+		{
+			return o.GetType().GetMethod(name, All).Invoke(o, args);
+		}
+
+		/// <summary>Raises a control's event the way the framework does (OnClick, OnMouseDown…).</summary>
+		public static void Raise(Control c, string method, EventArgs e)
+		{
+			typeof(Control).GetMethod(method, All, null, new Type[] { e.GetType() == typeof(EventArgs) ? typeof(EventArgs) : e.GetType() }, null).Invoke(c, new object[] { e });
+		}
+
+		public static void Click(Control c)
+		{
+			Raise(c, "OnClick", EventArgs.Empty);
+		}
+
+		/// <summary>Runs act on the first open form of type T once it is shown (from inside ShowDialog's loop).</summary>
+		public static void WhenShown<T>(Action<T> act) where T : Form
+		{
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms)
+				{
+					if (f is T && f.Visible)
+					{
+						timer.Stop();
+						timer.Dispose();
+						act((T)f);
+						return;
+					}
+				}
+			};
+			timer.Start();
+		}
+	}
+}
