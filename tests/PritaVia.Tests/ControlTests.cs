@@ -64,8 +64,7 @@ namespace PritaVia.Tests
 			keys.Top = 30;
 			form.Controls.Add(keys);
 			form.Show();
-			form.Activate();
-			Application.DoEvents();
+			UI.WaitActive(form);
 			box.Focus();
 			Raise(pic, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 30, 35, 0));
 			Raise(pic, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 600, 40, 0));

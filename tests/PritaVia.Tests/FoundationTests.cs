@@ -69,7 +69,7 @@ namespace PritaVia.Tests
 				});
 				UI.Click(UI.Field<Control>(f, "OK_"));
 				UI.Click(UI.Field<Control>(f, "kb1"));
-				Application.DoEvents();
+				UI.WaitActive(f);
 				PictureBox keys = UI.Field<PictureBox>(UI.Field<Control>(UI.Field<Form>(f, "keyb"), "keyB2"), "pictureBox1");
 				UI.Raise(keys, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 30, 35, 0));
 				UI.Raise(keys, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 600, 40, 0));

@@ -39,6 +39,18 @@ namespace PritaVia.Tests
 			Raise(c, "OnClick", EventArgs.Empty);
 		}
 
+		/// <summary>Waits (up to 5 s) until the window manager has made f the active window, so typed keys reach it.</summary>
+		public static void WaitActive(Form f)
+		{
+			f.Activate();
+			DateTime end = DateTime.Now.AddSeconds(5);
+			while (Form.ActiveForm != f && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+		}
+
 		/// <summary>Runs act on the first open form of type T once it is shown (from inside ShowDialog's loop).</summary>
 		public static void WhenShown<T>(Action<T> act) where T : Form
 		{
