@@ -23,6 +23,7 @@ namespace PritaVia.hazmat {
             // Every operation below uses this address. Setting Url after construction and before
             // the first call sends the same requests elsewhere.
             this.Url = "https://www.materials-service.example/hazmat.asmx";
+            this.Url = System.Configuration.ConfigurationManager.AppSettings["PritaVia.hazmat.hazmat"] ?? this.Url;
         }
         
         /// <summary>

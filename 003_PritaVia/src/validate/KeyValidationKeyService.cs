@@ -27,6 +27,7 @@ namespace PritaVia.validate {
             // Every method uses this address. Changing Url before the first call redirects all of
             // them.
             this.Url = "https://www.materials-service.example/KeyValidationKeyService.asmx";
+            this.Url = System.Configuration.ConfigurationManager.AppSettings["PritaVia.validate.KeyValidationKeyService"] ?? this.Url;
         }
         
         /// <summary>
