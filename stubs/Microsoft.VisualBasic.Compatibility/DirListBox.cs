@@ -41,8 +41,7 @@ namespace Microsoft.VisualBasic.Compatibility.VB6
 					throw new DirectoryNotFoundException("Path not found: " + value);
 				if (full.Length > System.IO.Path.GetPathRoot(full).Length)
 					full = full.TrimEnd(System.IO.Path.DirectorySeparatorChar);
-				path = full;
-				Fill();
+				Fill(full);
 			}
 		}
 
@@ -51,21 +50,23 @@ namespace Microsoft.VisualBasic.Compatibility.VB6
 		/// </summary>
 		public override void Refresh()
 		{
-			Fill();
+			Fill(path);
 			base.Refresh();
 		}
 
 		/// <summary>
-		/// Lists each folder from the root down to Path, indented by depth, then the visible
-		/// folders inside Path one step further in; the row of Path is selected.
+		/// Makes the folder Path: lists each folder from the root down to it, indented by depth,
+		/// then the visible folders inside it one step further in, and selects its row. A folder
+		/// that can't be read throws and leaves Path as it was.
 		/// </summary>
-		private void Fill()
+		private void Fill(string full)
 		{
+			string[] inside = Directory.GetDirectories(full);
+			Array.Sort(inside, StringComparer.OrdinalIgnoreCase);
+			path = full;
 			ArrayList above = new ArrayList();
 			for (DirectoryInfo folder = new DirectoryInfo(path); folder != null; folder = folder.Parent)
 				above.Insert(0, folder);
-			string[] inside = Directory.GetDirectories(path);
-			Array.Sort(inside, StringComparer.OrdinalIgnoreCase);
 
 			BeginUpdate();
 			Items.Clear();
