@@ -8,8 +8,6 @@ namespace PritaVia
 	using System.Reflection;
 	using System.IO;
 	using System.Collections.Generic;
-	using Microsoft.Office.Interop.Outlook;
-	using Neodynamic.WinControls.BarcodeProfessional;
 
 
 	public partial class EZHazMat : System.Windows.Forms.Form

@@ -7,13 +7,8 @@ using System.Net.Mail;
 using Microsoft.VisualBasic;
 using System.Xml.Serialization;
 using KeyB;
-using Barcode;
-using SplashScreen;
-using ezCrypt;
 using System.Reflection;
 using System.Collections.Generic;
-using Neodynamic.WinControls.BarcodeProfessional;
-using Outlook = Microsoft.Office.Interop.Outlook;
 using System.Diagnostics.CodeAnalysis;
 
 

@@ -5,14 +5,12 @@ using System.IO;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Neodynamic.WinControls.BarcodeProfessional;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Drawing.Printing;
 using System.Threading;
 using System.Windows.Forms;
 using System.Reflection;
-using Microsoft.VisualBasic.Compatibility.VB6;
 
 namespace PritaVia
 {

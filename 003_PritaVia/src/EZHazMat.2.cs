@@ -7,8 +7,6 @@ namespace PritaVia
 	using Microsoft.VisualBasic;
 	
 	using EZButton;
-	using AxWMPLib;
-	using BarcodeLib;
 
 
 	public partial class EZHazMat : System.Windows.Forms.Form

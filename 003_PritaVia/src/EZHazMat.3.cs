@@ -10,13 +10,9 @@ using System.Drawing.Printing;
 using System.Media;
 using System.Drawing.Imaging;
 using System.Data;
-using Neodynamic.WinControls.BarcodeProfessional;
-using Barcode; 
 using System.Windows.Forms;
 using EZButton;
 using System.Xml.Serialization;
-using Microsoft.Office.Interop;
-using WMPLib;
 using EZ_BUTTON;
 
 

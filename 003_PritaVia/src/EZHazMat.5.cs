@@ -10,7 +10,6 @@ namespace PritaVia
 	using System.Windows.Forms;
 	using System.Collections;
 	using Microsoft.VisualBasic;
-	using Neodynamic.WinControls.BarcodeProfessional;
 	using System.Reflection;
 
 	#endregion

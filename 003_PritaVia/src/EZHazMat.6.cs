@@ -9,10 +9,6 @@ using System.Media;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
-using EzButton;
-using Barcode.Encoder;
-using KeyBoard;
-using EzProtection;
 using Microsoft.VisualBasic;
 
 namespace PritaVia

@@ -6,12 +6,8 @@ using System.Web;
 using System.Net.Mail;
 using System.Data.SqlClient;
 using System.Resources;
-using Neodynamic.WinControls.BarcodeProfessional;
-using System.Web.Mail;
 using System.Linq;
-using System.ServiceModel;
 using Obmevel.PDF;
-using Obmevel.Barcode1D;
 
 namespace PritaVia
 {

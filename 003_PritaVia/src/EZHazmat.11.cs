@@ -8,7 +8,6 @@ namespace PritaVia
 	using System.Web;
 	using System.Windows.Forms;
 	using System.Xml.Serialization;
-	using Microsoft.VisualBasic.Compatibility.VB6;
 	public partial class EZHazMat : Form
 	{
 		#region "Universal Functions"

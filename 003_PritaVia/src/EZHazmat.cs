@@ -8,7 +8,6 @@ using System.ComponentModel;
 using System.Threading;
 using System.Data.OleDb;
 
-using Neodynamic.WinControls.BarcodeProfessional;
 
 
 
@@ -30,23 +29,6 @@ namespace PritaVia
 		private const	int FOF_ALLOWUNDO   =  0x40;
 		private const	int FOF_NOCONFIRMATION  =  0x0010;
 
-		/// <summary>
-		/// Field order and types follow the native SHFILEOPSTRUCT layout, because the struct is
-		/// passed by reference to SHFileOperation. Do not reorder, add or drop fields. pFrom must
-		/// end with two null characters, as the shell reads it as a list of paths.
-		/// </summary>
-		public	struct SHFILEOPSTRUCT
-		{
-			public IntPtr hwnd ;
-			public uint wFunc ;
-			public string pFrom;
-			public string pTo ;
-			public ushort fFlags ;
-			public int fAnyOperationsAborted ;
-			public IntPtr hNameMappings ;
-			public string lpszProgressTitle ; 
-			
-		}
 		
 		/// <summary>
 		/// Returns zero on success and nonzero on failure. fAnyOperationsAborted is set if the user

@@ -7,7 +7,6 @@ using System.Data;
 using System.IO;
 using System.Security.Cryptography;
 using System.Windows.Forms.VisualStyles;
-using Neodynamic.WinControls.BarcodeProfessional;
 using Microsoft.Win32;
 namespace PritaVia
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Web;
-using Tulpep.NotificationWindow;
 using System.Net.Sockets;
 using Microsoft.Win32;
 namespace PritaVia

@@ -1,15 +1,12 @@
 using System;
 using System.IO;
-using ZalbeRo;
-using Utilities;
-using PConnect;
 using System.Media;
 using System.Collections;
 using System.IO.Compression;
 using System.Windows.Forms;
 namespace PritaVia
 {
-	public partial class ZalbeRo : Form
+	public partial class EZHazMat : Form
 	{
 		/// <summary>
 		/// Loads a saved .ezh list chosen by the user, replacing the current tree and

@@ -4,17 +4,16 @@ using System.Collections;
 using System.IO;
 using System.Windows.Forms;
 using EZButton;
-using ZalbeRoUpdate;
 
 namespace PritaVia
 {
-	public partial class ZalbeRo : System.Windows.Forms.Form
+	public partial class EZHazMat : System.Windows.Forms.Form
 	{
 		/// <summary>
 		/// While the main mouse button is held, the form scrolls to the cursor position, in client
 		/// coordinates.
 		/// </summary>
-		private void ZalbeRo_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+		private void EZHazMat_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			if(isMainMouseDown)
 			{
@@ -169,15 +168,15 @@ namespace PritaVia
 						{
 							if(SEND_MATERIAL)
 							{
-								ZalbeRoToolBar.Buttons[17].Visible = false; //REFERENCE
+								EZHazMatToolBar.Buttons[17].Visible = false; //REFERENCE
 							}
 							if(DELETE_MATERIAL_DATABASE)
 							{
-								ZalbeRoToolBar.Buttons[19].Visible = false; //DELETE_MATERIAL_DATABASE
+								EZHazMatToolBar.Buttons[19].Visible = false; //DELETE_MATERIAL_DATABASE
 							}
 							if(EDIT)
 							{
-								ZalbeRoToolBar.Buttons[2].Visible = false; //EDIT
+								EZHazMatToolBar.Buttons[2].Visible = false; //EDIT
 								try
 								{
 									EDIT_HM.disable();
@@ -189,7 +188,7 @@ namespace PritaVia
 							}
 							if(INFO)
 							{
-								ZalbeRoToolBar.Buttons[3].Visible = false; //INFO
+								EZHazMatToolBar.Buttons[3].Visible = false; //INFO
 								try
 								{
 									INFO_.disable();
@@ -201,7 +200,7 @@ namespace PritaVia
 							}
 							if(CLIPBOARD)
 							{
-								ZalbeRoToolBar.Buttons[10].Visible = false; //CLIPBOARD
+								EZHazMatToolBar.Buttons[10].Visible = false; //CLIPBOARD
 								try
 								{
 									CLIPBOARD_.disable();
@@ -213,7 +212,7 @@ namespace PritaVia
 							}
 							if(OPEN)
 							{
-								ZalbeRoToolBar.Buttons[6].Visible = true; //OPEN LOAD
+								EZHazMatToolBar.Buttons[6].Visible = true; //OPEN LOAD
 								try
 								{
 									OPEN_LOAD.enable();
@@ -225,7 +224,7 @@ namespace PritaVia
 							}
 							if(DELETE_LOAD)
 							{
-								ZalbeRoToolBar.Buttons[8].Visible = false; //DELETE LOAD
+								EZHazMatToolBar.Buttons[8].Visible = false; //DELETE LOAD
 								try
 								{
 									DELETE_LOAD_.disable();
@@ -258,7 +257,7 @@ namespace PritaVia
 							LoadName.Text = tnf.TrailerNumber;
 							if(LOAD_HM)
 							{
-								ZalbeRoToolBar.Buttons[0].Visible = true; //ADD HM
+								EZHazMatToolBar.Buttons[0].Visible = true; //ADD HM
 								try
 								{
 									ADD_HM.enable();
@@ -270,7 +269,7 @@ namespace PritaVia
 							}
 							if(OPEN)
 							{
-								ZalbeRoToolBar.Buttons[6].Visible = true; //OPEN LOAD
+								EZHazMatToolBar.Buttons[6].Visible = true; //OPEN LOAD
 								try
 								{
 									OPEN_LOAD.enable();
@@ -282,7 +281,7 @@ namespace PritaVia
 							}
 							if(DELETE_LOAD)
 							{
-								ZalbeRoToolBar.Buttons[8].Visible = true; //DELETE LOAD
+								EZHazMatToolBar.Buttons[8].Visible = true; //DELETE LOAD
 								try
 								{
 									DELETE_LOAD_.enable();
@@ -313,7 +312,7 @@ namespace PritaVia
 						{
 							if(OPEN)
 							{
-								ZalbeRoToolBar.Buttons[6].Visible = true; //OPEN LOAD
+								EZHazMatToolBar.Buttons[6].Visible = true; //OPEN LOAD
 								try
 								{
 									OPEN_LOAD.enable();
@@ -329,7 +328,7 @@ namespace PritaVia
 							LoadName.Text = tnf.TrailerNumber;
 							if(LOAD_HM)
 							{
-								ZalbeRoToolBar.Buttons[0].Visible = true; //ADD HM
+								EZHazMatToolBar.Buttons[0].Visible = true; //ADD HM
 								try
 								{
 									ADD_HM.enable();
@@ -341,7 +340,7 @@ namespace PritaVia
 							}
 							if(OPEN)
 							{
-								ZalbeRoToolBar.Buttons[6].Visible = true; //OPEN LOAD
+								EZHazMatToolBar.Buttons[6].Visible = true; //OPEN LOAD
 								try
 								{
 									OPEN_LOAD.enable();
@@ -353,7 +352,7 @@ namespace PritaVia
 							}
 							if(DELETE_LOAD)
 							{
-								ZalbeRoToolBar.Buttons[8].Visible = true; //DELETE LOAD
+								EZHazMatToolBar.Buttons[8].Visible = true; //DELETE LOAD
 								try
 								{
 									DELETE_LOAD_.enable();
@@ -592,7 +591,7 @@ namespace PritaVia
 
 								if(LOAD_HM)
 								{
-									ZalbeRoToolBar.Buttons[0].Visible = true; //ADD HM
+									EZHazMatToolBar.Buttons[0].Visible = true; //ADD HM
 									try
 									{
 										ADD_HM.enable();
@@ -604,7 +603,7 @@ namespace PritaVia
 								}
 								if(OPEN)
 								{
-									ZalbeRoToolBar.Buttons[6].Visible = true; //OPEN LOAD
+									EZHazMatToolBar.Buttons[6].Visible = true; //OPEN LOAD
 									try
 									{
 										OPEN_LOAD.enable();
@@ -616,7 +615,7 @@ namespace PritaVia
 								}
 								if(DELETE_LOAD)
 								{
-									ZalbeRoToolBar.Buttons[8].Visible = true; //DELETE LOAD
+									EZHazMatToolBar.Buttons[8].Visible = true; //DELETE LOAD
 									try
 									{
 										DELETE_LOAD_.enable();
@@ -644,7 +643,7 @@ namespace PritaVia
 						{
 							if(LOAD_HM)
 							{
-								ZalbeRoToolBar.Buttons[0].Visible = true; //ADD HM
+								EZHazMatToolBar.Buttons[0].Visible = true; //ADD HM
 								try
 								{
 									ADD_HM.enable();
@@ -656,7 +655,7 @@ namespace PritaVia
 							}
 							if(OPEN)
 							{
-								ZalbeRoToolBar.Buttons[6].Visible = true; //OPEN LOAD
+								EZHazMatToolBar.Buttons[6].Visible = true; //OPEN LOAD
 								try
 								{
 									OPEN_LOAD.enable();
@@ -668,7 +667,7 @@ namespace PritaVia
 							}
 							if(DELETE_LOAD)
 							{
-								ZalbeRoToolBar.Buttons[8].Visible = true; //DELETE LOAD
+								EZHazMatToolBar.Buttons[8].Visible = true; //DELETE LOAD
 								try
 								{
 									DELETE_LOAD_.enable();
@@ -744,7 +743,7 @@ namespace PritaVia
 								AlternatePlacardLabel.Text = "";
 								if(LOAD_HM)
 								{
-									ZalbeRoToolBar.Buttons[0].Visible = false; //ADD HM
+									EZHazMatToolBar.Buttons[0].Visible = false; //ADD HM
 									try
 									{
 										ADD_HM.disable();
@@ -756,7 +755,7 @@ namespace PritaVia
 								}
 								if(DELETE_HM)
 								{
-									ZalbeRoToolBar.Buttons[1].Visible = false; //DELETE HM
+									EZHazMatToolBar.Buttons[1].Visible = false; //DELETE HM
 									try
 									{
 										DELETE_HM_.disable();
@@ -768,15 +767,15 @@ namespace PritaVia
 								}
 								if(SEND_MATERIAL)
 								{
-									ZalbeRoToolBar.Buttons[17].Visible = false; //REFERENCE
+									EZHazMatToolBar.Buttons[17].Visible = false; //REFERENCE
 								}
 								if(DELETE_MATERIAL_DATABASE)
 								{
-									ZalbeRoToolBar.Buttons[19].Visible = false; //DELETE_MATERIAL_DATABASE
+									EZHazMatToolBar.Buttons[19].Visible = false; //DELETE_MATERIAL_DATABASE
 								}
 								if(EDIT)
 								{
-									ZalbeRoToolBar.Buttons[2].Visible = false; //EDIT
+									EZHazMatToolBar.Buttons[2].Visible = false; //EDIT
 									try
 									{
 										EDIT_HM.disable();
@@ -788,7 +787,7 @@ namespace PritaVia
 								}
 								if(INFO)
 								{
-									ZalbeRoToolBar.Buttons[3].Visible = false; //INFO
+									EZHazMatToolBar.Buttons[3].Visible = false; //INFO
 									try
 									{
 										INFO_.disable();
@@ -800,7 +799,7 @@ namespace PritaVia
 								}
 								if(CLIPBOARD)
 								{
-									ZalbeRoToolBar.Buttons[10].Visible = false; //CLIPBOARD
+									EZHazMatToolBar.Buttons[10].Visible = false; //CLIPBOARD
 									try
 									{
 										CLIPBOARD_.disable();
@@ -812,7 +811,7 @@ namespace PritaVia
 								}
 								if(DELETE_LOAD)
 								{
-									ZalbeRoToolBar.Buttons[8].Visible = false; //DELETE LOAD
+									EZHazMatToolBar.Buttons[8].Visible = false; //DELETE LOAD
 									try
 									{
 										DELETE_LOAD_.disable();
@@ -934,7 +933,7 @@ namespace PritaVia
 			// again to enable it.
 			if(EDIT)
 			{
-				ZalbeRoToolBar.Buttons[2].Visible = false; //EDIT
+				EZHazMatToolBar.Buttons[2].Visible = false; //EDIT
 				try
 				{
 					EDIT_HM.disable();

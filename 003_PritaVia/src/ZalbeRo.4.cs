@@ -8,18 +8,13 @@ using System.Diagnostics;
 using Microsoft.Win32;
 using System.Security.Cryptography;
 using Obmevel.PDF;
-using Outlook = Microsoft.Office.Interop.Outlook;
-using Obmevel.Utils;
-using Hmx;
 using System.Drawing.Printing;
-using Ezhm.Utils;
-using Ezhm.Bl;
 namespace PritaVia
 {
     /// <summary>
     /// Summary description for ZalbeRo.
     /// </summary>
-    public partial class ZalbeRo : System.Windows.Forms.Form
+    public partial class EZHazMat : System.Windows.Forms.Form
     {
         
         /// <summary>
@@ -111,7 +106,7 @@ namespace PritaVia
         /// Ends the whole process when the main form closes, so no other open window or thread
         /// keeps the program alive. A failure to kill is ignored.
         /// </summary>
-        private void ZalbeRo_Closed(object sender, System.EventArgs e)
+        private void EZHazMat_Closed(object sender, System.EventArgs e)
         {
             uint pid = GetCurrentProcessId();
 
@@ -422,7 +417,7 @@ namespace PritaVia
         /// Passes the form colour on to every panel, tree and toolbar button, so a single BackColor
         /// change recolours the whole window.
         /// </summary>
-        private void ZalbeRo_BackColorChanged(object sender, System.EventArgs e)
+        private void EZHazMat_BackColorChanged(object sender, System.EventArgs e)
         {
             ToolBar.BackColor = this.BackColor;
             HMTreeView.BackColor = this.BackColor;
@@ -649,7 +644,7 @@ namespace PritaVia
             KillSplash();
         }
 
-        private void ZalbeRo_SizeChanged(object sender, System.EventArgs e)
+        private void EZHazMat_SizeChanged(object sender, System.EventArgs e)
         {
             KillSplash();
         }
@@ -659,7 +654,7 @@ namespace PritaVia
             KillSplash();
         }
 
-        private void ZalbeRo_Click(object sender, System.EventArgs e)
+        private void EZHazMat_Click(object sender, System.EventArgs e)
         {
             KillSplash();
         }
@@ -694,7 +689,7 @@ namespace PritaVia
             isMouseDown = false;
         }
 
-        private void ZalbeRo_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+        private void EZHazMat_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             isMainMouseDown = false;
         }
@@ -818,7 +813,7 @@ namespace PritaVia
             KillSplash();
         }
 
-        private void ZalbeRo_VisibleChanged(object sender, EventArgs e)
+        private void EZHazMat_VisibleChanged(object sender, EventArgs e)
         {
             KillSplash();
         }

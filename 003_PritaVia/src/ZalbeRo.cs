@@ -11,20 +11,19 @@ using System.Diagnostics;
 using System.Threading;
 using System.Runtime.InteropServices;
 
-using PritaVia.clipboard;
 
 namespace PritaVia {
-	public partial class ZalbeRo : System.Windows.Forms.Form
+	public partial class EZHazMat : System.Windows.Forms.Form
 	{
 		#region functions
 
 		[STAThread]
 		static void Main() 
 		{
-			Application.Run(new ZalbeRo());
+			Application.Run(new EZHazMat());
 		}
 
-		private void ZalbeRo_Load_1(object sender, System.EventArgs e)
+		private void EZHazMat_Load_1(object sender, System.EventArgs e)
 		{
 			Workspace.Message += new Workspace.SendMessage(Workspace_Message);
 			Workspace.DialogBoxMessage += new Workspace.SendDialogBoxMessage(Workspace_DialogBoxMessage);
@@ -280,7 +279,7 @@ namespace PritaVia {
 						{
 							try
 							{
-								ZalbeRoToolBar.Buttons[15].Visible = false;
+								EZHazMatToolBar.Buttons[15].Visible = false;
 								
 								UNLOCK.disable();
 								UNLOCK.Enabled = false;
@@ -649,7 +648,7 @@ namespace PritaVia {
 			// clipboard, 17 send material, 19 delete database.
 			if(DELETE_HM)
 			{
-				ZalbeRoToolBar.Buttons[1].Visible = false;
+				EZHazMatToolBar.Buttons[1].Visible = false;
 				try
 				{
 				DELETE_HM_.disable();
@@ -660,15 +659,15 @@ namespace PritaVia {
 			}
 			if(SEND_MATERIAL)
 			{
-				ZalbeRoToolBar.Buttons[17].Visible = false;
+				EZHazMatToolBar.Buttons[17].Visible = false;
 			}
 			if(DELETE_MATERIAL_DATABASE)
 			{
-				ZalbeRoToolBar.Buttons[19].Visible = false;
+				EZHazMatToolBar.Buttons[19].Visible = false;
 			}
 			if(EDIT)
 			{
-				ZalbeRoToolBar.Buttons[2].Visible = false;
+				EZHazMatToolBar.Buttons[2].Visible = false;
 				try
 				{
 					EDIT_HM.disable();
@@ -679,7 +678,7 @@ namespace PritaVia {
 			}
 			if(INFO)
 			{
-				ZalbeRoToolBar.Buttons[3].Visible = false;
+				EZHazMatToolBar.Buttons[3].Visible = false;
 				try
 				{
 					INFO_.disable();
@@ -690,7 +689,7 @@ namespace PritaVia {
 			}
 			if(CLIPBOARD)
 			{
-				ZalbeRoToolBar.Buttons[10].Visible = false;
+				EZHazMatToolBar.Buttons[10].Visible = false;
 				try
 				{
 					CLIPBOARD_.disable();
@@ -702,7 +701,7 @@ namespace PritaVia {
 
 			
 			
-			ZalbeRoToolBar.Focus();
+			EZHazMatToolBar.Focus();
 			// When a load file is given on the command line, it is opened, its placards and
 			// messages are loaded, and the load buttons are turned on again. The buttons for
 			// add-HM and delete-load are not turned on if their switches cleared LOAD_HM or
@@ -719,7 +718,7 @@ namespace PritaVia {
 
 				if(LOAD_HM)
 				{
-					ZalbeRoToolBar.Buttons[0].Visible = true;;
+					EZHazMatToolBar.Buttons[0].Visible = true;;
 					try
 					{
 						ADD_HM.enable();
@@ -730,7 +729,7 @@ namespace PritaVia {
 				}
 
 				// Open-load is turned on again here even if DISABLE_OPEN_LOAD hid it earlier.
-				ZalbeRoToolBar.Buttons[6].Visible = true;;
+				EZHazMatToolBar.Buttons[6].Visible = true;;
 				try
 				{
 					OPEN_LOAD.enable();
@@ -740,7 +739,7 @@ namespace PritaVia {
 				
 				if(DELETE_LOAD)
 				{
-					ZalbeRoToolBar.Buttons[8].Visible = true;
+					EZHazMatToolBar.Buttons[8].Visible = true;
 
 					try
 					{
@@ -916,7 +915,7 @@ namespace PritaVia {
 					if(value == "DISABLE_OPEN_LOAD")
 					{
 						OPEN = false;
-						ZalbeRoToolBar.Buttons[6].Visible = false;
+						EZHazMatToolBar.Buttons[6].Visible = false;
 						try
 						{
 							OPEN_LOAD.disable();
@@ -928,7 +927,7 @@ namespace PritaVia {
 					else if(value == "DISABLE_SAVE_LOAD")
 					{
 						SAVE = false;
-						ZalbeRoToolBar.Buttons[5].Visible = false;
+						EZHazMatToolBar.Buttons[5].Visible = false;
 						try
 						{
 							SAVE_LOAD.disable();
@@ -939,7 +938,7 @@ namespace PritaVia {
 					}
 					else if(value == "DISABLE_NEW_LOAD")
 					{
-						ZalbeRoToolBar.Buttons[7].Visible = false;
+						EZHazMatToolBar.Buttons[7].Visible = false;
 						try
 						{
 							NEW_LOAD.disable();
@@ -950,7 +949,7 @@ namespace PritaVia {
 					else if(value == "DISABLE_DELETE_LOAD")
 					{
 						DELETE_LOAD = false;
-						ZalbeRoToolBar.Buttons[8].Visible = false;
+						EZHazMatToolBar.Buttons[8].Visible = false;
 						
 						try
 						{
@@ -962,16 +961,16 @@ namespace PritaVia {
 					}
 					else if(value == "DISABLE_HELP")
 					{
-						ZalbeRoToolBar.Buttons[11].Visible = false;
+						EZHazMatToolBar.Buttons[11].Visible = false;
 					}
 					else if(value == "DISABLE_BILL_OF_LADING")
 					{
-						ZalbeRoToolBar.Buttons[12].Visible = false;
+						EZHazMatToolBar.Buttons[12].Visible = false;
 					}
 					else if(value == "DISABLE_LOAD_HM")
 					{
 						LOAD_HM = false;
-						ZalbeRoToolBar.Buttons[0].Visible = false;
+						EZHazMatToolBar.Buttons[0].Visible = false;
 						
 						try
 						{
@@ -983,7 +982,7 @@ namespace PritaVia {
 					else if(value == "DISABLE_DELETE_HM")
 					{
 						DELETE_HM = false;
-						ZalbeRoToolBar.Buttons[1].Visible = false;
+						EZHazMatToolBar.Buttons[1].Visible = false;
 						
 						try
 						{
@@ -995,7 +994,7 @@ namespace PritaVia {
 					else if(value == "DISABLE_EDIT_HM")
 					{
 						EDIT = false;
-						ZalbeRoToolBar.Buttons[2].Visible = false;
+						EZHazMatToolBar.Buttons[2].Visible = false;
 						
 						try
 						{
@@ -1007,7 +1006,7 @@ namespace PritaVia {
 					else if(value == "DISABLE_INFO")
 					{
 						INFO = false;
-						ZalbeRoToolBar.Buttons[3].Visible = false;
+						EZHazMatToolBar.Buttons[3].Visible = false;
 						
 						try
 						{
@@ -1018,7 +1017,7 @@ namespace PritaVia {
 					}
 					else if(value == "DISABLE_TABLE")
 					{
-						ZalbeRoToolBar.Buttons[4].Visible = false;
+						EZHazMatToolBar.Buttons[4].Visible = false;
 						
 						try
 						{
@@ -1030,7 +1029,7 @@ namespace PritaVia {
 					else if(value == "DISABLE_CLIPBOARD")
 					{
 						CLIPBOARD = false;
-						ZalbeRoToolBar.Buttons[10].Visible = false;
+						EZHazMatToolBar.Buttons[10].Visible = false;
 						
 						try
 						{
@@ -1042,16 +1041,16 @@ namespace PritaVia {
 					}
 					else if(value == "DISABLE_CHECK_UPDATE")
 					{
-						ZalbeRoToolBar.Buttons[13].Visible = false;
+						EZHazMatToolBar.Buttons[13].Visible = false;
 					}
 					else if(value == "DISABLE_GLOSSARY")
 					{
-						ZalbeRoToolBar.Buttons[14].Visible = false;
+						EZHazMatToolBar.Buttons[14].Visible = false;
 					}
 					else if(value == "DISABLE_BUY")
 					{
 						BUY = false;
-						ZalbeRoToolBar.Buttons[15].Visible = false;
+						EZHazMatToolBar.Buttons[15].Visible = false;
 					}
 					else if(value == "DISABLE_MAXIMIZE")
 					{
@@ -1060,12 +1059,12 @@ namespace PritaVia {
 					else if(value == "DISABLE_SEND_MATERIAL")
 					{
 						SEND_MATERIAL = false;
-						ZalbeRoToolBar.Buttons[17].Visible = false;
+						EZHazMatToolBar.Buttons[17].Visible = false;
 					}
 					else if(value == "DISABLE_DELETE_MATERIAL_DATABASE")
 					{
 						DELETE_MATERIAL_DATABASE = false;
-						ZalbeRoToolBar.Buttons[19].Visible = false;
+						EZHazMatToolBar.Buttons[19].Visible = false;
 					}
 				}
 			}
