@@ -468,6 +468,91 @@ namespace PritaVia
     
 
 
+		public EZHazMat()
+		{
+			InitializeComponent();
+
+			// The progress panel the update check animates.
+			this.statusBarPanel2 = new StatusBarProgressPanel();
+			this.statusBarPanel2.Width = 230;
+			this.statusBar.Panels.Add(this.statusBarPanel2);
+
+			HMTableList = new System.Collections.ArrayList();
+			WarningsList = new System.Collections.ArrayList();
+			ClassList = new System.Collections.ArrayList();
+			PGList = new System.Collections.ArrayList();
+			PoisonZoneList = new System.Collections.ArrayList();
+			ProperNameList = new System.Collections.ArrayList();
+			ListOfSubstance = new System.Collections.ArrayList();
+			ExplosiveOneContainer = new System.Collections.ArrayList();
+			ExplosiveTwoContainer = new System.Collections.ArrayList();
+			ExplosiveThreeContainer = new System.Collections.ArrayList();
+			ExplosiveFourContainer = new System.Collections.ArrayList();
+			ExplosiveFiveContainer = new System.Collections.ArrayList();
+			ExplosiveSixContainer = new System.Collections.ArrayList();
+			FlammableContainer = new System.Collections.ArrayList();
+			FlammableSolidContainer = new System.Collections.ArrayList();
+			CombustibleContainer = new System.Collections.ArrayList();
+			SpontaneouslyCombustibleContainer = new System.Collections.ArrayList();
+			DangerousWhenWetContainer = new System.Collections.ArrayList();
+			FlammableGasContainer = new System.Collections.ArrayList();
+			NonFlammableGasContainer = new System.Collections.ArrayList();
+			OxygenContainer = new System.Collections.ArrayList();
+			PoisonGasContainer = new System.Collections.ArrayList();
+			OxidizerContainer = new System.Collections.ArrayList();
+			OrganicPeroxideContainer = new System.Collections.ArrayList();
+			OrganicPeroxideTableIContainer = new System.Collections.ArrayList();
+			PIHContainer = new System.Collections.ArrayList();
+			PoisonContainer = new System.Collections.ArrayList();
+			PoisonPGIIIContainer = new System.Collections.ArrayList();
+			RadioActiveContainer = new System.Collections.ArrayList();
+			CorrosiveContainer = new System.Collections.ArrayList();
+			Class_9_Container = new System.Collections.ArrayList();
+			SubsidiaryContainer = new System.Collections.ArrayList();
+			SubAndTableIWithSubContainer = new System.Collections.ArrayList();
+			SubAndTableIContainer = new System.Collections.ArrayList();
+			DangerousContainer = new System.Collections.ArrayList();
+			g_HMList = new System.Collections.ArrayList();
+			g_PlacardList = new System.Collections.ArrayList();
+			g_PlacardPosList = new System.Collections.ArrayList();
+			TableIIOver = new System.Collections.ArrayList();
+			ZoneB2Over = new System.Collections.ArrayList();
+			ZoneA2Over = new System.Collections.ArrayList();
+			AlternatePlcrdList = new System.Collections.ArrayList();
+			MirrorAltrntImageList = new System.Collections.ArrayList();
+			Zone2Array = new System.Collections.ArrayList();
+			g_LabelPosList = new System.Collections.ArrayList();
+			MSGAndWARNINGLIST = new System.Collections.ArrayList();
+			ergList = new System.Collections.ArrayList();
+			guideList = new System.Collections.ArrayList();
+			isoList = new System.Collections.ArrayList();
+
+			// Every feature is on until a DISABLE_ switch on the command line turns it off
+			// (LoadArguments).
+			SAVE = OPEN = DELETE_LOAD = LOAD_HM = DELETE_HM = EDIT = INFO = CLIPBOARD = BUY = SEND_MATERIAL = DELETE_MATERIAL_DATABASE = true;
+			MAXIMIZE = true;
+			// Any command-line argument turns the splash off (LoadArguments).
+			ShowSplashAtInit = true;
+			splash = new Splash();
+
+			// Regulation notes shown with the placards and warnings.
+			_171_14_f = "49 CFR 171.14(f): the earlier ORGANIC PEROXIDE placard design may still be displayed in place of the current one.";
+			_172_200_a = "49 CFR 172.200: a limited quantity that is not a hazardous substance, hazardous waste or marine pollutant needs no shipping paper, except when it goes by air or vessel.";
+			_172_202_a_2_ii = "49 CFR 172.202(a)(2): for a combustible liquid, the shipping paper shows \"Combustible liquid\" (or \"Comb liq\") as its hazard class.";
+			_172_203_i = "49 CFR 172.203(i): by vessel, the shipping paper of a material with a Class 3 hazard also shows its minimum flash point.";
+			_172_322_b_1_2 = "49 CFR 172.322(b): a bulk packaging of a marine pollutant displays the MARINE POLLUTANT mark on each side and each end.";
+			_172_500_b_3 = "49 CFR 172.500(b)(3): a limited quantity identified as such on the shipping paper needs no placard.";
+			_172_500_b_6 = "49 CFR 172.500(b)(6): a combustible liquid in non-bulk packaging needs no placard ";
+			_172_504_d = "49 CFR 172.504(d): non-bulk packagings that hold only the residue of a material not listed in Table 1 are left out when placards are decided.";
+			_172_504_f_1 = "49 CFR 172.504(f)(1): when a vehicle carries more than one division of Class 1, only the placard of the lowest division number is needed.";
+			_172_504_f_3 = "49 CFR 172.504(f)(3): a NON-FLAMMABLE GAS placard is not needed on a vehicle placarded FLAMMABLE GAS or OXYGEN.";
+			_172_504_f_8 = "49 CFR 172.504(f)(8): a vehicle that displays the POISON GAS placard need not also display the POISON INHALATION HAZARD placard for a Division 6.1 inhalation hazard.";
+			_173_150_f = "49 CFR 173.150(f): a combustible liquid that is a hazardous substance still needs shipping papers, markings and emergency response information in non-bulk packaging.";
+			_173_150_f_2 = "49 CFR 173.150(f)(2): a combustible liquid in non-bulk packaging is regulated only when it is a hazardous substance, a hazardous waste or a marine pollutant.";
+			_173_320_a = "49 CFR 173.320(a): cryogenic liquids of atmospheric gases and helium are excepted from most requirements in the conditions this section gives.";
+			_177_848_c = "49 CFR 177.848(c): cyanides, cyanide mixtures and solutions may not be loaded, transported or stored with acids.";
+		}
+
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
