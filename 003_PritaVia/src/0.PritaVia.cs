@@ -209,7 +209,7 @@ namespace PritaVia
 
 			// If a child node was double-clicked, BigViewSelectedHM keeps whatever it held before,
 			// and that material is the one shown.
-			if(BigViewSelectedHM == null)
+			if(BigViewSelectedHM.Hm.ID == null)
 				return;
 
 			SelectedHMBigView d = new SelectedHMBigView();

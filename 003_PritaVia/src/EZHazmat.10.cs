@@ -286,7 +286,7 @@ namespace PritaVia
                 }
                 // now we have the first class by lowest value
                 // remove this one from the placardlist and call it lowclass
-                Placard lowclass, tmpPlacard2 = null;
+                Placard lowclass, tmpPlacard2 = new Placard();
                 lowclass = (Placard)TmpList[first];
                 // The low-class placard is taken out of TmpList so that its own materials are not
                 // added to its own list a second time.

@@ -758,7 +758,7 @@ namespace PritaVia
                         string s_PlacardCovers = null;
                         string s_M = null;
                         string s_W = null;
-                        SelectedHM Hm = null;
+                        SelectedHM Hm = new SelectedHM();
                         Placard Placard = (Placard)g_PlacardList[i];
 
                         Pen pen = null;
