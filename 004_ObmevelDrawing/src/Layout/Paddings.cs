@@ -1,0 +1,52 @@
+namespace Obmevel.Drawing.Layout
+{
+	/// <summary>
+	/// Space between a block's borders and its content, per side; a copy made from null is all 0.
+	/// </summary>
+	public class Paddings
+	{
+		private float _left;
+		private float _top;
+		private float _right;
+		private float _bottom;
+
+		public Paddings()
+		{
+		}
+
+		public Paddings(Paddings value)
+		{
+			if (value != null)
+			{
+				_left   = value.Left;
+				_top    = value.Top;
+				_right  = value.Right;
+				_bottom = value.Bottom;
+			}
+		}
+
+		public float Left
+		{
+			get { return _left; }
+			set { _left = value; }
+		}
+
+		public float Top
+		{
+			get { return _top; }
+			set { _top = value; }
+		}
+
+		public float Right
+		{
+			get { return _right; }
+			set { _right = value; }
+		}
+
+		public float Bottom
+		{
+			get { return _bottom; }
+			set { _bottom = value; }
+		}
+	}
+}

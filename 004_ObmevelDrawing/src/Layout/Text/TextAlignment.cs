@@ -1,0 +1,10 @@
+namespace Obmevel.Drawing.Layout.Text
+{
+	public enum TextAlignment
+	{
+		Left,
+		Center,
+		Right,
+		Justify
+	}
+}

@@ -1,0 +1,16 @@
+namespace Obmevel.Drawing
+{
+	/// <summary>
+	/// How a closed shape is painted. On a PDF page Invert and Copy paint a filled band with the
+	/// brush; Invert comes first, so default(PaintMode) is such a band, as bol.7.cs expects.
+	/// </summary>
+	public enum PaintMode
+	{
+		Invert,
+		Copy,
+		Stroke,
+		Fill,
+		FillStroke,
+		Clip
+	}
+}
