@@ -1022,6 +1022,10 @@ namespace Obmevel
 					
 					reference.Write(writer);
 					writer.Write((byte)0x0A); // <LF>
+
+					// An encrypted file must carry its identifier, which the key depends on.
+					writer.Write("/ID [" + _encrypt.FileId + " " + _encrypt.FileId + "]");
+					writer.Write((byte)0x0A); // <LF>
 				}
 				
 				writer.Write(">>");
