@@ -9,7 +9,7 @@ using Microsoft.Office.Interop.Outlook;
 
 namespace PritaVia
 {
-	public partial class BillOfLadingForm : System.Windows.Forms.Form
+	public partial class bol : System.Windows.Forms.Form
 	{
 		
 

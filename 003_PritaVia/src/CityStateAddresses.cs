@@ -217,6 +217,7 @@ namespace PritaVia
 
 		private void CityStateAddresses_Load(object sender, System.EventArgs e)
 		{
+			GetCityStateZip();
 			LoadCityAndStateComboBox();
 			// The combo must be filled first, because setting index 0 on an empty list throws.
 			// Setting the index also raises SelectedValueChanged, which refilters the grid.
@@ -297,6 +298,8 @@ namespace PritaVia
 					}
 		
 				}
+				//remove first element, the file's header line
+				LookUpArray.RemoveAt(0);
 			}
 			catch(Exception ee)
 			{
@@ -378,8 +381,6 @@ namespace PritaVia
 			mainTableStyle.GridColumnStyles.Add(column);
 
 			LookUpCityStateDataGrid.TableStyles.Add(mainTableStyle);
-			//remove first element
-			LookUpArray.RemoveAt(0);
 
 			//finally load the datagrid
 			LookUpCityStateDataGrid.DataSource = arrayList;

@@ -790,8 +790,8 @@ namespace PritaVia
 					FileInfo MyFileInfo = new FileInfo(exePath);
 					String MyFilePath = MyFileInfo.DirectoryName;
 
-					doc.Generate(myDoc + "\\zalbero bol.pdf");
-					System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo(myDoc+@"\ezhazmat bol.pdf");
+					doc.Generate(myDoc + "/zalbero bol.pdf");
+					System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo(myDoc + "/zalbero bol.pdf");
 					System.Diagnostics.Process proc = new System.Diagnostics.Process();
 					proc.StartInfo = info;
 					proc.Start();

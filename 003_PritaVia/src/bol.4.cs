@@ -11,6 +11,7 @@ namespace PritaVia
 
 	public partial class bol : System.Windows.Forms.Form
 	{
+#if false // these fields stand in BillOfLadingForm.cs, with their initial values
 		private System.Windows.Forms.DateTimePicker bolDateTimePicker;
 		private System.Collections.ArrayList ListOfCommodities;
 		private System.Windows.Forms.TextBox ShipNameTextBox;
@@ -54,6 +55,7 @@ namespace PritaVia
 		private System.Windows.Forms.TextBox LocationTextBox;
 		private System.Windows.Forms.TextBox SealNumbersTextBox;
 		private System.Windows.Forms.TextBox ConsPhoneTextBox;
+#endif
 
 		/// <summary>
 		/// Counts pages by laying out the whole bill on the form's own Graphics with a transparent
