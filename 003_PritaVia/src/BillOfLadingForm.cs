@@ -258,7 +258,7 @@ namespace PritaVia
 				// LocalUserAppDataPath is per Windows user and includes the company, product and
 				// version, so each user keeps separate preferences. A different version of the
 				// program reads from a different folder.
-				string LocalPOFilePath = System.Windows.Forms.Application.LocalUserAppDataPath + "\\POBarCodePref.txt";
+				string LocalPOFilePath = System.Windows.Forms.Application.LocalUserAppDataPath + "/POBarCodePref.txt";
 				System.IO.StreamReader reader =new System.IO.StreamReader(LocalPOFilePath);
 				string LocalPOFileBarCode;
 				LocalPOFileBarCode = reader.ReadLine();
@@ -272,7 +272,7 @@ namespace PritaVia
 			}
 			try
 			{
-				string LocalSCACFilePath = System.Windows.Forms.Application.LocalUserAppDataPath + "\\SCACBarCodePref.txt";
+				string LocalSCACFilePath = System.Windows.Forms.Application.LocalUserAppDataPath + "/SCACBarCodePref.txt";
 				System.IO.StreamReader reader =new System.IO.StreamReader(LocalSCACFilePath);
 				string LocalSCACFileBarCode;
 				LocalSCACFileBarCode = reader.ReadLine();
@@ -286,7 +286,7 @@ namespace PritaVia
 			}
 			try
 			{
-				string LocalPROFilePath = System.Windows.Forms.Application.LocalUserAppDataPath + "\\PROBarCodePref.txt";
+				string LocalPROFilePath = System.Windows.Forms.Application.LocalUserAppDataPath + "/PROBarCodePref.txt";
 				System.IO.StreamReader reader =new System.IO.StreamReader(LocalPROFilePath);
 				string LocalPROFileBarCode;
 				LocalPROFileBarCode = reader.ReadLine();
@@ -300,7 +300,7 @@ namespace PritaVia
 			}
 			try
 			{
-				string LocalBOLFilePath = System.Windows.Forms.Application.LocalUserAppDataPath + "\\BOLBarCodePref.txt";
+				string LocalBOLFilePath = System.Windows.Forms.Application.LocalUserAppDataPath + "/BOLBarCodePref.txt";
 				System.IO.StreamReader reader =new System.IO.StreamReader(LocalBOLFilePath);
 				string LocalBOLFileBarCode;
 				LocalBOLFileBarCode = reader.ReadLine();

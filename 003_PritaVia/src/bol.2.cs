@@ -59,7 +59,7 @@ namespace PritaVia
                         SizeF size = new SizeF(3.5f,0.8f);
 
                         Image img = bcpPRO.GetBarcodeImage(height,size);
-                        g.DrawImage(img, 210, 970);
+                        g.DrawImage(img, 210, 970, size.Width * 100, size.Height * 100);
                         img.Dispose();
                     }
                 }

@@ -11,6 +11,8 @@ namespace PritaVia
 	{
         private void DrawPDFVicsBol()
         {
+            // Rows start from the first commodity; another output may have left index further on.
+            index = 0;
             // The total page count is worked out before drawing so every page can print "n of
             // total".
             int numPages = GetNumberOfPagesFromPDFVicsBol();

@@ -856,7 +856,7 @@ namespace PritaVia
             {
                 // This key is opened read-only as an existence check. Shipper info is written only
                 // when the key already exists, so on a machine without it nothing is stored.
-                RegistryKey shipperInfo = Registry.LocalMachine.OpenSubKey(@"Software\ezhazmat_bol_shipper_info");
+                RegistryKey shipperInfo = Registry.LocalMachine.OpenSubKey(@"Software\zalbero_bol_shipper_info");
                 if (shipperInfo != null)
                 {
                     // The value holds nine fields joined by '|' in a fixed order: shipper name,
@@ -893,7 +893,7 @@ namespace PritaVia
                     value += this.ERNumberTextBox.Text;
 
                     // Create the sub-key that will hold the values
-                    shipperInfo = Registry.LocalMachine.CreateSubKey(@"Software\ezhazmat_bol_shipper_info");
+                    shipperInfo = Registry.LocalMachine.CreateSubKey(@"Software\zalbero_bol_shipper_info");
                     shipperInfo.SetValue("key", value);
                 }
             }

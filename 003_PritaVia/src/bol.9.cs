@@ -133,11 +133,11 @@ namespace PritaVia
                     // The PDF always goes to the same file name in the user's application data
                     // folder, so each run overwrites the previous labels. Writing fails while
                     // another program holds that file open, and the catch below handles that.
-                    Doc.Generate(strmypath + @"\ezhazmat shipping labels.pdf");
+                    Doc.Generate(strmypath + "/ezhazmat shipping labels.pdf");
 
                     // Starting a process on the PDF path opens it in whatever program the shell
                     // associates with PDF files.
-                    System.Diagnostics.ProcessStartInfo procStartInfo = new System.Diagnostics.ProcessStartInfo(strmypath + @"\ezhazmat shipping labels.pdf");
+                    System.Diagnostics.ProcessStartInfo procStartInfo = new System.Diagnostics.ProcessStartInfo(strmypath + "/ezhazmat shipping labels.pdf");
                     System.Diagnostics.Process proc = new System.Diagnostics.Process();
 
                     proc.StartInfo = procStartInfo;
