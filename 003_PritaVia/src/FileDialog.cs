@@ -425,7 +425,7 @@ namespace PritaVia
                 string url = null;
                 // Shows the text after the last backslash, e.g. "C:\Data\Reports" gives "Reports".
                 // A drive root such as "C:\" gives an empty label.
-                lblFolder.Text = dirListBox.Path.Substring(dirListBox.Path.LastIndexOf(@"\") + 1);
+                lblFolder.Text = dirListBox.Path.Substring(dirListBox.Path.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                 string[] files = Directory.GetFiles(dirListBox.Path, typeOfFile);
                 for (int i = 0; i < files.Length; i++)
                 {
@@ -438,7 +438,7 @@ namespace PritaVia
                     {
                         // Display name drops the folder and everything from the first dot, e.g.
                         // "C:\Data\tank.v2.ezh" gives "tank". The Tag keeps the full path.
-                        url = url.Substring(url.LastIndexOf(@"\") + 1);
+                        url = url.Substring(url.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                         url = url.Split(".".ToCharArray())[0];
                     }
                     catch
@@ -511,7 +511,7 @@ namespace PritaVia
                 if (selectItemText == "Documents" || selectItemText == "Desktop")
                 {
                     driveComboBox.Text = "";
-                    driveComboBox.SelectedText = dirListBox.Path.Substring(dirListBox.Path.LastIndexOf(@"\") + 1);
+                    driveComboBox.SelectedText = dirListBox.Path.Substring(dirListBox.Path.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                 }
                 else
                 {
@@ -521,7 +521,7 @@ namespace PritaVia
                     driveComboBox.SelectedIndex = lvDrive.SelectedItems[0].Index;
                 }
                 
-                lblFolder.Text = dirListBox.Path.Substring(dirListBox.Path.LastIndexOf(@"\") + 1);
+                lblFolder.Text = dirListBox.Path.Substring(dirListBox.Path.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
                 // Deselecting lets the same tile be picked again. The second attempt below
                 // normally finds SelectedItems empty and its error is swallowed.
                 lvDrive.Items[lvDrive.SelectedItems[0].Index].Selected = false;

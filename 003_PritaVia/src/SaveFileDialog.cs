@@ -477,7 +477,7 @@ namespace PritaVia
     path = null;
     // Shows only the last path segment: "C:\Docs\Reports" gives "Reports", and a drive root like
     // "C:\" gives an empty label.
-    lblFolder.Text = dirListBox.Path.Substring(dirListBox.Path.LastIndexOf(@"\")+1);
+    lblFolder.Text = dirListBox.Path.Substring(dirListBox.Path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
     string[] txtFiles;
     txtFiles = Directory.GetFiles(dirListBox.Path, typeOfFile);
     for (i = 0; i <txtFiles.Length ; i++) 
@@ -490,7 +490,7 @@ namespace PritaVia
      
      try
      {
-      path = path.Substring(path.LastIndexOf(@"\")+1);
+      path = path.Substring(path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
       // Keeps the text before the first dot, so "C:\Docs\a.b.ezh" is listed as "a". Names
       // containing dots therefore show shortened.
       path = path.Split(new Char [] {'.'})[0];
@@ -566,7 +566,7 @@ namespace PritaVia
     {
      // The pattern's asterisks are trimmed to form the extension: folder "C:\Docs", name "report"
      // and "*.ezh" give "C:\Docs\report.ezh".
-     path=dirListBox.Path+@"\"+fileTextBox.Text+typeOfFile.Trim(new char []{'*'});
+     path=dirListBox.Path+System.IO.Path.DirectorySeparatorChar+fileTextBox.Text+typeOfFile.Trim(new char []{'*'});
      try
      {
       // Records the full file path, extension included, in LastOpenFileFolder.txt. The folder this
@@ -617,11 +617,11 @@ namespace PritaVia
    catch{};
 
 
-   // Setting DialogResult ends the modal ShowDialog after this handler returns, so IsOKToClose
-   // only needs to be true by then. An empty path tells callers nothing was chosen.
+   // IsOKToClose is set first: setting DialogResult starts closing, which SaveFileDialog_Closing
+   // refuses while the flag is false. An empty path tells callers nothing was chosen.
+   IsOKToClose=true;
    this.DialogResult=DialogResult.Cancel;
    path="";
-   IsOKToClose=true;
 
   }
   private void cancelButton_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
@@ -634,9 +634,9 @@ namespace PritaVia
 
    if(e.KeyCode==Keys.Enter)
    {
+    IsOKToClose=true;
     this.DialogResult=DialogResult.Cancel;
     path="";
-    IsOKToClose=true;
    }
   }
 
@@ -667,12 +667,12 @@ namespace PritaVia
     {
      driveComboBox.Text = "";
 
-     driveComboBox.SelectedText = dirListBox.Path.Substring(dirListBox.Path.LastIndexOf(@"\")+1);
+     driveComboBox.SelectedText = dirListBox.Path.Substring(dirListBox.Path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
     }
     else
      driveComboBox.SelectedIndex =lvDrive.SelectedItems[0].Index;
 
-    lblFolder.Text = dirListBox.Path.Substring(dirListBox.Path.LastIndexOf(@"\")+1);
+    lblFolder.Text = dirListBox.Path.Substring(dirListBox.Path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1);
     lvDrive.Items[lvDrive.SelectedItems[0].Index].Selected=false;
     OnDoubleClickDirListBox();
     try
@@ -780,7 +780,7 @@ namespace PritaVia
     string path=null;
     path = lvResult.Items[lvResult.SelectedItems[0].Index].Tag.ToString();
     this.path=path;
-    fileTextBox.Text = path.Substring(path.LastIndexOf(@"\")+1).Split(new Char [] {'.'})[0];
+    fileTextBox.Text = path.Substring(path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1).Split(new Char [] {'.'})[0];
     fileNamePersist = "";
    }
    catch
@@ -800,7 +800,7 @@ namespace PritaVia
 
    if(OnSaveFile())
    {
-    path=dirListBox.Path+@"\"+fileTextBox.Text+typeOfFile.Trim(new char []{'*'});
+    path=dirListBox.Path+System.IO.Path.DirectorySeparatorChar+fileTextBox.Text+typeOfFile.Trim(new char []{'*'});
     IsOKToClose=true;
     this.DialogResult=DialogResult.OK;
     this.Close();
@@ -860,7 +860,7 @@ namespace PritaVia
     // A selected list item overrides whatever was typed. The name is taken from the item's full
     // path, cut at the first dot.
     path=lvResult.Items[lvResult.SelectedItems[0].Index].Tag.ToString();
-    fileTextBox.Text=path.Substring(path.LastIndexOf(@"\")+1).Split(new Char [] {'.'})[0];
+    fileTextBox.Text=path.Substring(path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1).Split(new Char [] {'.'})[0];
     fileTextBox.Text = fileTextBox.Text.Trim();
     fileNamePersist = fileTextBox.Text;
    }
@@ -873,7 +873,7 @@ namespace PritaVia
      for(int i=0;i<lvResult.Items.Count;i++)
      {//Check if file exists
       folderPath = lvResult.Items[i].Tag.ToString();
-      folderPath=folderPath.Substring(folderPath.LastIndexOf(@"\")+1).Split(new Char [] {'.'})[0];
+      folderPath=folderPath.Substring(folderPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1).Split(new Char [] {'.'})[0];
       folderPath = folderPath.Trim();
       // Exact, case-sensitive match against the names currently listed, which are only files
       // matching typeOfFile in this folder.
@@ -1028,9 +1028,9 @@ namespace PritaVia
     {
      try
      {
-      if(!Directory.Exists(dirListBox.Path+@"\"+newFolder))
+      if(!Directory.Exists(dirListBox.Path+System.IO.Path.DirectorySeparatorChar+newFolder))
       {
-       Directory.CreateDirectory(dirListBox.Path+@"\"+newFolder);
+       Directory.CreateDirectory(dirListBox.Path+System.IO.Path.DirectorySeparatorChar+newFolder);
       
        dirListBox.Refresh();
        dirListBox.Path=dirListBox.Path+@"\"+newFolder;
@@ -1145,7 +1145,7 @@ namespace PritaVia
    
    DialogResult msgBoxRes;
    string path2 = "";
-   string folderRoot =  dirListBox.Path.Substring(dirListBox.Path.LastIndexOf(@"\")+1).Trim();
+   string folderRoot =  dirListBox.Path.Substring(dirListBox.Path.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1).Trim();
    // lblFolder holds the last segment of the folder whose files were listed. dirListBox_MouseDown
    // blanks it, so a folder that was only single-clicked and never double-clicked fails this test
    // and the user is told to double click.
@@ -1200,7 +1200,7 @@ namespace PritaVia
          // Rebuilds the parent path from every segment but the last. "C:\Docs\Old" gives
          // "C:\Docs\", and "C:\Docs\a.ezh" gives the same, so the view moves to the folder that
          // held the deleted item.
-         string []tempStr= toDelete.Split(new Char[]{'\\'});
+         string []tempStr= toDelete.Split(new Char[]{System.IO.Path.DirectorySeparatorChar});
          if(tempStr.Length>0)
          {
           for(int i=0;i<tempStr.Length-1;i++)
@@ -1467,7 +1467,7 @@ namespace PritaVia
 
     if(OnSaveFile())
     {
-     path=dirListBox.Path+@"\"+fileTextBox.Text+typeOfFile.Trim(new char []{'*'});
+     path=dirListBox.Path+System.IO.Path.DirectorySeparatorChar+fileTextBox.Text+typeOfFile.Trim(new char []{'*'});
      IsOKToClose=true;
      this.DialogResult=DialogResult.OK;
      this.Close();
