@@ -569,7 +569,7 @@ namespace PritaVia
      path=dirListBox.Path+System.IO.Path.DirectorySeparatorChar+fileTextBox.Text+typeOfFile.Trim(new char []{'*'});
      try
      {
-      // Records the full file path, extension included, in LastOpenFileFolder.txt. The folder this
+      // Records the folder in LastOpenFileFolder.txt, so the open dialog starts there. The folder this
       // dialog reopens in comes from LastOpenSaveFileFolder.txt, written by OnSaveFile.
       string path2 = System.Windows.Forms.Application.LocalUserAppDataPath + @"\LastOpenFileFolder.txt";
       //Save path to file
@@ -577,7 +577,7 @@ namespace PritaVia
       StreamWriter objWriter = new StreamWriter(path2);
 
 
-      objWriter.WriteLine(path);
+      objWriter.WriteLine(dirListBox.Path);
       //Close the file
       objWriter.Close();
      }

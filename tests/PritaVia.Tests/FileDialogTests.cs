@@ -190,5 +190,30 @@ namespace PritaVia.Tests
 			Assert.Equal("tanker already exists, do you want to replace it?", asked);
 			Assert.Equal(Path.Combine(loads, "drums.ezh"), dialog.Path);
 		}
+
+		[Fact]
+		public void OpenStartsInTheFolderOfTheLastSave()
+		{
+			Remember("LastOpenSaveFileFolder.txt", loads);
+			SaveFileDialog save = new SaveFileDialog();
+			UI.WhenShown<SaveFileDialog>(delegate(SaveFileDialog f)
+			{
+				OpenFolder(f, "sub");
+				UI.Field<TextBox>(f, "fileTextBox").Text = "spring";
+				UI.Click(UI.Field<Control>(f, "saveButton"));
+			});
+			Assert.Equal(DialogResult.OK, save.ShowDialog());
+
+			FileDialog open = new FileDialog();
+			string shown = null;
+			UI.WhenShown<FileDialog>(delegate(FileDialog f)
+			{
+				shown = Names(f);
+				UI.Click(UI.Field<Control>(f, "cancelButton"));
+			});
+			Assert.Equal(DialogResult.Cancel, open.ShowDialog());
+			Assert.Equal(Path.Combine(loads, "sub"), open.Path);
+			Assert.Equal("old", shown);
+		}
 	}
 }
