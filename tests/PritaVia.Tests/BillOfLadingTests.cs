@@ -138,6 +138,97 @@ namespace PritaVia.Tests
 			Close(f);
 		}
 
+		/// <summary>Picks a file of the open dialog by its shown name and opens it.</summary>
+		static void OpenFile(FileDialog o, string name)
+		{
+			foreach (ListViewItem item in UI.Field<ListView>(o, "lvResult").Items)
+				item.Selected = item.Text == name;
+			UI.Click(UI.Field<Control>(o, "open"));
+		}
+
+		[Fact]
+		public void ConsigneeAndTemplateAreSavedAndOpenedAgain()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "bol" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Application.LocalUserAppDataPath + @"\LastOpenSaveFileFolder.txt", dir + Environment.NewLine);
+			bol f = Open();
+			string[] consignee = { "ConsNameTextBox", "Beta Labs", "ConsAddressTextBox", "9 Elm Rd", "ConsCityStateZipTextBox", "Dallas, TX, 75201", "ConsPhoneTextBox", "214-555-0199" };
+			for (int i = 0; i < consignee.Length; i += 2)
+				Text(f, consignee[i], consignee[i + 1]);
+			UI.WhenShown<SaveFileDialog>(delegate(SaveFileDialog s) { UI.Click(UI.Field<Control>(s, "saveButton")); });
+			UI.Click(UI.Field<Control>(f, "saveConsigneeButton"));
+			string saved = File.ReadAllText(Path.Combine(dir, "Beta Labs.ezc"));
+			for (int i = 0; i < consignee.Length; i += 2)
+				Text(f, consignee[i], "");
+			UI.WhenShown<FileDialog>(delegate(FileDialog o) { OpenFile(o, "Beta Labs"); });
+			UI.Click(UI.Field<Control>(f, "openConsigneeButton"));
+			for (int i = 0; i < consignee.Length; i += 2)
+				Assert.Equal(consignee[i + 1], UI.Field<TextBox>(f, consignee[i]).Text);
+
+			AddCommodity(f, "3", "90", "Paint, non-hazardous");
+			AddCommodity(f, "2", "10", "Brushes");
+			Text(f, "ProTextBox", "PRO123456");
+			UI.WhenShown<SaveFileDialog>(delegate(SaveFileDialog s) { UI.Click(UI.Field<Control>(s, "saveButton")); });
+			UI.Click(UI.Field<Control>(f, "saveTemplateButton2"));
+			Text(f, "ProTextBox", "");
+			UI.WhenShown<FileDialog>(delegate(FileDialog o)
+			{
+				UI.WhenShown<bolCommodityForm>(delegate(bolCommodityForm c)
+				{
+					UI.WhenShown<bolCommodityForm>(delegate(bolCommodityForm c2)
+					{
+						Text(c2, "QuantityTextBox", "5");
+						UI.Click(UI.Field<Control>(c2, "ok"));
+					});
+					UI.Click(UI.Field<Control>(c, "ok"));
+				});
+				OpenFile(o, "Beta Labs");
+			});
+			UI.Click(UI.Field<Control>(f, "openTemplateButton2"));
+			ArrayList list = Commodities(f);
+			string pro = UI.Field<TextBox>(f, "ProTextBox").Text;
+			Close(f);
+			Directory.Delete(dir, true);
+			Assert.Equal("Beta Labs|9 Elm Rd|Dallas, TX, 75201|214-555-0199", saved.Trim());
+			Assert.Equal("PRO123456", pro);
+			Assert.Equal(2, list.Count);
+			Assert.Equal("Paint, non-hazardous", ((BolCommodity)list[0]).Commodity);
+			Assert.Equal("5", ((BolCommodity)list[1]).Quantity);
+			Assert.Equal("10", ((BolCommodity)list[1]).Weight);
+		}
+
+		[Fact]
+		public void TemplateLinesAreReadByTheirPosition()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), "bol" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			File.WriteAllLines(Path.Combine(dir, "Old.ezt"), new string[] { "Acme Chemicals|100 Main St|Austin, TX, 78701", "Beta Labs|9 Elm Rd|Dallas, TX, 75201|214-555-0199", "", "Call before delivery", "800-555-0123", "plt^2^plt^3^true^500^UN1203 Gasoline 3 PG II^^|ctn^1^false^20^Brushes" });
+			File.WriteAllText(Application.LocalUserAppDataPath + @"\LastOpenFileFolder.txt", dir + Environment.NewLine);
+			bol f = Open();
+			Text(f, "ShipperPhoneTextBox", "512-555-0100");
+			Text(f, "ThirdPartyBillingNameTextBox", "Gamma Logistics");
+			UI.WhenShown<FileDialog>(delegate(FileDialog o)
+			{
+				UI.WhenShown<bolCommodityForm>(delegate(bolCommodityForm c)
+				{
+					UI.WhenShown<bolCommodityForm>(delegate(bolCommodityForm c2) { UI.Click(UI.Field<Control>(c2, "ok")); });
+					UI.Click(UI.Field<Control>(c, "ok"));
+				});
+				OpenFile(o, "Old");
+			});
+			UI.Click(UI.Field<Control>(f, "openTemplateButton2"));
+			Directory.Delete(dir, true);
+			Assert.Equal("", UI.Field<TextBox>(f, "ShipperPhoneTextBox").Text);
+			Assert.Equal("Gamma Logistics", UI.Field<TextBox>(f, "ThirdPartyBillingNameTextBox").Text);
+			Assert.Equal("Call before delivery", UI.Field<TextBox>(f, "SpecialInstructionsTextBox").Text);
+			Assert.Equal("800-555-0123", UI.Field<TextBox>(f, "ERNumberTextBox").Text);
+			BolCommodity vics = (BolCommodity)Commodities(f)[0];
+			Assert.Equal("2 plt 500 True UN1203 Gasoline 3 PG II", vics.Quantity + " " + vics.Type + " " + vics.Weight + " " + vics.Hazmat + " " + vics.Commodity);
+			Assert.False(((BolCommodity)Commodities(f)[1]).Hazmat);
+			Close(f);
+		}
+
 		[Fact]
 		public void LookUpFillsTheConsigneeCityStateAndZip()
 		{
