@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Net;
 using Microsoft.Win32;
-using EZCheck;
 using EZ_BUTTON;
 
 
