@@ -42,10 +42,10 @@ namespace PritaVia
 			{
 				// Any failure here, such as a missing key or a non-integer value, leaves the
 				// default BackColor.
-				Microsoft.Win32.RegistryKey ReyKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\ezhazmat_DialogBoxesColorPref", true);
+				Microsoft.Win32.RegistryKey ReyKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref", true);
 				if (ReyKey != null)
 				{
-					int passedColor = (int)ReyKey.GetValue("Software\\ezhazmat_DialogBoxesColorPref", true);
+					int passedColor = (int)ReyKey.GetValue("Software\\zalbero_DialogBoxesColorPref", true);
 					System.Drawing.Color BG_Color = System.Drawing.Color.FromArgb(passedColor);
 					this.BackColor = BG_Color;
 					ReyKey.Close();

@@ -48,10 +48,10 @@ namespace PritaVia
 			try
 			{
 				// change background to user color setting
-				Microsoft.Win32.RegistryKey RegKey2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\ezhazmat_DialogBoxesColorPref",true);
+				Microsoft.Win32.RegistryKey RegKey2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref",true);
 				if(RegKey2!=null)
 				{
-					this.BackColor = System.Drawing.Color.FromArgb((int)RegKey2.GetValue("Software\\ezhazmat_DialogBoxesColorPref",true));
+					this.BackColor = System.Drawing.Color.FromArgb((int)RegKey2.GetValue("Software\\zalbero_DialogBoxesColorPref",true));
 					RegKey2.Close();
 				}
 			}

@@ -281,13 +281,13 @@ namespace PritaVia
 			{
 
 
-                ezHazmatUser = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\ezhazmat_msgBoxColorPref", false);
+                ezHazmatUser = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\zalbero_msgBoxColorPref", false);
                 if (ezHazmatUser != null)
                 {
 
                     // The value is read as an ARGB int. If it is missing, the default true fails
                     // the cast and the catch keeps the current colour.
-                    BackColor = Color.FromArgb((int)ezHazmatUser.GetValue("Software\\ezhazmat_msgBoxColorPref", true));
+                    BackColor = Color.FromArgb((int)ezHazmatUser.GetValue("Software\\zalbero_msgBoxColorPref", true));
 
                     ezHazmatUser.Close();
 

@@ -29,12 +29,12 @@ namespace PritaVia
 			{
 				// If anything fails here, including a missing key or a value that is not an int,
 				// the catch leaves the designer's Silver background in place.
-				Microsoft.Win32.RegistryKey softwareKeyReadWrite = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\ezhazmat_DialogBoxesColorPref", true);  
+				Microsoft.Win32.RegistryKey softwareKeyReadWrite = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref", true);  
 				if (softwareKeyReadWrite != null)
 				{
 					// If the value is absent, GetValue returns the bool default, the int cast
 					// throws, and the catch applies.
-					this.BackColor = Color.FromArgb((int) softwareKeyReadWrite.GetValue("Software\\ezhazmat_DialogBoxesColorPref", true));
+					this.BackColor = Color.FromArgb((int) softwareKeyReadWrite.GetValue("Software\\zalbero_DialogBoxesColorPref", true));
 					softwareKeyReadWrite.Close();
 				}
 			}

@@ -39,10 +39,10 @@ namespace PritaVia
             try
             {
                 Microsoft.Win32.RegistryKey key;
-                key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\ezhazmat_DialogBoxesColorPref", true);
+                key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref", true);
                 if (key != null)
                 {
-                    this.BackColor = Color.FromArgb((int)key.GetValue("Software\\ezhazmat_DialogBoxesColorPref", true));
+                    this.BackColor = Color.FromArgb((int)key.GetValue("Software\\zalbero_DialogBoxesColorPref", true));
                     key.Close();
                 }
             }

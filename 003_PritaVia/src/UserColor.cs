@@ -326,13 +326,13 @@ namespace PritaVia
 			// CheckForNewVersion (1 or 0)
 			try
 			{	
-				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\ezhazmat_checkNewVersionAtStartTime",true);
+				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_checkNewVersionAtStartTime",true);
 				if (rkHead!=null)
 				{
 					// A missing or non-integer value throws on the cast and is swallowed. A value
 					// other than 0 or 1 leaves the box checked but stays in the field, and
 					// checkNewVersion returns it unchanged.
-					checkNewVersionAtStartTime = (int)rkHead.GetValue("Software\\ezhazmat_checkNewVersionAtStartTime");
+					checkNewVersionAtStartTime = (int)rkHead.GetValue("Software\\zalbero_checkNewVersionAtStartTime");
 					
 					if(checkNewVersionAtStartTime == 0)
 						CheckNewVersionCheckBox.Checked = false;
@@ -347,14 +347,14 @@ namespace PritaVia
 			// Smsg Color
 			try
 			{	
-				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\ezhazmat_msgBoxColorPref",true);
+				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_msgBoxColorPref",true);
 				if (rkHead!=null)					
 				{						
 	
 					// The value is a packed ARGB int, as made by Color.ToArgb. If it is missing,
 					// GetValue returns the default true, the int cast throws, and the swatch stays
 					// Silver.
-					MSGColorLabel.BackColor = Color.FromArgb((int)rkHead.GetValue("Software\\ezhazmat_msgBoxColorPref",true));
+					MSGColorLabel.BackColor = Color.FromArgb((int)rkHead.GetValue("Software\\zalbero_msgBoxColorPref",true));
 					Msgcolor = MSGColorLabel.BackColor;
 
 					rkHead.Close();
@@ -366,11 +366,11 @@ namespace PritaVia
 			// Back Color
 			try
 			{	
-				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\ezhazmat_MainColorPref",true);
+				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_MainColorPref",true);
 				if (rkHead!=null)					
 				{						
 					
-					BackColorLabel.BackColor = Color.FromArgb((int)rkHead.GetValue("Software\\ezhazmat_MainColorPref",true));					
+					BackColorLabel.BackColor = Color.FromArgb((int)rkHead.GetValue("Software\\zalbero_MainColorPref",true));					
 					Maincolor = BackColorLabel.BackColor;
 					
 					rkHead.Close();
@@ -382,11 +382,11 @@ namespace PritaVia
 			// HMTable		
 			try
 			{	
-				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\ezhazmat_HMTableColorPref",true);
+				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_HMTableColorPref",true);
 				if (rkHead!=null)					
 				{					
 		
-					HMTableColorBox.BackColor = Color.FromArgb((int)rkHead.GetValue("Software\\ezhazmat_HMTableColorPref",true));										
+					HMTableColorBox.BackColor = Color.FromArgb((int)rkHead.GetValue("Software\\zalbero_HMTableColorPref",true));										
 					HMTableColor = HMTableColorBox.BackColor;
 					
 					rkHead.Close();
@@ -399,10 +399,10 @@ namespace PritaVia
 			// Dialog Boxes Color		
 			try
 			{	
-				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\ezhazmat_DialogBoxesColorPref",true);
+				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref",true);
 				if (rkHead!=null)					
 				{										
-					DialogBoxColorBox.BackColor = Color.FromArgb((int)rkHead.GetValue("Software\\ezhazmat_DialogBoxesColorPref",true));
+					DialogBoxColorBox.BackColor = Color.FromArgb((int)rkHead.GetValue("Software\\zalbero_DialogBoxesColorPref",true));
 					DialogBoxesColor = DialogBoxColorBox.BackColor;
 
 					rkHead.Close();

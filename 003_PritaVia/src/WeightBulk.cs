@@ -73,10 +73,10 @@ namespace PritaVia
 				// write rights, and a missing value comes back as the boolean default, which makes
 				// the int cast throw. Any failure leaves the designer colour, Silver.
 				RegistryKey RootKey = Registry.LocalMachine;
-				RegistryKey SubKey = RootKey.OpenSubKey("Software\\ezhazmat_DialogBoxesColorPref",true);
+				RegistryKey SubKey = RootKey.OpenSubKey("Software\\zalbero_DialogBoxesColorPref",true);
 				if(SubKey != null)
 				{
-                    this.BackColor = Color.FromArgb((int)SubKey.GetValue("Software\\ezhazmat_DialogBoxesColorPref", true));
+                    this.BackColor = Color.FromArgb((int)SubKey.GetValue("Software\\zalbero_DialogBoxesColorPref", true));
                     SubKey.Close();
 				}
 				
