@@ -267,7 +267,7 @@ namespace PritaVia
             try
             {
                 validate.KeyValidationKeyService oKeyValidator = new validate.KeyValidationKeyService();
-                string toReturn = oKeyValidator.GetEZHazmatVersion("<username>","<password>", "pc", ref Description);
+                string toReturn = oKeyValidator.GetZalbeRoVersion("<username>","<password>", "pc", ref Description);
                 if (toReturn == "success")
                 {
                     Description = Description.Trim().ToUpper();

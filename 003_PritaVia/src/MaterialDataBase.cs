@@ -282,7 +282,9 @@ namespace PritaVia {
 
 			whole = whole.Trim();
 
-			StreamWriter textfile = new StreamWriter("C://zalbero_customer_database_DO_NOT_DELETE.dat",false);
+			// "C://" is the drive root on Windows and the folder ./C: elsewhere: make sure it exists.
+			Directory.CreateDirectory("C:");
+			StreamWriter textfile = new StreamWriter("C://ezhazmat_customer_database_DO_NOT_DELETE.dat",false);
 			textfile.WriteLine("DO NOT DELETE THIS FILE");
 			textfile.WriteLine(whole);
 			textfile.Close();
@@ -300,7 +302,7 @@ namespace PritaVia {
 
 				string [] temp2 = null;
 
-				StreamReader textfile = new StreamReader("C://zalbero_customer_database_DO_NOT_DELETE.dat");
+				StreamReader textfile = new StreamReader("C://ezhazmat_customer_database_DO_NOT_DELETE.dat");
 
 				textfile.ReadLine();
 
