@@ -23,7 +23,9 @@ namespace PritaVia.hazmat {
             // Every operation below uses this address. Setting Url after construction and before
             // the first call sends the same requests elsewhere.
             this.Url = "https://www.materials-service.example/hazmat.asmx";
-            this.Url = System.Configuration.ConfigurationManager.AppSettings["PritaVia.hazmat.hazmat"] ?? this.Url;
+            // Read from the file: in a test host's AppDomain, Mono's System.Web takes over ConfigurationManager.AppSettings.
+            System.Configuration.KeyValueConfigurationElement address = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).AppSettings.Settings["PritaVia.hazmat.hazmat"];
+            this.Url = address == null ? this.Url : address.Value;
         }
         
         /// <summary>

@@ -27,7 +27,9 @@ namespace PritaVia.validate {
             // Every method uses this address. Changing Url before the first call redirects all of
             // them.
             this.Url = "https://www.materials-service.example/KeyValidationKeyService.asmx";
-            this.Url = System.Configuration.ConfigurationManager.AppSettings["PritaVia.validate.KeyValidationKeyService"] ?? this.Url;
+            // Read from the file: in a test host's AppDomain, Mono's System.Web takes over ConfigurationManager.AppSettings.
+            System.Configuration.KeyValueConfigurationElement address = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).AppSettings.Settings["PritaVia.validate.KeyValidationKeyService"];
+            this.Url = address == null ? this.Url : address.Value;
         }
         
         /// <summary>
