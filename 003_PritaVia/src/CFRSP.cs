@@ -11,7 +11,7 @@ namespace PritaVia
 	/// </summary>
 	public class CFRSP : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.RichTextBox richTextSP;
+		private RichTextBoxEx richTextSP;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -58,7 +58,7 @@ namespace PritaVia
 		private void InitializeComponent()
 		{
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(CFRSP));
-			this.richTextSP = new System.Windows.Forms.RichTextBox();
+			this.richTextSP = new PritaVia.RichTextBoxEx();
 			this.SuspendLayout();
 			// 
 			// richTextSP
