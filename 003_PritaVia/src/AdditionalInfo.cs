@@ -36,7 +36,7 @@ namespace PritaVia {
 		private System.Windows.Forms.CheckBox RQCheckBox;
 		private System.Windows.Forms.CheckBox BulkCheckBox;
 		private System.Windows.Forms.Button OKButton;
-		private HazmatRecord hm; private System.Windows.Forms.CheckBox LTDCheckBox;
+		private HM hm; private System.Windows.Forms.CheckBox LTDCheckBox;
 		private System.Windows.Forms.CheckBox WaterCheckBox; 
 		private System.Windows.Forms.LinkLabel bulkMoreLink;
 		private System.Windows.Forms.LinkLabel RQLink;
@@ -1087,7 +1087,7 @@ namespace PritaVia {
 		public bool GetLimitedQuantity{get{return this.LimitedQuantity;}}
 		public bool GetWater{get{return this.Water;}}
 		public string GetReferenceNumber{get{return this.reference;}}
-		public HazmatRecord SetHM{set{hm = value;}}
+		public HM SetHM{set{hm = value;}}
 		public bool SetPIH{set{pih = value;}}
 		public bool SetTableI{set{tableI = value;}}
 		public bool SetRQFlag{set{rqFlag = value;}}

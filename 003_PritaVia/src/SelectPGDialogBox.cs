@@ -16,7 +16,7 @@ namespace PritaVia
 		private System.Windows.Forms.RadioButton PG1;
 		private ArrayList pgList = new ArrayList();
 		
-		private HazmatRecord material;
+		private HM material;
 		private string pg;
 		private string shipping_name = null;
 		private System.Windows.Forms.Label shipNameLabel;
@@ -430,7 +430,7 @@ namespace PritaVia
 		/// This must be set before any packing-group link is clicked, because the link handlers
 		/// read ClassID from it.
 		/// </summary>
-		public HazmatRecord GetMaterial
+		public HM GetMaterial
 		{
 			set
 			{

@@ -15,7 +15,7 @@ namespace PritaVia.Tests
 		/// Closes form now and again every 50 ms while it shows: under Mono a close made while the
 		/// window manager still maps a modal form is lost.
 		/// </summary>
-		static void Shut(Form form, Action close)
+		internal static void Shut(Form form, Action close)
 		{
 			Timer timer = new Timer();
 			timer.Interval = 50;
@@ -33,14 +33,14 @@ namespace PritaVia.Tests
 			timer.Start();
 		}
 
-		static void Press(Form form, string button)
+		internal static void Press(Form form, string button)
 		{
 			Control c = UI.Field<Control>(form, button);
 			Shut(form, delegate { UI.Click(c); });
 		}
 
 		/// <summary>Opens the viewer, hands its text to look and closes it.</summary>
-		static string View(CFR49 viewer, Action<CFR49, RichTextBox> look)
+		internal static string View(CFR49 viewer, Action<CFR49, RichTextBox> look)
 		{
 			string text = null;
 			UI.WhenShown<CFR49>(delegate(CFR49 f)
@@ -55,7 +55,7 @@ namespace PritaVia.Tests
 			return text;
 		}
 
-		static string[] Headings(string text)
+		internal static string[] Headings(string text)
 		{
 			ArrayList headings = new ArrayList();
 			foreach (string line in text.Split('\n'))
@@ -64,7 +64,7 @@ namespace PritaVia.Tests
 			return (string[])headings.ToArray(typeof(string));
 		}
 
-		static string Answer(Action show)
+		internal static string Answer(Action show)
 		{
 			string msg = null;
 			UI.WhenShown<MessageDialog>(delegate(MessageDialog m)
