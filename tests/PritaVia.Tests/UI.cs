@@ -56,11 +56,15 @@ namespace PritaVia.Tests
 		{
 			Timer timer = new Timer();
 			timer.Interval = 50;
+			int ticks = 0;
 			timer.Tick += delegate
 			{
+				ticks++;
 				foreach (Form f in Application.OpenForms)
 				{
-					if (f is T && f.Visible)
+					// Waits for the window manager to activate the dialog (up to 2 s): a close sent
+					// while it is still mapping the window is lost.
+					if (f is T && f.Visible && (Form.ActiveForm == f || ticks > 40))
 					{
 						timer.Stop();
 						timer.Dispose();
