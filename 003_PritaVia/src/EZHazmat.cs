@@ -535,6 +535,23 @@ namespace PritaVia
 			ShowSplashAtInit = true;
 			splash = new Splash();
 
+			// The 49 CFR 177.848 charts are the ones the chart dialogs build.
+			Segregation_Table chart = new Segregation_Table();
+			SegregationTable = chart.Chart;
+			chart.Dispose();
+			// The explosive chart keeps its group letters in column 0; here row and column are
+			// both the group index (Utilites.ClassToIndexX).
+			ExplosiveSeg groups = new ExplosiveSeg();
+			ExplosiveSegTable = new string[13, 13];
+			for(int row = 0; row < 13; row++)
+			{
+				for(int column = 0; column < 13; column++)
+				{
+					ExplosiveSegTable[row, column] = groups.Chart[row, column + 1];
+				}
+			}
+			groups.Dispose();
+
 			// Regulation notes shown with the placards and warnings.
 			_171_14_f = "49 CFR 171.14(f): the earlier ORGANIC PEROXIDE placard design may still be displayed in place of the current one.";
 			_172_200_a = "49 CFR 172.200: a limited quantity that is not a hazardous substance, hazardous waste or marine pollutant needs no shipping paper, except when it goes by air or vessel.";

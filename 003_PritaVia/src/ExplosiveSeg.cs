@@ -14,6 +14,13 @@ namespace PritaVia
 		/// groups in the same order as the rows.
 		/// </summary>
 		string[,] ExplosiveSegTable;
+		/// <summary>
+		/// The 177.848(f) compatibility chart as this dialog builds it, before ShowDialog marks a cell.
+		/// </summary>
+		internal string[,] Chart
+		{
+			get { return ExplosiveSegTable; }
+		}
 		string msg = null;
 		int X = -1 ,Y = -1;
 

@@ -45,6 +45,13 @@ namespace PritaVia
         /// This is the per-instance copy of the chart that ShowSegTable reads and marks.
         /// </summary>
         string[,] SegregationTable;
+        /// <summary>
+        /// The 177.848(d) segregation chart as this dialog builds it, before ShowDialog marks a cell.
+        /// </summary>
+        internal string[,] Chart
+        {
+            get { return SegregationTable; }
+        }
 
         public Segregation_Table()
         {
