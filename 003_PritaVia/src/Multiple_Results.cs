@@ -116,7 +116,7 @@ namespace PritaVia
 		// load dialog
 		private void Multiple_Results_Load(object sender, System.EventArgs e)
 		{
-			erg lerg = null;
+			erg lerg = new erg();
 			string MatInfo = null;
 
 			// list must be assigned through MulList before the dialog is shown, and every element
