@@ -973,7 +973,7 @@ namespace PritaVia
 		}
 		public void OpenHelp()
 		{
-			Help f = new Help();
+			Documentation f = new Documentation();
 			f.ShowDialog();
 		}
 		/// <summary>

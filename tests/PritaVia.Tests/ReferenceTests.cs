@@ -281,6 +281,30 @@ namespace PritaVia.Tests
 		}
 
 		[Fact]
+		public void HelpListsItsTopicsAndATopicOpensTheVideoOnItsAddress()
+		{
+			Documentation help = new Documentation();
+			int topics = 0;
+			string address = null;
+			UI.WhenShown<Documentation>(delegate(Documentation d)
+			{
+				foreach (Control c in d.Controls)
+					if (c is LinkLabel)
+						topics++;
+				UI.WhenShown<Video>(delegate(Video v)
+				{
+					address = UI.Field<Control>(v, "Player").Text;
+					v.Close();
+				});
+				UI.Call(d, "ergLabel_LinkClicked", d, null);
+				d.Close();
+			});
+			help.ShowDialog();
+			Assert.Equal(18, topics);
+			Assert.Equal("https://www.zalbero.example/erg.wmv", address);
+		}
+
+		[Fact]
 		public void HowtoShowsTheTextOfEveryTopic()
 		{
 			howto h = new howto();
