@@ -126,6 +126,39 @@ namespace PritaVia.Tests
 		}
 
 		[Fact]
+		public void ErgMenuListsSeveralMatchesAndShowsTheOnePicked()
+		{
+			LoadErg();
+			ergMenu menu = new ergMenu();
+			menu.SetErg = ergList;
+			menu.SetGuide = guideList;
+			menu.SetIso = isoList;
+			int listed = 0;
+			string shown = null;
+			UI.WhenShown<ergMenu>(delegate(ergMenu m)
+			{
+				UI.Field<TextBox>(m, "SearchTextBox").Text = "diesel";
+				UI.WhenShown<Multiple_Results>(delegate(Multiple_Results r)
+				{
+					ListBox list = UI.Field<ListBox>(r, "MultipleListBox");
+					listed = list.Items.Count;
+					list.SelectedIndex = 1;
+					UI.WhenShown<ERG>(delegate(ERG g)
+					{
+						shown = Text(g, "MaterialLabel");
+						UI.Click(UI.Field<Control>(g, "OK_"));
+					});
+					UI.Click(UI.Field<Control>(r, "OK_"));
+				});
+				UI.Click(UI.Field<Control>(m, "ByName_"));
+				UI.Click(UI.Field<Control>(m, "Cancel_"));
+			});
+			menu.ShowDialog();
+			Assert.Equal(2, listed);
+			Assert.Equal("1993  Diesel fuel", shown);
+		}
+
+		[Fact]
 		public void SeveralResultsWantAPickButOneIsTakenAsItIs()
 		{
 			LoadErg();
