@@ -77,7 +77,8 @@ namespace PritaVia
             this.PDFLinkLabel.TabIndex = 0;
             this.PDFLinkLabel.TabStop = true;
             this.PDFLinkLabel.Text = "View in Windows";
-            this.PDFLinkLabel.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            // Left-aligned: Mono draws only part of a centred link.
+            this.PDFLinkLabel.TextAlign = System.Drawing.ContentAlignment.TopLeft;
             this.PDFLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.PDFLinkLabel_LinkClicked);
             // 
             // ShippingNameLabel
@@ -105,7 +106,8 @@ namespace PritaVia
             this.viewPDFLabel.TabIndex = 2;
             this.viewPDFLabel.TabStop = true;
             this.viewPDFLabel.Text = "View PDF";
-            this.viewPDFLabel.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            // Left-aligned: Mono draws only part of a centred link.
+            this.viewPDFLabel.TextAlign = System.Drawing.ContentAlignment.TopLeft;
             this.viewPDFLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.viewPDFLabel_LinkClicked);
             // 
             // LabelForm
@@ -297,8 +299,8 @@ namespace PritaVia
                 string exe = fi.DirectoryName;
                 // Failure to write or open the file is reported through MessageDialog, falling
                 // back to MessageBox if that dialog itself fails.
-                document.Generate(execPath + "\\ezhazmat hazmat labels.pdf");
-                ProcessStartInfo startInfo = new ProcessStartInfo(execPath + "\\ezhazmat hazmat labels.pdf");
+                document.Generate(Path.Combine(execPath, "ezhazmat hazmat labels.pdf"));
+                ProcessStartInfo startInfo = new ProcessStartInfo(Path.Combine(execPath, "ezhazmat hazmat labels.pdf"));
                 
                 Process p = new Process();
                 p.StartInfo = startInfo;
