@@ -3,12 +3,10 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 using System.Reflection;
-using EZHazmat3PC;
 using KeyB;
 using EZButton;
 using EZ_BUTTON;
 using System.IO;
-using EZHazmat;
 
 using System.Data;
 

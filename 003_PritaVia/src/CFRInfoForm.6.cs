@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
-using Barcode;
 using Obmevel.Utils;
 using Obmevel.PDF;
 using KeyB;

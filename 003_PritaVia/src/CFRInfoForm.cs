@@ -91,6 +91,26 @@ namespace PritaVia{
 		private EZButton.button GLOSSARY_;
 		private System.Windows.Forms.Panel panel1;
 
+		public CFRInfoForm(){
+			InitializeComponent();
+
+			HighlightsArray = new System.Collections.ArrayList();
+			CFRArray = new System.Collections.ArrayList();
+			orderList = new System.Collections.ArrayList();
+			ShippingName = new System.Collections.ArrayList();
+			ListOfShippingNames = new System.Collections.ArrayList();
+			g_LabelPosList = new System.Collections.ArrayList();
+			// The description wraps at the width of the window (DrawPart).
+			rect = this.ClientRectangle;
+
+			// Regulation notes shown with the labels.
+			_172_312_a = "49 CFR 172.312(a): a non-bulk combination packaging of liquids is packed closures up and marked with orientation arrows, pointing up, on two opposite sides.";
+			_172_313_b = "49 CFR 172.313(b): a non-bulk plastic outer packaging of a Division 6.1 material is marked POISON by embossing or another durable means, near its closure.";
+			_172_315_a = "49 CFR 172.315(a): a package of a limited quantity shows the limited quantity mark, a square-on-point with black top and bottom and a white centre.";
+			_172_400a_a_1 = "49 CFR 172.400a(a)(1): a cylinder of a Division 2.1, 2.2 or 2.3 gas that is not overpacked and is marked as CGA C-7 Appendix A describes needs no label.";
+			_172_402_g_1 = "49 CFR 172.402(g)(1): a cylinder of gas may carry its labels on the shoulder, or on a tag, where they can be seen.";
+			_172_430_b = "49 CFR 172.430(b): the background of the POISON label is white.";
+		}
 
 		/// <summary>
 		/// Runs for both explicit disposal and finalization; managed members are released only when
