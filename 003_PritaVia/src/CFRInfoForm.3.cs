@@ -142,7 +142,9 @@ namespace PritaVia
 			{
 				for(int i = 0; i < Words.Length; i++)
 				{
-					SizeF s = g.MeasureString(Words[i].ToString(), font);
+					// A trailing space is measured with the word, so words keep a gap where the
+					// measure adds no padding (Mono).
+					SizeF s = g.MeasureString(Words[i].ToString() + " ", font, PointF.Empty, new StringFormat(StringFormatFlags.MeasureTrailingSpaces));
 					tempX = tempX + s.Width;
 
 					// Wrapping happens per word, not per part, so a long part can span lines. For
@@ -308,7 +310,7 @@ namespace PritaVia
 							this.HighlightsArray.Add(DrawPart(g, this.ShipName, "red", "roman", "Shipping Name"));
 							break;
 						case 3:
-                            if (this.hm.Hm.ClassID != ("Comb liq"))
+                            if (this.hm.Hm.ClassID == ("Comb liq"))
 								continue;
 								
 							if(this.ShippingPaperRadioButton.Checked == true)
