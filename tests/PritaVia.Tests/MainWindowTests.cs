@@ -1,0 +1,73 @@
+using System;
+using System.Collections;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace PritaVia.Tests
+{
+	/// <summary>The main window, built and loaded as Main does (Application.Run shows it).</summary>
+	public class MainWindowTests : IClassFixture<StandInServer>
+	{
+		const string Counter = "Software\\RWERWEW_23423j_12290808";
+
+		static object CounterValue()
+		{
+			RegistryKey key = Registry.LocalMachine.OpenSubKey(Counter);
+			return key == null ? null : key.GetValue(Counter);
+		}
+
+		/// <summary>Shows the window and waits for its start-up threads (update check, validation).</summary>
+		internal static EZHazMat Start()
+		{
+			EZHazMat main = new EZHazMat();
+			main.Show();
+			UI.WaitActive(main);
+			foreach (string name in new string[] { "CheckUpdateThreadAtStartTime", "CheckValidationThreadStartTime" })
+			{
+				Thread thread = UI.Field<Thread>(main, name);
+				if (thread != null)
+					thread.Join(30000);
+			}
+			Application.DoEvents();
+			return main;
+		}
+
+		/// <summary>Closing the main window ends the process (EZHazMat_Closed), so tests dispose it.</summary>
+		internal static void Stop(EZHazMat main)
+		{
+			main.Dispose();
+			Workspace.SelectedHMList.Clear();
+		}
+
+		[Fact]
+		public void StartsInTrialTakingOneStartUpAndShowsItsWindow()
+		{
+			object before = CounterValue();
+			EZHazMat main = Start();
+			try
+			{
+				// A fresh machine gets the counter at MAX; every later start takes one.
+				Assert.Equal(before == null ? 41859 : (int)before - 1, CounterValue());
+				Assert.Null(Registry.LocalMachine.OpenSubKey("Software\\SXDFSDSDF_123R"));
+				Assert.Equal("ZalbeRo Version 1.0.0", main.Text);
+				Assert.Equal(34, UI.Field<ArrayList>(main, "HMTableList").Count);
+				Assert.NotEmpty(UI.Field<ArrayList>(main, "ergList"));
+				Assert.NotEmpty(UI.Field<ArrayList>(main, "guideList"));
+				Assert.False(UI.Field<Form>(main, "splash").Visible);
+				StatusBar status = UI.Field<StatusBar>(main, "statusBar");
+				Assert.True(status.Panels.Contains(UI.Field<StatusBarPanel>(main, "statusBarPanel2")));
+				Assert.Equal("YOU HAVE THE CURRENT VERSION", UI.Field<StatusBarPanel>(main, "statusBarPanel1").Text);
+				Assert.Empty(UI.Field<TreeView>(main, "HMTreeView").Nodes);
+				Assert.Equal("NO PLACARD(S) REQUIRED", UI.Field<Label>(main, "NoPlcrdngRqrdMsg").Text);
+				Assert.True(UI.Field<EZButton.button>(main, "NEW_LOAD").isEnabled);
+				Assert.False(UI.Field<EZButton.button>(main, "DELETE_HM_").isEnabled);
+			}
+			finally
+			{
+				Stop(main);
+			}
+		}
+	}
+}
