@@ -1014,7 +1014,7 @@ namespace PritaVia
         }
 
         /// <summary>
-        /// Returns the second-to-last part of globalFilePath after splitting on '.' and '\'.
+        /// Returns the second-to-last part of globalFilePath after splitting on '.' and the folder separator.
         /// "C:\loads\truck1.ezh" splits into C:, loads, truck1, ezh and gives "truck1". A path
         /// without an extension, such as "C:\loads\truck1", gives "loads". Fewer than two parts
         /// gives "". Both values of type read the same path.
@@ -1025,7 +1025,7 @@ namespace PritaVia
             char[] separators = new char[]
             {
                 '.',
-                '\\'
+                System.IO.Path.DirectorySeparatorChar
             };
             string[] parts = null;
             if (type)
@@ -1061,9 +1061,6 @@ namespace PritaVia
                 SaveFileDialog saveFileDialog = new SaveFileDialog();
                 saveFileDialog.SetTypeOfFile = "*.ezh";
                 saveFileDialog.SetFile = this.LoadName.Text;
-                // FileFullPath is read from the form's saveFileDialog field, not from the local
-                // dialog shown below.
-                this.FileFullPath = this.saveFileDialog.FileName;
                 DialogResult dialogResult = saveFileDialog.ShowDialog();
                 text = saveFileDialog.Path;
                 bool cancelled = dialogResult == DialogResult.Cancel;
@@ -1079,7 +1076,7 @@ namespace PritaVia
                         StreamWriter streamWriter = new StreamWriter(text, false);
                         this.ParseSaveFile(ref streamWriter);
                         streamWriter.Close();
-                        this.FileFullPath = this.saveFileDialog.FileName;
+                        this.FileFullPath = text;
                         result = true;
                     }
                     else

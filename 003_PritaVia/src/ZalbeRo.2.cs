@@ -624,8 +624,8 @@ namespace PritaVia
 				string[] STRING1 = null;
 				// The display name is the file name without its extension. For example,
 				// "C:\\lists\\acid.ezh" splits into "acid.ezh" and then into "acid".
-				STRING1 = file.Split('\\');
-				// A path with no backslash, or a file name with more or fewer than one dot, such
+				STRING1 = file.Split(Path.DirectorySeparatorChar);
+				// A path with no folder separator, or a file name with more or fewer than one dot, such
 				// as "a.b.ezh", leaves LoadName.Text unchanged.
 				if (STRING1.Length > 1)
 				{
