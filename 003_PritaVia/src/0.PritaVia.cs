@@ -605,7 +605,7 @@ namespace PritaVia
 			}
 			else if(e.KeyCode == Keys.N)
 			{
-				if(OPEN_LOAD.Enabled)
+				if(NEW_LOAD.Enabled)
 				{
 					try
 					{

@@ -704,7 +704,7 @@ namespace PritaVia {
 			EZHazMatToolBar.Focus();
 			// When a load file is given on the command line, it is opened, its placards and
 			// messages are loaded, and the load buttons are turned on again. The buttons for
-			// add-HM and delete-load are not turned on if their switches cleared LOAD_HM or
+			// add-HM, open-load and delete-load are not turned on if their switches cleared LOAD_HM, OPEN or
 			// DELETE_LOAD.
 			strPath = GetArgumentLoadFileName();
 			
@@ -728,14 +728,16 @@ namespace PritaVia {
 
 				}
 
-				// Open-load is turned on again here even if DISABLE_OPEN_LOAD hid it earlier.
-				EZHazMatToolBar.Buttons[6].Visible = true;;
-				try
+				if(OPEN)
 				{
-					OPEN_LOAD.enable();
-					OPEN_LOAD.Enabled = true;
+					EZHazMatToolBar.Buttons[6].Visible = true;;
+					try
+					{
+						OPEN_LOAD.enable();
+						OPEN_LOAD.Enabled = true;
+					}
+					catch{}
 				}
-				catch{}
 				
 				if(DELETE_LOAD)
 				{
