@@ -547,7 +547,7 @@ namespace PritaVia
 			ArrayList hmSubs = new ArrayList();
 			ArrayList hmSubs2 = new ArrayList();
 			hmSubs = Utilites.GetListOfSubs(hm);
-			if (hmSubs.Count > 0)
+			if (hmList.Count > 0)
 			{
 				//So add the class back if the hm class is not a sub.
 				if (!Utilites.HasClass(hm, hmSubs))
@@ -729,7 +729,7 @@ namespace PritaVia
 											msg = "177.848(g)(3)(iv)...see §177.835(g) when transporting detonators.";
 											AddToWarningsList(msg);
 										}
-										else if (res == "4.5")
+										else if (res == "4/5")
 										{
 											msg = "177.848(g)(3)(v)...see §177.835(g) when transporting detonators. Division 1.4S fireworks may not be loaded on the same transport vehicle with Division 1.1 or 1.2 (explosive) materials.";
 											AddToWarningsList(msg);

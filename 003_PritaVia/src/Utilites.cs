@@ -718,7 +718,7 @@ namespace PritaVia
 
 			if(listOfLabels.Count == 0)
 			{
-				return true;
+				return false;
 			}
 
 			for(int i = 0; i < listOfLabels.Count; i++)

@@ -1,0 +1,193 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PritaVia.Tests
+{
+	/// <summary>The main window's material and placard jobs, in the trial state a fresh machine starts in.</summary>
+	public class MainWindowMaterialTests : IClassFixture<StandInServer>, IDisposable
+	{
+		EZHazMat main = MainWindowTests.Start();
+		ArrayList messages = new ArrayList();
+		Form chart;
+		string[,] marked;
+		Timer chain;
+		string pinned;
+		bool locked;
+
+		public void Dispose()
+		{
+			if (chain != null)
+				chain.Dispose();
+			MainWindowTests.Stop(main);
+		}
+
+		/// <summary>
+		/// Answers the dialogs the add chain opens, the top one at a time: the locked lists and the
+		/// filter dialogs with what they offer, the weight with weight, messages with Yes, the others
+		/// with OK. A conflict chart is kept with its marked cells, then closed.
+		/// </summary>
+		void Chain(string weight)
+		{
+			if (chain != null)
+				chain.Dispose();
+			chain = new Timer();
+			chain.Interval = 100;
+			chain.Tick += delegate
+			{
+				Form f = null;
+				foreach (Form open in Application.OpenForms)
+					if (open != main && open.Visible)
+						f = open;
+				if (f == null)
+					return;
+				if (f is IDNumberForm)
+				{
+					ComboBox list = UI.Field<ComboBox>(f, "IDComboBox");
+					pinned = list.Text;
+					locked = !list.Enabled;
+				}
+				else if (f is HMTable)
+				{
+					DataGrid grid = UI.Field<DataGrid>(f, "HMDataGrid");
+					pinned = Row(grid.CurrentRowIndex).ShippingName;
+					locked = !grid.Enabled;
+				}
+				else if (f is TrailerNumberForm)
+					UI.Field<TextBox>(f, "TrailerTextBox").Text = "T1";
+				else if (f is WeightBulk)
+					UI.Field<TextBox>(f, "WeightTextBox").Text = weight;
+				else if (f is SelectPGDialogBox)
+					UI.Field<RadioButton>(f, UI.Field<RadioButton>(f, "PG3").Enabled ? "PG3" : "PG2").Checked = true;
+				else if (f is SelectZoneDialogBox)
+					UI.Field<RadioButton>(f, "ARadio").Checked = true;
+				else if (f is SelectSolidOrLiquidDialogBox)
+					UI.Field<RadioButton>(f, "LiquidRadioButton").Checked = true;
+				else if (f is SelectClassIDDialogBox || f is SelectProperNameDialogBox)
+					UI.Field<ListBox>(f, f is SelectClassIDDialogBox ? "ClassIDListBox" : "ProperNameListBox").SelectedIndex = 0;
+				if (f is MessageDialog)
+				{
+					if (!messages.Contains(UI.Field<string>(f, "msg")))
+						messages.Add(UI.Field<string>(f, "msg"));
+					Control yes = UI.Field<Control>(f, "yesButton");
+					UI.Click(yes.Visible ? yes : UI.Field<Control>(f, "okButton"));
+				}
+				else if (f is Segregation_Table || f is ExplosiveSeg)
+				{
+					chart = f;
+					marked = UI.Field<string[,]>(f, f is ExplosiveSeg ? "ExplosiveSegTable" : "SegregationTable");
+					UI.Click(UI.Field<Control>(f, "ok"));
+				}
+				else
+					UI.Click(UI.Field<Control>(f, "OK_"));
+			};
+			chain.Start();
+		}
+
+		void Key(Keys key)
+		{
+			UI.Call(main, "EZHazMat_KeyDown", main, new KeyEventArgs(key));
+		}
+
+		HM Row(int index)
+		{
+			return (HM)UI.Field<ArrayList>(main, "HMTableList")[index];
+		}
+
+		/// <summary>Adds a table row as the add chain ends: AddToSelectedHMList, then the placards and messages.</summary>
+		void Add(int row, string weight)
+		{
+			Chain(weight);
+			UI.Call(main, "AddToSelectedHMList", Row(row));
+			UI.Call(main, "LoadPlacards");
+			UI.Call(main, "GetMessages");
+			chain.Dispose();
+		}
+
+		string Placards()
+		{
+			string names = "";
+			foreach (object placard in UI.Field<ArrayList>(main, "g_PlacardList"))
+				names += UI.Field<string>(placard, "s_ClassName") + ";";
+			return names;
+		}
+
+		string Warnings()
+		{
+			return UI.Field<TextBox>(main, "WarningsTextBox").Text;
+		}
+
+		TreeView Tree()
+		{
+			return UI.Field<TreeView>(main, "HMTreeView");
+		}
+
+		/// <summary>Selects a node as a click does (AfterSelect sets the buttons).</summary>
+		void Select(TreeNode node)
+		{
+			Tree().Focus();
+			Tree().SelectedNode = node;
+		}
+
+		string IDs()
+		{
+			string ids = "";
+			foreach (SelectedHM shm in Workspace.SelectedHMList)
+				ids += shm.Hm.ID + " " + shm.Weight + ";";
+			return ids;
+		}
+
+		// Rows of HazmatTable.dat used below.
+		const int CalciumCarbide = 3, Cartridges = 4, Chlorine = 5, Detonators = 12, Diesel = 13, Gasoline = 20;
+		const int Propane = 28, Radioactive = 29, Sulfur = 32, SulfuricAcid = 33;
+
+		// The segregation rules the add chain rests on.
+
+		[Fact]
+		public void AMaterialForbiddenWithTheLoadIsRefusedOnTheChartCellOfBoth()
+		{
+			Add(Gasoline, "100");
+			Add(Detonators, "10");
+			Assert.Equal("UN1203 100;", IDs());
+			Assert.IsType<Segregation_Table>(chart);
+			Assert.Equal(" INCOMPATIBILITY. CANNOT LOAD Detonators, non-electric 1.1B Explosives UN0029 with Gasoline 3 Flammable UN1203", UI.Field<Label>(chart, "MsgLabel").Text);
+			// Row 1.1/1.2 (1), column 3 (10): the X becomes C.
+			Assert.Equal("C", marked[1, 10]);
+		}
+
+		[Fact]
+		public void MaterialsToKeepApartAreLoadedWithTheWarningWhicheverComesFirst()
+		{
+			Add(Gasoline, "2000");
+			Add(Chlorine, "10");
+			Assert.Equal("UN1203 2000;UN1017 10;", IDs());
+			Assert.Contains("Chlorine 2.3, 5.1, 8 Poison Gas UN1017 must be separated at least 4 feet from Gasoline 3 Flammable UN1203", Warnings());
+			Workspace.SelectedHMList.Clear();
+			Tree().Nodes.Clear();
+			Add(Chlorine, "10");
+			Add(Gasoline, "2000");
+			Assert.Equal("UN1017 10;UN1203 2000;", IDs());
+			Assert.Contains("Gasoline 3 Flammable UN1203 must be separated at least 4 feet from Chlorine 2.3, 5.1, 8 Poison Gas UN1017", Warnings());
+		}
+
+		[Fact]
+		public void ExplosivesTogetherGetTheirCompatibilityNoteOrTheExplosiveChart()
+		{
+			Add(Cartridges, "10");
+			Add(Detonators, "10");
+			Assert.Equal("UN0012 10;UN0029 10;", IDs());
+			Assert.Contains("177.848(g)(3)(v)", Warnings());
+
+			// Group G with group B is an X of 177.848(f).
+			HM fireworks = new HM("", "Fireworks", "1.4G", "UN0336", "II", "1.4G", "", "None", "62", "None", "Forbidden", "75 kg", "02", "");
+			Chain("10");
+			UI.Call(main, "AddToSelectedHMList", fireworks);
+			Assert.Equal(2, Workspace.SelectedHMList.Count);
+			Assert.IsType<ExplosiveSeg>(chart);
+			// Row G (6), column B: column 0 holds the group letters.
+			Assert.Equal("G", marked[6, 0]);
+			Assert.Equal("T", marked[6, 2]);
+		}
+	}
+}
