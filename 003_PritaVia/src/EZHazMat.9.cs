@@ -265,6 +265,11 @@ namespace PritaVia
                 }
                 this.PlacardingvScrollBar.Maximum = num1 - 1;
             }
+            else
+            {
+                // With the bar hidden, the first page must show.
+                this.PlacardingvScrollBar.Value = 0;
+            }
             // The scroll position is read before drawing so that DrawAllPlacards2 starts from the
             // row that is currently shown.
             this.g_scrollPos = this.PlacardingvScrollBar.Value;

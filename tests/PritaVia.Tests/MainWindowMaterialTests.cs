@@ -142,7 +142,191 @@ namespace PritaVia.Tests
 		const int CalciumCarbide = 3, Cartridges = 4, Chlorine = 5, Detonators = 12, Diesel = 13, Gasoline = 20;
 		const int Propane = 28, Radioactive = 29, Sulfur = 32, SulfuricAcid = 33;
 
-		// The segregation rules the add chain rests on.
+		[Fact]
+		public void AddKeyAddsTheMaterialTheLockedIdListShows()
+		{
+			Chain("1500");
+			Key(Keys.N);
+			Key(Keys.A);
+			Assert.True(locked);
+			Assert.Equal(pinned + " 1500;", IDs());
+			Assert.StartsWith(" " + pinned + " ", Tree().Nodes[0].Text);
+			Assert.Equal("1 MATERIAL", UI.Field<StatusBarPanel>(main, "statusBarPanel4").Text);
+			Assert.EndsWith("REQUIRED", UI.Field<Label>(main, "NoPlcrdngRqrdMsg").Text);
+			Assert.StartsWith("* DID YOU LOCK YOUR TRAILER(S)?", Warnings());
+			Assert.True(UI.Field<bool>(main, "dirty"));
+		}
+
+		[Fact]
+		public void TableKeyAddsTheRowTheLockedTableShows()
+		{
+			Chain("10");
+			Key(Keys.T);
+			Assert.True(locked);
+			Assert.Equal("T1", UI.Field<Label>(main, "LoadName").Text);
+			Assert.Equal(pinned, ((SelectedHM)Workspace.SelectedHMList[0]).Hm.ShippingName);
+			Assert.Single(Tree().Nodes);
+		}
+
+		[Fact]
+		public void DeleteKeyRemovesTheSelectedMaterialAndItsPlacard()
+		{
+			Add(Gasoline, "1500");
+			Add(Sulfur, "10");
+			Select(Tree().Nodes[0]);
+			Chain("");
+			Key(Keys.D);
+			Assert.Equal("Are you sure you want to permanently delete this material?", messages[0]);
+			Assert.Equal("UN1350 10;", IDs());
+			Assert.StartsWith(" UN1350 Sulfur", Tree().Nodes[0].Text);
+			Assert.Equal("", Placards());
+		}
+
+		[Fact]
+		public void EditKeyOnAWeightNodeChangesTheWeightAndThePlacards()
+		{
+			Add(Sulfur, "10");
+			Add(Gasoline, "1500");
+			Assert.Equal("Dangerous;", Placards());
+			Select(Tree().Nodes[1].Nodes[0].Nodes[0]);
+			Assert.True(UI.Field<Control>(main, "EDIT_HM").Enabled);
+			Chain("500");
+			Key(Keys.E);
+			Assert.Equal("UN1350 10;UN1203 500;", IDs());
+			Assert.Equal("500 Lbs", Tree().Nodes[1].Nodes[0].Nodes[0].Text);
+			Assert.Equal("", Placards());
+			Assert.False(UI.Field<Control>(main, "EDIT_HM").Enabled);
+		}
+
+		[Fact]
+		public void DoubleClickShowsTheMaterialInTheBigView()
+		{
+			Add(Gasoline, "100");
+			Select(Tree().Nodes[0]);
+			string title = null;
+			UI.WhenShown<SelectedHMBigView>(delegate(SelectedHMBigView f)
+			{
+				title = f.Text;
+				RegulationTests.Shut(f, f.Close);
+			});
+			UI.Raise(Tree(), "OnDoubleClick", EventArgs.Empty);
+			Assert.Equal("GASOLINE", title);
+		}
+
+		[Fact]
+		public void InfoKeyShowsTheMaterialOrItsSpecialProvision()
+		{
+			Add(Propane, "100");
+			Select(Tree().Nodes[0]);
+			string material = null, provision = null;
+			UI.WhenShown<CFRInfoForm>(delegate(CFRInfoForm f)
+			{
+				material = ((SelectedHM)UI.Field<object>(f, "hm")).Hm.ID;
+				RegulationTests.Shut(f, f.Close);
+			});
+			Key(Keys.I);
+			foreach (TreeNode node in Tree().Nodes[0].Nodes)
+				if (node.Text == "Special Provisions")
+					Select(node.Nodes[0]);
+			UI.WhenShown<CFRSP>(delegate(CFRSP f)
+			{
+				provision = UI.Field<RichTextBox>(f, "richTextSP").Text;
+				RegulationTests.Shut(f, f.Close);
+			});
+			Key(Keys.I);
+			Assert.Equal("UN1978", material);
+			Assert.StartsWith("19 ", provision);
+		}
+
+		[Fact]
+		public void ClipboardButtonCopiesTheShippingDescription()
+		{
+			Add(Gasoline, "100");
+			Select(Tree().Nodes[0]);
+			Chain("");
+			UI.Click(UI.Field<Control>(main, "CLIPBOARD_"));
+			Assert.Equal("Shipping description successfully copied to clipboard!", messages[0]);
+			Assert.Equal("UN1203 Gasoline 3 PG II", Clipboard.GetText());
+		}
+
+		[Fact]
+		public void ClickingAPlacardListsItsMaterialsAndAlternatePlacards()
+		{
+			Add(Gasoline, "600");
+			Add(SulfuricAcid, "600");
+			Assert.Equal("Dangerous;", Placards());
+			UI.Click(UI.Field<Control>(main, "placard_1"));
+			TreeNode covers = UI.Field<TreeView>(main, "PlacardTreeView").Nodes[0];
+			Assert.Equal("DANGEROUS PLACARD COVERS: ", covers.Text);
+			Assert.Equal(new string[] { "3, Flammable UN1203, 600 Lbs", "8, Corrosive UN1830, 600 Lbs" }, new string[] { covers.Nodes[0].Text, covers.Nodes[1].Text });
+			Assert.Equal("2 alternate placards", UI.Field<Label>(main, "AlternatePlacardLabel").Text);
+			TreeNodeCollection alternates = UI.Field<TreeView>(main, "AlternatePlacardTreeView").Nodes;
+			Assert.Equal(new string[] { "3", "8" }, new string[] { alternates[0].Text, alternates[1].Text });
+		}
+
+		[Fact]
+		public void ScrollBarPagesThroughThePlacardsAndFewerPlacardsShowFromTheFirst()
+		{
+			Add(Radioactive, "5");
+			Add(CalciumCarbide, "5");
+			Add(Gasoline, "2300");
+			Add(SulfuricAcid, "2300");
+			Add(Chlorine, "5");
+			Assert.Equal("Inhalation Hazard 2;Dangerous when wet;Radioactive;Flammable;Corrosive;", Placards());
+			VScrollBar bar = UI.Field<VScrollBar>(main, "PlacardingvScrollBar");
+			Assert.True(bar.Visible);
+			bar.Value = 1;
+			UI.Call(main, "PlacardingvScrollBar_Scroll", bar, new ScrollEventArgs(ScrollEventType.SmallIncrement, 1));
+			UI.Click(UI.Field<Control>(main, "placard_1"));
+			Assert.Equal("CORROSIVE PLACARD COVERS: ", UI.Field<TreeView>(main, "PlacardTreeView").Nodes[0].Text);
+
+			// Down to four placards the bar goes and the first four show.
+			Select(Tree().Nodes[4]);
+			Chain("");
+			Key(Keys.D);
+			Assert.False(bar.Visible);
+			Assert.Equal(new int[] { 0, 1, 2, 3 }, new int[] { UI.Field<int>(main, "PlacardPosIndex_1"), UI.Field<int>(main, "PlacardPosIndex_2"), UI.Field<int>(main, "PlacardPosIndex_3"), UI.Field<int>(main, "PlacardPosIndex_4") });
+		}
+
+		[Fact]
+		public void CompatibilityTableOpensFromItsKeysAndButton()
+		{
+			int opened = 0;
+			Action count = delegate
+			{
+				UI.WhenShown<Segregation_Table>(delegate(Segregation_Table f)
+				{
+					opened++;
+					RegulationTests.Press(f, "ok");
+				});
+			};
+			count();
+			Key(Keys.K);
+			count();
+			Key(Keys.X);
+			count();
+			UI.Click(UI.Field<Control>(main, "COMP_TABLE"));
+			Assert.Equal(3, opened);
+		}
+
+		// The rules the jobs rest on.
+
+		[Fact]
+		public void PlacardsFollowTheWeightsAndTablesOf172_504()
+		{
+			Add(Gasoline, "1000");
+			Assert.Equal("", Placards());
+			Assert.Equal("NO PLACARD(S) REQUIRED", UI.Field<Label>(main, "NoPlcrdngRqrdMsg").Text);
+			Add(Diesel, "1");
+			Assert.Equal("Flammable;", Placards());
+			Add(CalciumCarbide, "1");
+			Assert.Equal("Dangerous when wet;Flammable;", Placards());
+			Add(SulfuricAcid, "600");
+			Assert.Equal("Dangerous when wet;Dangerous;", Placards());
+			Add(Gasoline, "1300");
+			Assert.Equal("Dangerous when wet;Dangerous;Flammable;", Placards());
+			Assert.Equal("3 PLACARDS REQUIRED", UI.Field<Label>(main, "NoPlcrdngRqrdMsg").Text);
+		}
 
 		[Fact]
 		public void AMaterialForbiddenWithTheLoadIsRefusedOnTheChartCellOfBoth()
