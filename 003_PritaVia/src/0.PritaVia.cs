@@ -292,7 +292,8 @@ namespace PritaVia
                         MessageBox.Show("Checking validation is not alive");
                     }
 
-					if(this.CheckUpdateThreadAtStartTime.IsAlive)
+					// The start-up check runs only when Settings leave it on; otherwise there is no thread.
+					if(this.CheckUpdateThreadAtStartTime != null && this.CheckUpdateThreadAtStartTime.IsAlive)
 					{
                         MessageBox.Show("Checking new version is alive");
 					}
