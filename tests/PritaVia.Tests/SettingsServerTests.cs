@@ -17,14 +17,19 @@ namespace PritaVia.Tests
 		public string Folder = Path.Combine(Path.GetTempPath(), "hazmat-" + Guid.NewGuid().ToString("N"));
 		Process server;
 
-		public StandInServer()
+		public StandInServer() : this("1.0.0")
+		{
+		}
+
+		/// <summary>A server that tells the given version as the newest.</summary>
+		protected StandInServer(string version)
 		{
 			DirectoryInfo bin = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\'));
 			string exe = Path.Combine(bin.Parent.Parent.Parent.Parent.Parent.FullName, "stubs", "HazmatServer", "bin", bin.Parent.Name, bin.Name, "HazmatServer.exe");
 			int port = new Uri(new PritaVia.hazmat.hazmat().Url).Port;
 			Directory.CreateDirectory(Folder);
 			File.Copy(exe, Path.Combine(Folder, "HazmatServer.exe"));
-			File.WriteAllText(Path.Combine(Folder, "HazmatServer.exe.config"), "<configuration><appSettings><add key=\"Port\" value=\"" + port + "\" /><add key=\"DataFolder\" value=\"data\" /><add key=\"Version\" value=\"1.0.0\" /></appSettings></configuration>");
+			File.WriteAllText(Path.Combine(Folder, "HazmatServer.exe.config"), "<configuration><appSettings><add key=\"Port\" value=\"" + port + "\" /><add key=\"DataFolder\" value=\"data\" /><add key=\"Version\" value=\"" + version + "\" /></appSettings></configuration>");
 			ProcessStartInfo start = new ProcessStartInfo("mono", "HazmatServer.exe");
 			start.WorkingDirectory = Folder;
 			start.UseShellExecute = false;
