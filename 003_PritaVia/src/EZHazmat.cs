@@ -531,6 +531,9 @@ namespace PritaVia
 			// (LoadArguments).
 			SAVE = OPEN = DELETE_LOAD = LOAD_HM = DELETE_HM = EDIT = INFO = CLIPBOARD = BUY = SEND_MATERIAL = DELETE_MATERIAL_DATABASE = true;
 			MAXIMIZE = true;
+			// The manual update check (CheckUpdate) runs on the window's thread; this thread
+			// object only exists so that its failure path and Closing can ask whether it runs.
+			CheckUpdateThread = new System.Threading.Thread(new System.Threading.ThreadStart(CheckUpdate));
 			// Any command-line argument turns the splash off (LoadArguments).
 			ShowSplashAtInit = true;
 			splash = new Splash();
