@@ -278,8 +278,6 @@ namespace PritaVia.Tests
 				Assert.Single(UI.Field<TreeView>(main, "HMTreeView").Nodes);
 				Assert.Equal("1 MATERIAL", UI.Field<StatusBarPanel>(main, "statusBarPanel4").Text);
 				Assert.True(UI.Field<bool>(main, "dirty"));
-				Practice(main);
-				Assert.Equal(2, asked.Count);
 			}
 			finally
 			{

@@ -157,7 +157,14 @@ namespace PritaVia.Tests
 				shown = UI.Field<Label>(e, "MaterialLabel").Text;
 				UI.Click(UI.Field<Control>(e, "OK_"));
 			});
+			// An ID with several guide entries (UN1993, UN1005) asks which one first.
+			Timer several = UI.WhenShown<Multiple_Results>(delegate(Multiple_Results r)
+			{
+				UI.Field<ListBox>(r, "MultipleListBox").SelectedIndex = 0;
+				UI.Click(UI.Field<Control>(r, "OK_"));
+			});
 			Key(Keys.R);
+			several.Dispose();
 			Assert.StartsWith(shm.Hm.ID.Substring(2) + "  ", shown);
 		}
 

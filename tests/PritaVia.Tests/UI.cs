@@ -51,8 +51,11 @@ namespace PritaVia.Tests
 			}
 		}
 
-		/// <summary>Runs act on the first open form of type T once it is shown (from inside ShowDialog's loop).</summary>
-		public static void WhenShown<T>(Action<T> act) where T : Form
+		/// <summary>
+		/// Runs act on the first open form of type T once it is shown (from inside ShowDialog's loop).
+		/// Dispose the timer returned to drop the wait when the form may not come.
+		/// </summary>
+		public static Timer WhenShown<T>(Action<T> act) where T : Form
 		{
 			Timer timer = new Timer();
 			timer.Interval = 50;
@@ -74,6 +77,7 @@ namespace PritaVia.Tests
 				}
 			};
 			timer.Start();
+			return timer;
 		}
 	}
 }
