@@ -283,7 +283,8 @@ namespace PritaVia
 			}
 			else if(e.Control && e.Alt && e.KeyCode == Keys.Q)
 			{
-					if(this.CheckValidationThreadStartTime.IsAlive)	
+					// With fewer than 5 start-ups left, validation runs at start-up without a thread.
+					if(this.CheckValidationThreadStartTime != null && this.CheckValidationThreadStartTime.IsAlive)	
 					{
                         MessageBox.Show("Checking validation is alive");
 					}
