@@ -66,11 +66,14 @@ namespace PritaVia.Tests
 			Key(main, Keys.N);
 		}
 
-		/// <summary>F11 on a named load: a random material and the placard question.</summary>
+		/// <summary>F11 on a named load: a random material and the placard question (and any note its placards bring).</summary>
 		void Practice(EZHazMat main)
 		{
-			Answer("okButton", null);
-			Key(main, Keys.F11);
+			UI.WhileAnswering<MessageDialog>(delegate(MessageDialog m)
+			{
+				asked.Add(UI.Field<string>(m, "msg"));
+				UI.Click(UI.Field<Control>(m, "okButton"));
+			}, delegate { Key(main, Keys.F11); });
 		}
 
 		/// <summary>Saves through the save dialog under name (null: the name it offers).</summary>
@@ -115,7 +118,7 @@ namespace PritaVia.Tests
 				button.enable();
 				button.Enabled = true;
 				Key(main, Keys.N);
-				Assert.Equal("Do you want to save your load?", asked[1]);
+				Assert.Equal("Do you want to save your load?", asked[asked.Count - 1]);
 				Assert.Equal("TRUCK7", Name(main));
 				Assert.Empty(Workspace.SelectedHMList);
 				Assert.Empty(UI.Field<TreeView>(main, "HMTreeView").Nodes);
@@ -249,7 +252,7 @@ namespace PritaVia.Tests
 				Assert.Single(Workspace.SelectedHMList);
 				Answer("yesButton", null);
 				Key(main, Keys.F12);
-				Assert.Equal("Are you sure you want to delete all materials?", asked[2]);
+				Assert.Equal("Are you sure you want to delete all materials?", asked[asked.Count - 1]);
 				Assert.Empty(Workspace.SelectedHMList);
 				Assert.Empty(UI.Field<TreeView>(main, "HMTreeView").Nodes);
 				Assert.Equal("NO MATERIALS", UI.Field<StatusBarPanel>(main, "statusBarPanel4").Text);
@@ -268,10 +271,10 @@ namespace PritaVia.Tests
 			EZHazMat main = MainWindowTests.Start();
 			try
 			{
-				Trailer("drill", delegate { Answer("okButton", null); });
-				Key(main, Keys.F11);
+				Trailer("drill", null);
+				Practice(main);
 				Assert.Equal("DRILL", Name(main));
-				Assert.StartsWith("Guess what placard(s) if any!", (string)asked[0]);
+				Assert.Contains(asked.ToArray(), delegate(object q) { return ((string)q).StartsWith("Guess what placard(s) if any!"); });
 				SelectedHM shm = (SelectedHM)Workspace.SelectedHMList[0];
 				Assert.Contains(shm.Hm, UI.Field<ArrayList>(main, "HMTableList").ToArray());
 				Assert.InRange(shm.Weight, 20, 1199);

@@ -39,6 +39,10 @@ namespace PritaVia.Tests
 		{
 			main.Dispose();
 			Workspace.SelectedHMList.Clear();
+			// Mono's GDI+ is not safe to free from the finalizer while the window thread draws:
+			// the window's leftovers are finalized here, while nothing draws.
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
 		}
 
 		[Fact]

@@ -51,6 +51,40 @@ namespace PritaVia.Tests
 			}
 		}
 
+		/// <summary>Runs during, acting once on every form of type T it shows, and stops waiting after.</summary>
+		public static void WhileAnswering<T>(Action<T> act, Action during) where T : Form
+		{
+			System.Collections.ArrayList done = new System.Collections.ArrayList();
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			int ticks = 0;
+			timer.Tick += delegate
+			{
+				ticks++;
+				foreach (Form f in Application.OpenForms)
+				{
+					if (f is T && f.Visible && !done.Contains(f) && (Form.ActiveForm == f || ticks > 40))
+					{
+						ticks = 0;
+						done.Add(f);
+						T form = (T)f;
+						// From the message loop: the answer may open the next form.
+						f.BeginInvoke((MethodInvoker)delegate { act(form); });
+						return;
+					}
+				}
+			};
+			timer.Start();
+			try
+			{
+				during();
+			}
+			finally
+			{
+				timer.Dispose();
+			}
+		}
+
 		/// <summary>
 		/// Runs act on the first open form of type T once it is shown (from inside ShowDialog's loop).
 		/// Dispose the timer returned to drop the wait when the form may not come.
