@@ -53,37 +53,7 @@ namespace PritaVia.Tests
 		static ArrayList Answer(string reference, Action act)
 		{
 			ArrayList said = new ArrayList();
-			ArrayList answered = new ArrayList();
-			Timer timer = new Timer();
-			timer.Interval = 100;
-			int ticks = 0;
-			timer.Tick += delegate
-			{
-				Form top = null;
-				foreach (Form f in Application.OpenForms)
-				{
-					if (f.Modal && f.Visible)
-						top = f;
-				}
-				// Waits (up to 2 s) for the window manager to activate the dialog.
-				if (top == null || answered.Contains(top) || (Form.ActiveForm != top && ++ticks < 20))
-					return;
-				ticks = 0;
-				answered.Add(top);
-				// Answered from the message loop, not from Tick: Mono holds a timer while its Tick
-				// runs, and the answer may open the next dialog.
-				top.BeginInvoke((MethodInvoker)delegate { Answer(top, reference, said); });
-			};
-			timer.Start();
-			try
-			{
-				act();
-			}
-			finally
-			{
-				timer.Stop();
-				timer.Dispose();
-			}
+			UI.WhileAnswering<Form>(delegate(Form top) { Answer(top, reference, said); }, act);
 			return said;
 		}
 

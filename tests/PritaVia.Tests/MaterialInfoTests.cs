@@ -53,20 +53,9 @@ namespace PritaVia.Tests
 				throw error;
 		}
 
-		/// <summary>Closes f, and again every 50 ms while it shows: under Mono a close made while the window manager still maps a modal form is lost.</summary>
 		static void Close(Form f)
 		{
-			Timer timer = new Timer();
-			timer.Interval = 50;
-			timer.Tick += delegate
-			{
-				if (f.Visible)
-					f.Close();
-				else
-					timer.Dispose();
-			};
-			f.Close();
-			timer.Start();
+			RegulationTests.Shut(f, f.Close);
 		}
 
 		static void Press(CFRInfoForm f, string button)

@@ -51,7 +51,7 @@ namespace PritaVia.Tests
 			}
 		}
 
-		/// <summary>Runs during, acting once on every form of type T it shows, and stops waiting after.</summary>
+		/// <summary>Runs during, acting once on every modal form of type T it shows, and stops waiting after.</summary>
 		public static void WhileAnswering<T>(Action<T> act, Action during) where T : Form
 		{
 			System.Collections.ArrayList done = new System.Collections.ArrayList();
@@ -63,7 +63,8 @@ namespace PritaVia.Tests
 				ticks++;
 				foreach (Form f in Application.OpenForms)
 				{
-					if (f is T && f.Visible && !done.Contains(f) && (Form.ActiveForm == f || ticks > 40))
+					// Waits (up to 2 s) for the window manager to activate the dialog.
+					if (f is T && f.Modal && f.Visible && !done.Contains(f) && (Form.ActiveForm == f || ticks > 40))
 					{
 						ticks = 0;
 						done.Add(f);
