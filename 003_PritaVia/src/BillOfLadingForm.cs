@@ -438,27 +438,6 @@ namespace PritaVia
 			this.adobeLabelsButton = new EZ_BUTTON.EZBUTTON();
 			this.kb1 = new EZ_BUTTON.EZBUTTON();
 			this.button1 = new System.Windows.Forms.Button();
-			this.AddCommodityButton = new System.Windows.Forms.Button();
-			this.DeleteCommodity = new System.Windows.Forms.Button();
-			this.PreviewPrintBOL = new System.Windows.Forms.Button();
-			this.PrintBillOfLadingBol = new System.Windows.Forms.Button();
-			this.PrintShippingLabelsButton = new System.Windows.Forms.Button();
-			this.PrintShippingLabelsPDFButtton = new System.Windows.Forms.Button();
-			this.ConsAddressesButton = new System.Windows.Forms.Button();
-			this.SaveConsButton = new System.Windows.Forms.Button();
-			this.OpenTemplateButton = new System.Windows.Forms.Button();
-			this.SaveTemplateButton = new System.Windows.Forms.Button();
-			this.button2 = new System.Windows.Forms.Button();
-			this.LookUpCityStateButton = new System.Windows.Forms.Button();
-			this.OulookImportButton = new System.Windows.Forms.Button();
-			this.SaveToOutlookButton = new System.Windows.Forms.Button();
-			this.ThirdPartyImportOutlookButton = new System.Windows.Forms.Button();
-			this.ThirdPartySaveOutlookButton = new System.Windows.Forms.Button();
-			this.ConsigneeBingButton = new System.Windows.Forms.Button();
-			this.ThirdPartyBingButton = new System.Windows.Forms.Button();
-			this.progressPanel = new System.Windows.Forms.Panel();
-			this.progressBar = new System.Windows.Forms.ProgressBar();
-			this.ProgressLabel = new System.Windows.Forms.Label();
 			this.MainMenu = new System.Windows.Forms.MainMenu();
 			this.File = new System.Windows.Forms.MenuItem();
 			this.MenuOpenTemplate = new System.Windows.Forms.MenuItem();
@@ -485,7 +464,6 @@ namespace PritaVia
 			this.printBOL = new System.Drawing.Printing.PrintDocument();
 			this.printLabels = new System.Drawing.Printing.PrintDocument();
 			this.PrintPreviewBOLDialog = new System.Windows.Forms.PrintPreviewDialog();
-			this.OpenConsngAddrssDialog = new System.Windows.Forms.OpenFileDialog();
 			this.SaveConsngAddrssDialog = new System.Windows.Forms.SaveFileDialog();
 			this.ShipGroupBox.SuspendLayout();
 			this.ThirdPartyGroupBox.SuspendLayout();
@@ -494,7 +472,6 @@ namespace PritaVia
 			this.groupBox1.SuspendLayout();
 			this.CODGroupBox.SuspendLayout();
 			this.groupBox3.SuspendLayout();
-			this.progressPanel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.bolDataGrid)).BeginInit();
 			this.SuspendLayout();
 			// 
@@ -1516,194 +1493,6 @@ namespace PritaVia
 			this.button1.Text = "VICS PDF";
 			this.button1.Click += new System.EventHandler(this.button1_Click_1);
 			// 
-			// AddCommodityButton
-			// 
-			this.AddCommodityButton.Location = new System.Drawing.Point(0, 0);
-			this.AddCommodityButton.Name = "AddCommodityButton";
-			this.AddCommodityButton.TabIndex = 99;
-			this.AddCommodityButton.Text = "Add";
-			this.AddCommodityButton.Visible = false;
-			this.AddCommodityButton.Click += new System.EventHandler(this.AddCommodityButton_Click);
-			// 
-			// DeleteCommodity
-			// 
-			this.DeleteCommodity.Location = new System.Drawing.Point(0, 0);
-			this.DeleteCommodity.Name = "DeleteCommodity";
-			this.DeleteCommodity.TabIndex = 100;
-			this.DeleteCommodity.Text = "Delete";
-			this.DeleteCommodity.Visible = false;
-			this.DeleteCommodity.Click += new System.EventHandler(this.DeleteCommodity_Click);
-			// 
-			// PreviewPrintBOL
-			// 
-			this.PreviewPrintBOL.Location = new System.Drawing.Point(0, 0);
-			this.PreviewPrintBOL.Name = "PreviewPrintBOL";
-			this.PreviewPrintBOL.TabIndex = 101;
-			this.PreviewPrintBOL.Text = "Print";
-			this.PreviewPrintBOL.Visible = false;
-			this.PreviewPrintBOL.Click += new System.EventHandler(this.PreviewPrintBOL_Click);
-			// 
-			// PrintBillOfLadingBol
-			// 
-			this.PrintBillOfLadingBol.Location = new System.Drawing.Point(0, 0);
-			this.PrintBillOfLadingBol.Name = "PrintBillOfLadingBol";
-			this.PrintBillOfLadingBol.TabIndex = 102;
-			this.PrintBillOfLadingBol.Text = "PDF";
-			this.PrintBillOfLadingBol.Visible = false;
-			this.PrintBillOfLadingBol.Click += new System.EventHandler(this.PrintBillOfLadingBol_Click);
-			// 
-			// PrintShippingLabelsButton
-			// 
-			this.PrintShippingLabelsButton.Location = new System.Drawing.Point(0, 0);
-			this.PrintShippingLabelsButton.Name = "PrintShippingLabelsButton";
-			this.PrintShippingLabelsButton.TabIndex = 103;
-			this.PrintShippingLabelsButton.Text = "Labels";
-			this.PrintShippingLabelsButton.Visible = false;
-			this.PrintShippingLabelsButton.Click += new System.EventHandler(this.PrintShippingLabelsButton_Click);
-			// 
-			// PrintShippingLabelsPDFButtton
-			// 
-			this.PrintShippingLabelsPDFButtton.Location = new System.Drawing.Point(0, 0);
-			this.PrintShippingLabelsPDFButtton.Name = "PrintShippingLabelsPDFButtton";
-			this.PrintShippingLabelsPDFButtton.TabIndex = 104;
-			this.PrintShippingLabelsPDFButtton.Text = "Labels PDF";
-			this.PrintShippingLabelsPDFButtton.Visible = false;
-			this.PrintShippingLabelsPDFButtton.Click += new System.EventHandler(this.PrintShippingLabelsPDFButtton_Click);
-			// 
-			// ConsAddressesButton
-			// 
-			this.ConsAddressesButton.Location = new System.Drawing.Point(0, 0);
-			this.ConsAddressesButton.Name = "ConsAddressesButton";
-			this.ConsAddressesButton.TabIndex = 105;
-			this.ConsAddressesButton.Text = "Open";
-			this.ConsAddressesButton.Visible = false;
-			this.ConsAddressesButton.Click += new System.EventHandler(this.ConsAddressesButton_Click);
-			// 
-			// SaveConsButton
-			// 
-			this.SaveConsButton.Location = new System.Drawing.Point(0, 0);
-			this.SaveConsButton.Name = "SaveConsButton";
-			this.SaveConsButton.TabIndex = 106;
-			this.SaveConsButton.Text = "Save";
-			this.SaveConsButton.Visible = false;
-			this.SaveConsButton.Click += new System.EventHandler(this.SaveConsButton_Click);
-			// 
-			// OpenTemplateButton
-			// 
-			this.OpenTemplateButton.Location = new System.Drawing.Point(0, 0);
-			this.OpenTemplateButton.Name = "OpenTemplateButton";
-			this.OpenTemplateButton.TabIndex = 107;
-			this.OpenTemplateButton.Text = "Open";
-			this.OpenTemplateButton.Visible = false;
-			this.OpenTemplateButton.Click += new System.EventHandler(this.OpenTemplateButton_Click);
-			// 
-			// SaveTemplateButton
-			// 
-			this.SaveTemplateButton.Location = new System.Drawing.Point(0, 0);
-			this.SaveTemplateButton.Name = "SaveTemplateButton";
-			this.SaveTemplateButton.TabIndex = 108;
-			this.SaveTemplateButton.Text = "Save";
-			this.SaveTemplateButton.Visible = false;
-			this.SaveTemplateButton.Click += new System.EventHandler(this.SaveTemplateButton_Click);
-			// 
-			// button2
-			// 
-			this.button2.Location = new System.Drawing.Point(0, 0);
-			this.button2.Name = "button2";
-			this.button2.TabIndex = 109;
-			this.button2.Text = "Import";
-			this.button2.Visible = false;
-			this.button2.Click += new System.EventHandler(this.button2_Click);
-			// 
-			// LookUpCityStateButton
-			// 
-			this.LookUpCityStateButton.Location = new System.Drawing.Point(0, 0);
-			this.LookUpCityStateButton.Name = "LookUpCityStateButton";
-			this.LookUpCityStateButton.TabIndex = 110;
-			this.LookUpCityStateButton.Text = "Look up";
-			this.LookUpCityStateButton.Visible = false;
-			this.LookUpCityStateButton.Click += new System.EventHandler(this.LookUpCityStateButton_Click);
-			// 
-			// OulookImportButton
-			// 
-			this.OulookImportButton.Location = new System.Drawing.Point(0, 0);
-			this.OulookImportButton.Name = "OulookImportButton";
-			this.OulookImportButton.TabIndex = 111;
-			this.OulookImportButton.Text = "Import";
-			this.OulookImportButton.Visible = false;
-			this.OulookImportButton.Click += new System.EventHandler(this.OulookImportButton_Click);
-			// 
-			// SaveToOutlookButton
-			// 
-			this.SaveToOutlookButton.Location = new System.Drawing.Point(0, 0);
-			this.SaveToOutlookButton.Name = "SaveToOutlookButton";
-			this.SaveToOutlookButton.TabIndex = 112;
-			this.SaveToOutlookButton.Text = "Export";
-			this.SaveToOutlookButton.Visible = false;
-			this.SaveToOutlookButton.Click += new System.EventHandler(this.SaveToOutlookButton_Click);
-			// 
-			// ThirdPartyImportOutlookButton
-			// 
-			this.ThirdPartyImportOutlookButton.Location = new System.Drawing.Point(0, 0);
-			this.ThirdPartyImportOutlookButton.Name = "ThirdPartyImportOutlookButton";
-			this.ThirdPartyImportOutlookButton.TabIndex = 113;
-			this.ThirdPartyImportOutlookButton.Text = "Import";
-			this.ThirdPartyImportOutlookButton.Visible = false;
-			this.ThirdPartyImportOutlookButton.Click += new System.EventHandler(this.ThirdPartyImportOutlookButton_Click);
-			// 
-			// ThirdPartySaveOutlookButton
-			// 
-			this.ThirdPartySaveOutlookButton.Location = new System.Drawing.Point(0, 0);
-			this.ThirdPartySaveOutlookButton.Name = "ThirdPartySaveOutlookButton";
-			this.ThirdPartySaveOutlookButton.TabIndex = 114;
-			this.ThirdPartySaveOutlookButton.Text = "Export";
-			this.ThirdPartySaveOutlookButton.Visible = false;
-			this.ThirdPartySaveOutlookButton.Click += new System.EventHandler(this.ThirdPartySaveOutlookButton_Click);
-			// 
-			// ConsigneeBingButton
-			// 
-			this.ConsigneeBingButton.Location = new System.Drawing.Point(0, 0);
-			this.ConsigneeBingButton.Name = "ConsigneeBingButton";
-			this.ConsigneeBingButton.TabIndex = 115;
-			this.ConsigneeBingButton.Text = "Yellow Pages";
-			this.ConsigneeBingButton.Visible = false;
-			this.ConsigneeBingButton.Click += new System.EventHandler(this.ConsigneeBingButton_Click);
-			// 
-			// ThirdPartyBingButton
-			// 
-			this.ThirdPartyBingButton.Location = new System.Drawing.Point(0, 0);
-			this.ThirdPartyBingButton.Name = "ThirdPartyBingButton";
-			this.ThirdPartyBingButton.TabIndex = 116;
-			this.ThirdPartyBingButton.Text = "Yellow Pages";
-			this.ThirdPartyBingButton.Visible = false;
-			this.ThirdPartyBingButton.Click += new System.EventHandler(this.ThirdPartyBingButton_Click);
-			// 
-			// progressPanel
-			// 
-			this.progressPanel.Controls.AddRange(new System.Windows.Forms.Control[] {
-			this.progressBar,
-			this.ProgressLabel});
-			this.progressPanel.Location = new System.Drawing.Point(300, 480);
-			this.progressPanel.Name = "progressPanel";
-			this.progressPanel.Size = new System.Drawing.Size(400, 64);
-			this.progressPanel.TabIndex = 117;
-			this.progressPanel.Visible = false;
-			// 
-			// progressBar
-			// 
-			this.progressBar.Location = new System.Drawing.Point(8, 32);
-			this.progressBar.Name = "progressBar";
-			this.progressBar.Size = new System.Drawing.Size(384, 20);
-			this.progressBar.TabIndex = 118;
-			// 
-			// ProgressLabel
-			// 
-			this.ProgressLabel.Location = new System.Drawing.Point(8, 8);
-			this.ProgressLabel.Name = "ProgressLabel";
-			this.ProgressLabel.Size = new System.Drawing.Size(384, 20);
-			this.ProgressLabel.TabIndex = 119;
-			this.ProgressLabel.Text = "Please wait...";
-			// 
 			// MainMenu
 			// 
 			this.MainMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
@@ -1879,10 +1668,6 @@ namespace PritaVia
 			this.PrintPreviewBOLDialog.Name = "PrintPreviewBOLDialog";
 			this.PrintPreviewBOLDialog.Visible = false;
 			// 
-			// OpenConsngAddrssDialog
-			// 
-			this.OpenConsngAddrssDialog.Filter = "Consignee files (*.ezc)|*.ezc";
-			// 
 			// SaveConsngAddrssDialog
 			// 
 			this.SaveConsngAddrssDialog.Filter = "Consignee files (*.ezc)|*.ezc";
@@ -1903,7 +1688,6 @@ namespace PritaVia
 			this.CODGroupBox,
 			this.groupBox3,
 			this.bolDataGrid,
-			this.progressPanel,
 			this.importMaterialsButton,
 			this.addCommodityButton2,
 			this.deleteCommodityButton,
@@ -1914,25 +1698,7 @@ namespace PritaVia
 			this.windowsLabelsButton,
 			this.adobeLabelsButton,
 			this.kb1,
-			this.button1,
-			this.AddCommodityButton,
-			this.DeleteCommodity,
-			this.PreviewPrintBOL,
-			this.PrintBillOfLadingBol,
-			this.PrintShippingLabelsButton,
-			this.PrintShippingLabelsPDFButtton,
-			this.ConsAddressesButton,
-			this.SaveConsButton,
-			this.OpenTemplateButton,
-			this.SaveTemplateButton,
-			this.button2,
-			this.LookUpCityStateButton,
-			this.OulookImportButton,
-			this.SaveToOutlookButton,
-			this.ThirdPartyImportOutlookButton,
-			this.ThirdPartySaveOutlookButton,
-			this.ConsigneeBingButton,
-			this.ThirdPartyBingButton});
+			this.button1});
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.KeyPreview = true;
 			this.Menu = this.MainMenu;
@@ -1949,7 +1715,6 @@ namespace PritaVia
 			this.groupBox1.ResumeLayout(false);
 			this.CODGroupBox.ResumeLayout(false);
 			this.groupBox3.ResumeLayout(false);
-			this.progressPanel.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.bolDataGrid)).EndInit();
 			this.ResumeLayout(false);
 
