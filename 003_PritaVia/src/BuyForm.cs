@@ -18,7 +18,6 @@ namespace PritaVia
 		public BuyForm()
 		{
 			InitializeComponent();
-			OK_.OK();
 		}
 
 		#region Windows Form Designer generated code
@@ -34,14 +33,14 @@ namespace PritaVia
 			this.InfoLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.InfoLabel.Location = new System.Drawing.Point(16, 16);
 			this.InfoLabel.Name = "InfoLabel";
-			this.InfoLabel.Size = new System.Drawing.Size(440, 72);
+			this.InfoLabel.Size = new System.Drawing.Size(440, 80);
 			this.InfoLabel.TabIndex = 0;
 			this.InfoLabel.Text = "This copy of ZalbeRo is a trial. A subscription key unlocks the full identification number list and the hazardous materials table. Buy a key on the order page, then enter it through the registration form.";
 			// 
 			// OrderLink
 			// 
 			this.OrderLink.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F);
-			this.OrderLink.Location = new System.Drawing.Point(16, 96);
+			this.OrderLink.Location = new System.Drawing.Point(16, 100);
 			this.OrderLink.Name = "OrderLink";
 			this.OrderLink.Size = new System.Drawing.Size(440, 24);
 			this.OrderLink.TabIndex = 1;
@@ -57,6 +56,7 @@ namespace PritaVia
 			this.OK_.Size = new System.Drawing.Size(88, 48);
 			this.OK_.TabIndex = 2;
 			this.OK_.Click += new System.EventHandler(this.OK__Click);
+			this.OK_.Load += new System.EventHandler(this.OK__Load);
 			// 
 			// BuyForm
 			// 
@@ -91,6 +91,13 @@ namespace PritaVia
 				mess.ShowDialog();
 				mess.Dispose();
 			}
+		}
+
+		private void OK__Load(object sender, System.EventArgs e)
+		{
+			OK_.setTipTxt = "OK";
+			OK_.OK();
+			OK_.SetBackColor(this.BackColor);
 		}
 
 		private void OK__Click(object sender, System.EventArgs e)

@@ -521,7 +521,6 @@ namespace PritaVia
 			AlternatePlcrdList = new System.Collections.ArrayList();
 			MirrorAltrntImageList = new System.Collections.ArrayList();
 			Zone2Array = new System.Collections.ArrayList();
-			g_LabelPosList = new System.Collections.ArrayList();
 			MSGAndWARNINGLIST = new System.Collections.ArrayList();
 			ergList = new System.Collections.ArrayList();
 			guideList = new System.Collections.ArrayList();

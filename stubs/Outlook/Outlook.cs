@@ -98,11 +98,6 @@ namespace Microsoft.Office.Interop.Outlook
 			return new ContactItem(this);
 		}
 
-		public int Count
-		{
-			get { return contacts.Count; }
-		}
-
 		public IEnumerator GetEnumerator()
 		{
 			return contacts.GetEnumerator();
