@@ -4,7 +4,7 @@ namespace Obmevel.Drawing.Layout
 {
 	/// <summary>
 	/// A rectangular block placed at Left, Top with a width and a height, a background, borders
-	/// and paddings. Setting Height fixes it; otherwise Measure works it out.
+	/// and paddings. Measure works the height out, unless it is fixed.
 	/// </summary>
 	public abstract class Block
 	{
@@ -34,7 +34,6 @@ namespace Obmevel.Drawing.Layout
 		public Style Style
 		{
 			get { return _style; }
-			set { _style = value; }
 		}
 
 		public float Left
@@ -58,27 +57,6 @@ namespace Obmevel.Drawing.Layout
 		public float Height
 		{
 			get { return _height; }
-			set
-			{
-				_height = value;
-				_heightIsFixed = true;
-			}
-		}
-
-		public Borders Borders
-		{
-			get { return _borders; }
-		}
-
-		public Paddings Paddings
-		{
-			get { return _paddings; }
-		}
-
-		public Color BackColor
-		{
-			get { return _backColor; }
-			set { _backColor = value; }
 		}
 
 		public abstract void Draw(IGraphics graphics);

@@ -28,25 +28,21 @@ namespace Obmevel.Drawing.Layout
 		public float Left
 		{
 			get { return _left; }
-			set { _left = value; }
 		}
 
 		public float Top
 		{
 			get { return _top; }
-			set { _top = value; }
 		}
 
 		public float Right
 		{
 			get { return _right; }
-			set { _right = value; }
 		}
 
 		public float Bottom
 		{
 			get { return _bottom; }
-			set { _bottom = value; }
 		}
 	}
 }

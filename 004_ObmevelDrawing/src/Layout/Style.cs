@@ -63,19 +63,16 @@ namespace Obmevel.Drawing.Layout
 		public float CharSpacing
 		{
 			get { return _charSpacing; }
-			set { _charSpacing = value; }
 		}
 
 		public float WordSpacing
 		{
 			get { return _wordSpacing; }
-			set { _wordSpacing = value; }
 		}
 
 		public float TabSpacing
 		{
 			get { return _tabSpacing; }
-			set { _tabSpacing = value; }
 		}
 
 		public FontVariant FontVariant

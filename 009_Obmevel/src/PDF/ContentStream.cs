@@ -14,7 +14,7 @@ namespace Obmevel.PDF
 
 		protected override void WriteBody(Writer writer)
 		{
-			WriteStream(writer, new Atoms.Dictionary(), _arena.ContentData, null);
+			WriteStream(writer, new Atoms.Dictionary(), _arena.ContentData);
 		}
 	}
 }

@@ -26,7 +26,7 @@ namespace Obmevel.PDF
 		/// </summary>
 		public string FileId
 		{
-			get { return "<" + Hex(_fileId) + ">"; }
+			get { return "<" + Writer.Hex(_fileId) + ">"; }
 		}
 
 		/// <summary>
@@ -70,23 +70,11 @@ namespace Obmevel.PDF
 			writer.Write("/Filter /Standard /V 1 /R 2 /Length 40 /P ");
 			writer.Write(_permissions);
 			writer.Write((byte)0x0A);
-			writer.Write("/O <" + Hex(_owner) + ">");
+			writer.Write("/O <" + Writer.Hex(_owner) + ">");
 			writer.Write((byte)0x0A);
-			writer.Write("/U <" + Hex(_user) + ">");
+			writer.Write("/U <" + Writer.Hex(_user) + ">");
 			writer.Write((byte)0x0A);
 			writer.Write(">>");
-		}
-
-		private static string Hex(byte[] data)
-		{
-			System.Text.StringBuilder text = new System.Text.StringBuilder();
-
-			foreach (byte b in data)
-			{
-				text.Append(b.ToString("X2"));
-			}
-
-			return text.ToString();
 		}
 	}
 }

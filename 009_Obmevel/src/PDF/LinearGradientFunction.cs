@@ -63,7 +63,7 @@ namespace Obmevel.PDF
 			return Numbers(color.R / 255f, color.G / 255f, color.B / 255f);
 		}
 
-		private static Atoms.Array Numbers(params float[] values)
+		internal static Atoms.Array Numbers(params float[] values)
 		{
 			Atoms.Array array = new Atoms.Array();
 

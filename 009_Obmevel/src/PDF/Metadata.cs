@@ -19,7 +19,7 @@ namespace Obmevel.PDF
 			Atoms.Dictionary dictionary = new Atoms.Dictionary();
 			dictionary.Content.Add(new Atoms.Name("Type"), new Atoms.Name("Metadata"));
 			dictionary.Content.Add(new Atoms.Name("Subtype"), new Atoms.Name("XML"));
-			WriteStream(writer, dictionary, System.Text.Encoding.ASCII.GetBytes(Packet), null);
+			WriteStream(writer, dictionary, System.Text.Encoding.ASCII.GetBytes(Packet));
 		}
 	}
 }

@@ -52,19 +52,14 @@ namespace Obmevel.PDF
 
 		/// <summary>
 		/// Writes a stream with its dictionary. With Options.Compress on the data is Flate
-		/// compressed, unless filter names one already applied; with Options.Encode on it is
-		/// then ASCII85 encoded. Encryption comes last.
+		/// compressed; with Options.Encode on it is then ASCII85 encoded. Encryption comes last.
 		/// </summary>
-		protected void WriteStream(Writer writer, Atoms.Dictionary dictionary, byte[] data, string filter)
+		protected void WriteStream(Writer writer, Atoms.Dictionary dictionary, byte[] data)
 		{
 			Options options = _document.Options;
 			Atoms.Array names = new Atoms.Array();
 
-			if (filter != null)
-			{
-				names.Content.Add(new Atoms.Name(filter));
-			}
-			else if (options.Compress)
+			if (options.Compress)
 			{
 				data = _document.Compressor.Compress(data);
 				names.Content.Insert(0, new Atoms.Name("FlateDecode"));

@@ -34,6 +34,14 @@ namespace Obmevel.PDF
 
 		public void Write(string text)
 		{
+			Write(Bytes(text));
+		}
+
+		/// <summary>
+		/// One byte per character, '?' for characters above 255.
+		/// </summary>
+		internal static byte[] Bytes(string text)
+		{
 			byte[] data = new byte[text.Length];
 
 			for (int i = 0; i < data.Length; i++)
@@ -42,7 +50,19 @@ namespace Obmevel.PDF
 				data[i] = ch < 256 ? (byte)ch : (byte)'?';
 			}
 
-			Write(data);
+			return data;
+		}
+
+		internal static string Hex(byte[] data)
+		{
+			System.Text.StringBuilder text = new System.Text.StringBuilder();
+
+			foreach (byte b in data)
+			{
+				text.Append(b.ToString("X2"));
+			}
+
+			return text.ToString();
 		}
 
 		public void Write(byte value)

@@ -1,12 +1,10 @@
 namespace Obmevel.Drawing.Imaging.Compressors
 {
 	/// <summary>
-	/// Compresses image samples for storage; Filter names the filter that decodes them again.
+	/// An image compressor, as the image calls hand it on; the document compresses every stream
+	/// itself (Options.Compress).
 	/// </summary>
 	public interface ICompressor
 	{
-		string Filter { get; }
-
-		byte[] Compress(byte[] samples);
 	}
 }

@@ -26,19 +26,16 @@ namespace Obmevel.Drawing.Layout.Text
 		public float First
 		{
 			get { return _first; }
-			set { _first = value; }
 		}
 
 		public float Left
 		{
 			get { return _left; }
-			set { _left = value; }
 		}
 
 		public float Right
 		{
 			get { return _right; }
-			set { _right = value; }
 		}
 	}
 }

@@ -30,7 +30,7 @@ namespace Obmevel.Compression.Flate
 		}
 
 		// Two sums modulo 65521: a of the bytes plus 1, b of the running values of a.
-		public static uint Adler32(byte[] data)
+		private static uint Adler32(byte[] data)
 		{
 			uint a = 1;
 			uint b = 0;

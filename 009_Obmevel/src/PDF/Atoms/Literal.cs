@@ -11,12 +11,7 @@ namespace Obmevel.PDF.Atoms
 
 		public Literal(string value)
 		{
-			_data = new byte[value.Length];
-
-			for (int i = 0; i < _data.Length; i++)
-			{
-				_data[i] = value[i] < 256 ? (byte)value[i] : (byte)'?';
-			}
+			_data = Writer.Bytes(value);
 		}
 
 		public override void Write(Writer writer)
@@ -27,15 +22,7 @@ namespace Obmevel.PDF.Atoms
 				return;
 			}
 
-			byte[] data = writer.Encryptor.Encrypt(_data);
-			writer.Write("<");
-
-			foreach (byte b in data)
-			{
-				writer.Write(b.ToString("X2"));
-			}
-
-			writer.Write(">");
+			writer.Write("<" + Writer.Hex(writer.Encryptor.Encrypt(_data)) + ">");
 		}
 
 		public static void WriteEscaped(Writer writer, byte[] data)

@@ -16,7 +16,7 @@ namespace Obmevel.PDF.Resources
 		{
 			Atoms.Dictionary dictionary = new Atoms.Dictionary();
 			dictionary.Content.Add(new Atoms.Name("Length1"), new Atoms.Integer(_data.Length));
-			WriteStream(writer, dictionary, _data, null);
+			WriteStream(writer, dictionary, _data);
 		}
 	}
 }

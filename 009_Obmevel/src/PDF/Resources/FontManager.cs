@@ -20,7 +20,7 @@ namespace Obmevel.PDF.Resources
 			_fonts[Key(name, style)] = font;
 		}
 
-		private static string Key(string name, FontStyle style)
+		internal static string Key(string name, FontStyle style)
 		{
 			return name.ToLower() + "|" + (int)style;
 		}

@@ -66,13 +66,7 @@ namespace Obmevel.PDF.Resources
 		public override void AddNotify()
 		{
 			IConverter converter = _converter != null ? _converter : new RGBConverter();
-			System.Drawing.Image converted = converter.Convert(_internalImage);
-			Bitmap bitmap = converted as Bitmap;
-
-			if (bitmap == null)
-			{
-				bitmap = new Bitmap(converted);
-			}
+			Bitmap bitmap = (Bitmap)converter.Convert(_internalImage);
 
 			_width = bitmap.Width;
 			_height = bitmap.Height;
@@ -125,14 +119,7 @@ namespace Obmevel.PDF.Resources
 				content.Add(new Atoms.Name("Mask"), mask);
 			}
 
-			if (_compressor != null)
-			{
-				WriteStream(writer, dictionary, _compressor.Compress(_samples), _compressor.Filter);
-			}
-			else
-			{
-				WriteStream(writer, dictionary, _samples, null);
-			}
+			WriteStream(writer, dictionary, _samples);
 		}
 	}
 }

@@ -24,15 +24,7 @@ namespace Obmevel.PDF.Resources
 
 		protected Atoms.Array MatrixArray()
 		{
-			Atoms.Array array = new Atoms.Array();
-			float[] values = { _matrix.M11, _matrix.M12, _matrix.M21, _matrix.M22, _matrix.Dx, _matrix.Dy };
-
-			foreach (float value in values)
-			{
-				array.Content.Add(new Atoms.Real(value));
-			}
-
-			return array;
+			return LinearGradientFunction.Numbers(_matrix.M11, _matrix.M12, _matrix.M21, _matrix.M22, _matrix.Dx, _matrix.Dy);
 		}
 	}
 }

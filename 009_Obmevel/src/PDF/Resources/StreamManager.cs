@@ -13,17 +13,12 @@ namespace Obmevel.PDF.Resources
 
 		public void AddStream(string name, FontStyle style, Stream stream)
 		{
-			_streams[Key(name, style)] = stream;
+			_streams[FontManager.Key(name, style)] = stream;
 		}
 
 		public Stream GetStream(string name, FontStyle style)
 		{
-			return (Stream)_streams[Key(name, style)];
-		}
-
-		private static string Key(string name, FontStyle style)
-		{
-			return name.ToLower() + "|" + (int)style;
+			return (Stream)_streams[FontManager.Key(name, style)];
 		}
 	}
 }

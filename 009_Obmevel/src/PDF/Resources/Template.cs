@@ -25,7 +25,7 @@ namespace Obmevel.PDF.Resources
 			dictionary.Content.Add(new Atoms.Name("Subtype"), new Atoms.Name("Form"));
 			dictionary.Content.Add(new Atoms.Name("BBox"), new Atoms.Rectangle(new System.Drawing.RectangleF(0, 0, Width, Height)));
 			dictionary.Content.Add(new Atoms.Name("Resources"), ResourceDictionary());
-			WriteStream(writer, dictionary, ContentData, null);
+			WriteStream(writer, dictionary, ContentData);
 		}
 	}
 }

@@ -58,7 +58,7 @@ namespace Obmevel.PDF.Resources
 			content.Add(new Atoms.Name("Matrix"), MatrixArray());
 
 			string cell = "q " + Writer.Format(width) + " 0 0 " + Writer.Format(height) + " 0 0 cm /" + _image.ResourceName + " Do Q";
-			WriteStream(writer, dictionary, System.Text.Encoding.ASCII.GetBytes(cell), null);
+			WriteStream(writer, dictionary, System.Text.Encoding.ASCII.GetBytes(cell));
 		}
 	}
 }
