@@ -1,9 +1,9 @@
 namespace Obmevel.Drawing.Layout.Text
 {
-	public enum FontVariant
-	{
-		Normal,
-		Subscript,
-		Superscript
-	}
+    public enum FontVariant
+    {
+        Normal,
+        Subscript,
+        Superscript
+    }
 }

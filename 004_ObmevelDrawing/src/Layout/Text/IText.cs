@@ -1,14 +1,14 @@
 namespace Obmevel.Drawing.Layout.Text
 {
-	/// <summary>
-	/// What a reader fills with content: styled runs with their links, and paragraph ends.
-	/// </summary>
-	public interface IText
-	{
-		Style Style { get; }
+    /// <summary>
+    /// What a reader fills with content: styled runs with their links, and paragraph ends.
+    /// </summary>
+    public interface IText
+    {
+        Style Style { get; }
 
-		void AddContent(string text, Style style, Hyperlink hyperlink);
+        void AddContent(string text, Style style, Hyperlink hyperlink);
 
-		void AddEOP();
-	}
+        void AddEOP();
+    }
 }

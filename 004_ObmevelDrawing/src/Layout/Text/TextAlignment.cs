@@ -1,10 +1,10 @@
 namespace Obmevel.Drawing.Layout.Text
 {
-	public enum TextAlignment
-	{
-		Left,
-		Center,
-		Right,
-		Justify
-	}
+    public enum TextAlignment
+    {
+        Left,
+        Center,
+        Right,
+        Justify
+    }
 }

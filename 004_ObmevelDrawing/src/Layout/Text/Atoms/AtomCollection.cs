@@ -2,23 +2,23 @@ using System.Collections;
 
 namespace Obmevel.Drawing.Layout.Text.Atoms
 {
-	public class AtomCollection
-	{
-		private ArrayList _items = new ArrayList();
+    public class AtomCollection
+    {
+        private ArrayList _items = new ArrayList();
 
-		public int Size
-		{
-			get { return _items.Count; }
-		}
+        public int Size
+        {
+            get { return _items.Count; }
+        }
 
-		public Atom this[int index]
-		{
-			get { return (Atom)_items[index]; }
-		}
+        public Atom this[int index]
+        {
+            get { return (Atom)_items[index]; }
+        }
 
-		public void Add(Atom value)
-		{
-			_items.Add(value);
-		}
-	}
+        public void Add(Atom value)
+        {
+            _items.Add(value);
+        }
+    }
 }

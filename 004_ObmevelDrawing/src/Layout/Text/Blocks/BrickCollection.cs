@@ -2,23 +2,23 @@ using System.Collections;
 
 namespace Obmevel.Drawing.Layout.Text.Blocks
 {
-	public class BrickCollection
-	{
-		private ArrayList _items = new ArrayList();
+    public class BrickCollection
+    {
+        private ArrayList _items = new ArrayList();
 
-		public int Size
-		{
-			get { return _items.Count; }
-		}
+        public int Size
+        {
+            get { return _items.Count; }
+        }
 
-		public Brick this[int index]
-		{
-			get { return (Brick)_items[index]; }
-		}
+        public Brick this[int index]
+        {
+            get { return (Brick)_items[index]; }
+        }
 
-		public void Add(Brick value)
-		{
-			_items.Add(value);
-		}
-	}
+        public void Add(Brick value)
+        {
+            _items.Add(value);
+        }
+    }
 }
