@@ -294,6 +294,7 @@ namespace PritaVia
             
             try {
                 string execPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+                Directory.CreateDirectory(execPath);
                 string execFile = System.Windows.Forms.Application.ExecutablePath;
                 FileInfo fi = new FileInfo(execFile);
                 string exe = fi.DirectoryName;

@@ -242,6 +242,8 @@ namespace PritaVia
 ///Hide window
 		private void ToolTip_LostFocus(object sender, System.EventArgs e)
 		{
+		// Closing raises LostFocus again under Mono: the tip closes once.
+		this.LostFocus -= new System.EventHandler(this.ToolTip_LostFocus);
 		Close();
 		Dispose();
 

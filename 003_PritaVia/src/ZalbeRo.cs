@@ -317,14 +317,15 @@ namespace PritaVia {
 					{
 
 						// Cancelling registration ends the program, so it does not run with an
-						// expired counter.
-						Application.Exit();
+						// expired counter. The window is still loading: Mono would show it after
+						// Application.Exit disposed it, so the process ends here.
+						Environment.Exit(0);
 						return;
 					}
 				}
 				else
 				{
-					Application.Exit();
+					Environment.Exit(0);
 					return;
 				}
 

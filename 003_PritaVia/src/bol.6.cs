@@ -543,6 +543,7 @@ namespace PritaVia
             {
                 string strDesktopPath = System.Environment.GetFolderPath
                     (System.Environment.SpecialFolder.Desktop);
+                Directory.CreateDirectory(strDesktopPath);
                 string StartupPath = Application.ExecutablePath;
                 FileInfo fi = new FileInfo(StartupPath);
                 string dir = fi.DirectoryName;

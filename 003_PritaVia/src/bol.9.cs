@@ -127,6 +127,7 @@ namespace PritaVia
                 try
                 {
                     string strmypath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+                    System.IO.Directory.CreateDirectory(strmypath);
                     string exeName = Application.ExecutablePath;
                     System.IO.FileInfo file = new System.IO.FileInfo(exeName);
                     string fileLocation = file.DirectoryName;

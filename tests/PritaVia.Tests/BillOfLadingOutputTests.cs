@@ -13,9 +13,24 @@ namespace PritaVia.Tests
 {
 	public class BillOfLadingOutputTests
 	{
-		static string Desktop = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
-		static string VicsPdf = Desktop + "/zalbero vics bol.pdf";
-		static string LabelsPdf = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/ezhazmat shipping labels.pdf";
+		static string VicsPdf
+		{
+			get { return Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + "/zalbero vics bol.pdf"; }
+		}
+
+		static string LabelsPdf
+		{
+			get { return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/ezhazmat shipping labels.pdf"; }
+		}
+
+		/// <summary>A folder in the temporary folder that does not exist, as on a fresh machine.</summary>
+		internal static string Missing(string name)
+		{
+			string folder = Path.Combine(Path.GetTempPath(), name);
+			if (Directory.Exists(folder))
+				Directory.Delete(folder, true);
+			return folder;
+		}
 
 		/// <summary>A filled-in bill with two hazmat lines and count-2 plain ones.</summary>
 		static bol Filled(int count)
@@ -65,7 +80,11 @@ namespace PritaVia.Tests
 		[Fact]
 		public void VicsBillOfLadingPdfListsEveryCommodityOverItsPages()
 		{
-			Directory.CreateDirectory(Desktop);
+			// Application data (XDG_CONFIG_HOME) names a desktop that is not there yet.
+			string config = Missing("bol-config");
+			Directory.CreateDirectory(config);
+			File.WriteAllText(config + "/user-dirs.dirs", "XDG_DESKTOP_DIR=\"" + config + "/Desktop\"\n");
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
 			bol f = Filled(9);
 			UI.Field<MenuItem>(f, "VicsBillOfLading").PerformClick();
 			BillOfLadingTests.Text(f, "TrailerNumberTextBox", "TR-42");
@@ -84,6 +103,7 @@ namespace PritaVia.Tests
 		[Fact]
 		public void ShippingLabelsPdfCarriesTheNumbersAsBarcodes()
 		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Missing("bol-config"));
 			bol f = Filled(2);
 			string text = BillOfLadingTests.Output(f, "adobeLabelsButton", LabelsPdf);
 			string pro = new ZXing.BarcodeReader().Decode((Bitmap)UI.Field<Image>(f, "imgBarcode")).Text;
@@ -165,7 +185,6 @@ namespace PritaVia.Tests
 		[Fact]
 		public void PageBreaksComeOnlyWhenMoreCommoditiesFollow()
 		{
-			Directory.CreateDirectory(Desktop);
 			bol f = Filled(7);
 			string bill = BillOfLadingTests.Output(f, "adobeBolButton", BillOfLadingTests.BolPdf);
 			Assert.Equal(1, Pages(BillOfLadingTests.BolPdf));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -71,6 +72,42 @@ namespace PritaVia.Tests
 			finally
 			{
 				Stop(main);
+			}
+		}
+
+		/// <summary>
+		/// The last start-up asks for a subscription; No (Enter on the focused No button, typed by
+		/// xdotool) ends the program quietly. Ending ends the process, so the program runs as its own.
+		/// </summary>
+		[Fact]
+		public void AnEndedTrialAsksForASubscriptionAndNoEndsTheProgramQuietly()
+		{
+			object before = CounterValue();
+			RegistryKey key = Registry.LocalMachine.CreateSubKey(Counter);
+			key.SetValue(Counter, 1);
+			key.Flush();
+			ProcessStartInfo start = new ProcessStartInfo("mono", "PritaVia.exe");
+			start.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			start.UseShellExecute = false;
+			start.RedirectStandardError = true;
+			Process program = Process.Start(start);
+			try
+			{
+				Process answer = Process.Start("xdotool", "search --sync --name \"EZHazmat Message\" windowactivate --sync key Return");
+				Assert.True(answer.WaitForExit(60000));
+				Assert.True(program.WaitForExit(30000));
+				Assert.Equal("", program.StandardError.ReadToEnd());
+				Assert.Equal(0, program.ExitCode);
+			}
+			finally
+			{
+				if (!program.HasExited)
+					program.Kill();
+				if (before != null)
+					key.SetValue(Counter, before);
+				key.Close();
+				if (before == null)
+					Registry.LocalMachine.DeleteSubKey(Counter);
 			}
 		}
 	}

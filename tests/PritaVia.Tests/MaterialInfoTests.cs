@@ -113,7 +113,9 @@ namespace PritaVia.Tests
 				foreach (Form o in Application.OpenForms)
 					tip = o as ToolTip ?? tip;
 				Assert.Equal("Identification Number: UN1203", UI.Field<string>(tip, "part"));
-				Close(tip);
+				// Clicking another part takes the focus from the tip: it closes once.
+				UI.Raise(tip, "OnLostFocus", EventArgs.Empty);
+				Assert.True(tip.IsDisposed);
 				Press(f, "NextHighlightButton");
 				Press(f, "NextHighlightButton");
 				Assert.Equal(2, UI.Field<int>(f, "HighlightIndex"));
@@ -171,11 +173,8 @@ namespace PritaVia.Tests
 		[Fact]
 		public void ALabelOpensLargeAndItsPdfHoldsTwoCopies()
 		{
-			string folder = Path.Combine(Path.GetTempPath(), "info-pdf");
-			Directory.CreateDirectory(folder);
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", BillOfLadingOutputTests.Missing("info-pdf"));
 			string pdf = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ezhazmat hazmat labels.pdf");
-			File.Delete(pdf);
 			string file = null;
 			Show(Info("UN1203", "Flammable", "liquid"), delegate(CFRInfoForm f)
 			{
