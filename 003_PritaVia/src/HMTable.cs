@@ -6,6 +6,7 @@ namespace PritaVia
 	using System.Collections;
 	using System.ComponentModel;
 	using System.Windows.Forms;
+	using Microsoft.Win32;
 
 	/// <summary>
 	/// Hazardous materials table: lists every row so the user picks one to load. Without a valid
@@ -37,6 +38,17 @@ namespace PritaVia
 		public HMTable()
 		{
 			InitializeComponent();
+			// The table colour chosen in SETTING; a missing key keeps the designer's Silver.
+			try
+			{
+				RegistryKey localRegKey = Registry.LocalMachine.OpenSubKey("Software\\zalbero_HMTableColorPref", true);
+				if (localRegKey!=null)
+				{
+					BackColor = Color.FromArgb((int) localRegKey.GetValue("Software\\zalbero_HMTableColorPref", true));
+					localRegKey.Close();
+				}
+			}
+			catch{}
 		}
 
 		protected override void Dispose( bool disposing )

@@ -591,6 +591,18 @@ namespace PritaVia {
 			}
 			catch{}
 
+			// The main colour chosen in SETTING; BackColorChanged recolours the rest.
+			try
+			{
+				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_MainColorPref",true);
+				if (rkHead!=null)
+				{
+					this.BackColor = Color.FromArgb((int)rkHead.GetValue("Software\\zalbero_MainColorPref",true));
+					rkHead.Close();
+				}
+			}
+			catch{}
+
 			placard_1.Image = this.placardBackground.Images[0];
 			placard_2.Image = this.placardBackground.Images[0];
 			placard_3.Image = this.placardBackground.Images[0];
@@ -965,10 +977,22 @@ namespace PritaVia {
 					else if(value == "DISABLE_HELP")
 					{
 						EZHazMatToolBar.Buttons[11].Visible = false;
+						try
+						{
+							MANUAL.disable();
+							MANUAL.Enabled = false;
+						}
+						catch{}
 					}
 					else if(value == "DISABLE_BILL_OF_LADING")
 					{
 						EZHazMatToolBar.Buttons[12].Visible = false;
+						try
+						{
+							BOL_.disable();
+							BOL_.Enabled = false;
+						}
+						catch{}
 					}
 					else if(value == "DISABLE_LOAD_HM")
 					{
@@ -1045,10 +1069,22 @@ namespace PritaVia {
 					else if(value == "DISABLE_CHECK_UPDATE")
 					{
 						EZHazMatToolBar.Buttons[13].Visible = false;
+						try
+						{
+							INTERNET_.disable();
+							INTERNET_.Enabled = false;
+						}
+						catch{}
 					}
 					else if(value == "DISABLE_GLOSSARY")
 					{
 						EZHazMatToolBar.Buttons[14].Visible = false;
+						try
+						{
+							GLOSSARY_.disable();
+							GLOSSARY_.Enabled = false;
+						}
+						catch{}
 					}
 					else if(value == "DISABLE_BUY")
 					{

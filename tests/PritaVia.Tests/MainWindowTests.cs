@@ -75,6 +75,28 @@ namespace PritaVia.Tests
 			}
 		}
 
+		/// <summary>Starts the program as its own process, in this run's registry folder.</summary>
+		static Process Program(string arguments)
+		{
+			// Windows this process has closed leave the display before the program's are looked for.
+			Application.DoEvents();
+			ProcessStartInfo start = new ProcessStartInfo("mono", "PritaVia.exe " + arguments);
+			start.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			start.UseShellExecute = false;
+			start.RedirectStandardError = true;
+			return Process.Start(start);
+		}
+
+		/// <summary>Runs xdotool on the display; false when it has not finished within a minute.</summary>
+		static bool XdoTool(string arguments)
+		{
+			Process xdotool = Process.Start("xdotool", arguments);
+			if (xdotool.WaitForExit(60000))
+				return true;
+			xdotool.Kill();
+			return false;
+		}
+
 		/// <summary>
 		/// The last start-up asks for a subscription; No (Enter on the focused No button, typed by
 		/// xdotool) ends the program quietly. Ending ends the process, so the program runs as its own.
@@ -86,15 +108,10 @@ namespace PritaVia.Tests
 			RegistryKey key = Registry.LocalMachine.CreateSubKey(Counter);
 			key.SetValue(Counter, 1);
 			key.Flush();
-			ProcessStartInfo start = new ProcessStartInfo("mono", "PritaVia.exe");
-			start.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
-			start.UseShellExecute = false;
-			start.RedirectStandardError = true;
-			Process program = Process.Start(start);
+			Process program = Program("");
 			try
 			{
-				Process answer = Process.Start("xdotool", "search --sync --name \"EZHazmat Message\" windowactivate --sync key Return");
-				Assert.True(answer.WaitForExit(60000));
+				Assert.True(XdoTool("search --sync --name \"EZHazmat Message\" windowactivate --sync key Return"));
 				Assert.True(program.WaitForExit(30000));
 				Assert.Equal("", program.StandardError.ReadToEnd());
 				Assert.Equal(0, program.ExitCode);
@@ -108,6 +125,34 @@ namespace PritaVia.Tests
 				key.Close();
 				if (before == null)
 					Registry.LocalMachine.DeleteSubKey(Counter);
+			}
+		}
+
+		/// <summary>
+		/// DISABLE_ switches on the command line turn off the buttons and the keys that follow them:
+		/// H, B and U open nothing, so W, typed after them, reaches the main window and opens the settings.
+		/// </summary>
+		[Fact]
+		public void DisableSwitchesTurnOffHelpBillOfLadingAndUpdateWithTheirKeys()
+		{
+			const string Check = "Software\\zalbero_checkNewVersionAtStartTime";
+			RegistryKey key = Registry.LocalMachine.CreateSubKey(Check);
+			object before = key.GetValue(Check);
+			// Without the start-up check the update button starts enabled: only the switch turns it off.
+			key.SetValue(Check, 0);
+			key.Flush();
+			Process program = Program("\"DISABLE_HELP|DISABLE_BILL_OF_LADING|DISABLE_CHECK_UPDATE|DISABLE_GLOSSARY\"");
+			try
+			{
+				Assert.True(XdoTool("search --sync --onlyvisible --name \"ZalbeRo Version\" windowactivate --sync key h b u w"));
+				Assert.True(XdoTool("search --sync --onlyvisible --name \"User Preferences\""));
+			}
+			finally
+			{
+				program.Kill();
+				program.WaitForExit();
+				key.SetValue(Check, before == null ? 1 : before);
+				key.Close();
 			}
 		}
 	}

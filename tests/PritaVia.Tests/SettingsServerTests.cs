@@ -170,10 +170,19 @@ namespace PritaVia.Tests
 			{
 				Pick(f, "MSGColorLabel", "lightSkyBluePic");
 				Pick(f, "DialogBoxColorBox", "paleGreenPic");
+				Pick(f, "HMTableColorBox", "goldPic");
+				Pick(f, "BackColorLabel", "lightSkyBluePic");
 				UI.Click(UI.Field<Control>(f, "ok"));
 			});
 			Assert.Equal(DialogResult.OK, settings.ShowDialog());
 			SaveSettings(settings);
+
+			Assert.Equal(Color.Gold.ToArgb(), new HMTable().BackColor.ToArgb());
+			EZHazMat main = MainWindowTests.Start();
+			Color shown = main.BackColor, tree = UI.Field<TreeView>(main, "HMTreeView").BackColor;
+			MainWindowTests.Stop(main);
+			Assert.Equal(Color.LightSkyBlue.ToArgb(), shown.ToArgb());
+			Assert.Equal(Color.LightSkyBlue.ToArgb(), tree.ToArgb());
 
 			Assert.Equal(Color.LightSkyBlue.ToArgb(), MessageBoxColour().ToArgb());
 			Assert.Equal(Color.PaleGreen.ToArgb(), new IDNumberForm().BackColor.ToArgb());
