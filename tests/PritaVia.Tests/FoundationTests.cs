@@ -37,9 +37,11 @@ namespace PritaVia.Tests
 		{
 			IDNumberForm form = new IDNumberForm();
 			bool locked = false, buyShown = false;
+			ArrayList entries = new ArrayList();
 			UI.WhenShown<IDNumberForm>(delegate(IDNumberForm f)
 			{
 				locked = !UI.Field<ComboBox>(f, "IDComboBox").Enabled && UI.Field<LinkLabel>(f, "LockedLabel").Visible;
+				entries.AddRange(UI.Field<ComboBox>(f, "IDComboBox").Items);
 				UI.WhenShown<BuyForm>(delegate(BuyForm b)
 				{
 					buyShown = true;
@@ -51,8 +53,8 @@ namespace PritaVia.Tests
 			Assert.Equal(DialogResult.OK, form.ShowDialog());
 			Assert.True(locked);
 			Assert.True(buyShown);
-			Assert.StartsWith("UN", form.ID);
-			Assert.Equal(6, form.ID.Length);
+			// The list is pinned to a random one of its entries.
+			Assert.True(entries.Contains(form.ID), form.ID);
 		}
 
 		[Fact]

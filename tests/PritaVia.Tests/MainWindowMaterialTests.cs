@@ -139,8 +139,8 @@ namespace PritaVia.Tests
 		}
 
 		// Rows of HazmatTable.dat used below.
-		const int CalciumCarbide = 3, Cartridges = 4, Chlorine = 5, Detonators = 12, Diesel = 13, Gasoline = 20;
-		const int Propane = 28, Radioactive = 29, Sulfur = 32, SulfuricAcid = 33;
+		const int CalciumCarbide = 3, Cartridges = 4, Chlorine = 5, Detonators = 12, Diesel = 13, Fireworks = 16, Gasoline = 21;
+		const int Propane = 29, Radioactive = 30, Sulfur = 33, SulfuricAcid = 34;
 
 		[Fact]
 		public void AddKeyAddsTheMaterialTheLockedIdListShows()
@@ -364,9 +364,8 @@ namespace PritaVia.Tests
 			Assert.Contains("177.848(g)(3)(v)", Warnings());
 
 			// Group G with group B is an X of 177.848(f).
-			HM fireworks = new HM("", "Fireworks", "1.4G", "UN0336", "II", "1.4G", "", "None", "62", "None", "Forbidden", "75 kg", "02", "");
 			Chain("10");
-			UI.Call(main, "AddToSelectedHMList", fireworks);
+			UI.Call(main, "AddToSelectedHMList", Row(Fireworks));
 			Assert.Equal(2, Workspace.SelectedHMList.Count);
 			Assert.IsType<ExplosiveSeg>(chart);
 			// Row G (6), column B: column 0 holds the group letters.

@@ -57,7 +57,7 @@ namespace PritaVia.Tests
 				Assert.Equal(before == null ? 41859 : (int)before - 1, CounterValue());
 				Assert.Null(Registry.LocalMachine.OpenSubKey("Software\\SXDFSDSDF_123R"));
 				Assert.Equal("ZalbeRo Version 1.0.0", main.Text);
-				Assert.Equal(34, UI.Field<ArrayList>(main, "HMTableList").Count);
+				Assert.Equal(35, UI.Field<ArrayList>(main, "HMTableList").Count);
 				Assert.NotEmpty(UI.Field<ArrayList>(main, "ergList"));
 				Assert.NotEmpty(UI.Field<ArrayList>(main, "guideList"));
 				Assert.False(UI.Field<Form>(main, "splash").Visible);

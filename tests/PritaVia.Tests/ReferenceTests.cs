@@ -236,7 +236,7 @@ namespace PritaVia.Tests
 		}
 
 		[Fact]
-		public void EveryMaterialOfTheTableHasAGuideWithPhrases()
+		public void EveryMaterialOfTheTableHasAGuideWithPhrasesAndEveryTableEntryItsDistances()
 		{
 			LoadErg();
 			ArrayList table = new ArrayList();
@@ -251,6 +251,14 @@ namespace PritaVia.Tests
 				foreach (ergGuide phrase in guideList)
 					phrases |= phrase.GuideNumber == guide;
 				Assert.True(phrases, hm.ID);
+			}
+			// Every entry the guide marks as in the distance table has its row there.
+			foreach (erg entry in ergList)
+			{
+				bool row = entry.PrtcTable != "1";
+				foreach (ergISO iso in isoList)
+					row |= iso.UN_NUMBER == entry.Id;
+				Assert.True(row, entry.Id);
 			}
 		}
 
@@ -277,7 +285,7 @@ namespace PritaVia.Tests
 				UI.Click(UI.Field<Control>(t, "OK_"));
 			});
 			table.ShowDialog();
-			Assert.Equal(34, listed);
+			Assert.Equal(35, listed);
 			Assert.True(table.IsSelected);
 			Assert.Equal("Sulfuric acid [with more than 51 percent acid]", table.GetSelectedHM.ShippingName);
 
