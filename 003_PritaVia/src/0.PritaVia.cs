@@ -815,7 +815,8 @@ namespace PritaVia
 			{
 				// open help
                      
-				OpenHelp();
+				if(GLOSSARY_.Enabled)
+					OpenHelp();
 			}
 		}
 	}

@@ -584,18 +584,18 @@ namespace PritaVia
 								ShowToolTip (tip = new ToolTip(), str, new Point (e.X + this.Location.X, e.Y + this.Location.Y), (Rectangle) ps.RecArray [0]);
 
 								break;
-							case "Packaging Group":
+							case "PG Number":
 								str = "Packaging Group: ";
 								str += hm.Hm.PG;
 								ShowToolTip (tip = new ToolTip(), str, new Point (e.X + this.Location.X , e.Y + this.Location.Y), (Rectangle) ps.RecArray [0]);
 
 								break;
-							case "PG":
+							case "PG Name":
 								str = "The word PG is optional";
 								ShowToolTip (tip = new ToolTip(), str, new Point (e.X + this.Location.X, e.Y + this.Location.Y), (Rectangle) ps.RecArray [0]);
 
 								break;
-							case "Subsidiary":
+							case "Sub Numeric":
 								// Lists the subsidiary labels, excluding the primary class, with
 								// no trailing comma. Example: labels "3, 8" and class "3" give
 								// "Subsidiary: 8".

@@ -130,10 +130,10 @@ namespace PritaVia.Tests
 
 		/// <summary>
 		/// DISABLE_ switches on the command line turn off the buttons and the keys that follow them:
-		/// H, B and U open nothing, so W, typed after them, reaches the main window and opens the settings.
+		/// H, B, U and G open nothing, so W, typed after them, reaches the main window and opens the settings.
 		/// </summary>
 		[Fact]
-		public void DisableSwitchesTurnOffHelpBillOfLadingAndUpdateWithTheirKeys()
+		public void DisableSwitchesTurnOffHelpBillOfLadingUpdateAndGlossaryWithTheirKeys()
 		{
 			const string Check = "Software\\zalbero_checkNewVersionAtStartTime";
 			RegistryKey key = Registry.LocalMachine.CreateSubKey(Check);
@@ -144,7 +144,7 @@ namespace PritaVia.Tests
 			Process program = Program("\"DISABLE_HELP|DISABLE_BILL_OF_LADING|DISABLE_CHECK_UPDATE|DISABLE_GLOSSARY\"");
 			try
 			{
-				Assert.True(XdoTool("search --sync --onlyvisible --name \"ZalbeRo Version\" windowactivate --sync key h b u w"));
+				Assert.True(XdoTool("search --sync --onlyvisible --name \"ZalbeRo Version\" windowactivate --sync key h b u g w"));
 				Assert.True(XdoTool("search --sync --onlyvisible --name \"User Preferences\""));
 			}
 			finally

@@ -107,11 +107,7 @@ namespace PritaVia.Tests
 		{
 			Show(Info("UN1203", "Flammable", ""), delegate(CFRInfoForm f)
 			{
-				Rectangle id = (Rectangle)((PartStruct)UI.Field<ArrayList>(f, "HighlightsArray")[2]).RecArray[0];
-				UI.Raise(f, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, id.X + 2, id.Y + 2, 0));
-				ToolTip tip = null;
-				foreach (Form o in Application.OpenForms)
-					tip = o as ToolTip ?? tip;
+				ToolTip tip = Tip(f, "ID");
 				Assert.Equal("Identification Number: UN1203", UI.Field<string>(tip, "part"));
 				// Clicking another part takes the focus from the tip: it closes once.
 				UI.Raise(tip, "OnLostFocus", EventArgs.Empty);
@@ -121,6 +117,35 @@ namespace PritaVia.Tests
 				Assert.Equal(2, UI.Field<int>(f, "HighlightIndex"));
 				Assert.StartsWith("49 CFR 172.202(a)(1): the identification number", Text(f));
 			});
+			// The packing group and the subsidiary classes are drawn as their own parts.
+			Show(Info("UN1381", "Spontaneously Combustible", ""), delegate(CFRInfoForm f)
+			{
+				string said = "";
+				foreach (string part in new string[] { "PG Name", "PG Number", "Sub Numeric" })
+				{
+					ToolTip tip = Tip(f, part);
+					said += UI.Field<string>(tip, "part") + "|";
+					UI.Raise(tip, "OnLostFocus", EventArgs.Empty);
+				}
+				Assert.Equal("The word PG is optional|Packaging Group: I|Subsidiary: 6.1|", said);
+			});
+		}
+
+		/// <summary>Clicks the drawn part of that name and returns the tip that opens.</summary>
+		static ToolTip Tip(CFRInfoForm f, string name)
+		{
+			foreach (PartStruct p in UI.Field<ArrayList>(f, "HighlightsArray"))
+			{
+				if (p.PartName == name)
+				{
+					Rectangle r = (Rectangle)p.RecArray[0];
+					UI.Raise(f, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, r.X + 2, r.Y + 2, 0));
+				}
+			}
+			ToolTip tip = null;
+			foreach (Form o in Application.OpenForms)
+				tip = o as ToolTip ?? tip;
+			return tip;
 		}
 
 		[Fact]
