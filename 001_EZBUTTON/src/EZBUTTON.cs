@@ -114,7 +114,7 @@ namespace EZ_BUTTON
 		#region Load Button Images
 
 		/// <summary>
-		/// Each call appends four images in a fixed order: normal, _OVER, _DOWN, _DISABLE. The
+		/// Each call clears the list and adds four images in a fixed order: normal, _OVER, _DOWN, _DISABLE. The
 		/// mouse and enable handlers read them by index as 0 normal, 1 over, 2 down, 3 disabled.
 		/// </summary>
 		private void LoadImage(string imageName)
@@ -123,6 +123,7 @@ namespace EZ_BUTTON
 			//Load image from embedded resources
 			//tool tip
 			tip.SetToolTip(this.EZ_IMAGE, tipStr);
+			imageButtonList.Images.Clear();
 
 			Stream buttonStream;
 			Bitmap buttonBitmap;
