@@ -455,6 +455,7 @@ namespace EZButton
 			try
 			{
 				buttonPic.Image.Dispose();
+				buttonPic.Image = null;
 			}
 			catch{}
 		}
