@@ -710,7 +710,7 @@ namespace PritaVia {
 		private void LTDCheckBox_CheckedChanged(object sender, System.EventArgs e) {
 			if(LTDCheckBox.Checked) {
 				BulkCheckBox.Enabled = false;
-			}else if(LTDCheckBox.Checked == false) {
+			}else if(LTDCheckBox.Checked == false && !(hm.ClassID.Equals("6.2") || hm.ClassID.StartsWith("1") || hm.ClassID.Equals("7"))) {
 				BulkCheckBox.Enabled = true;
 			}
 		}
