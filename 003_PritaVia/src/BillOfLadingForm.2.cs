@@ -529,6 +529,7 @@ namespace PritaVia
 								WaterText = false;
 								RadioactiveText = false;
 								symbolIsGOrW = false;
+								TechText = 0;
 
 								SelectedHM selectedHM = (SelectedHM)HMList[i];
 								// The symbol check ignores case and only looks for 'G'.
