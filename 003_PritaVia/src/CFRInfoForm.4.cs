@@ -330,8 +330,7 @@ namespace PritaVia
 
 			list = ps.RecArray;
 
-			// There is no "black" case here, so a black part keeps the brush set for the previous
-			// part.
+			// Chooses the brush for the new part's colour.
 			if (ps.Color == "blue")
 			{
 				br = new System.Drawing.SolidBrush(System.Drawing.Color.Blue);
@@ -343,6 +342,10 @@ namespace PritaVia
 			else if (ps.Color == "orange")
 			{
 				br = new System.Drawing.SolidBrush(System.Drawing.Color.Orange);
+			}
+			else if (ps.Color == "black")
+			{
+				br = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 			}
 			
 			
