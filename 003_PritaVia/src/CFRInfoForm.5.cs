@@ -119,15 +119,14 @@ namespace PritaVia
 					classNumber = hazardLabelList[i];
 
 					// Division strings starting with "1" keep at most three characters, so "1.1D"
-					// maps to "1.1". A two- or three-character value keeps the imageToUse of the
-					// previous entry, which is still null on the first pass.
+					// maps to "1.1". A shorter value is used whole.
 					if(classNumber.StartsWith("1"))
 					{
 						if (classNumber.Length > 3)
 						{
 							imageToUse = classNumber.Substring(0, 3);
 						}
-						else if (classNumber.Length == 1)
+						else
 						{
 							imageToUse = classNumber.Trim().ToUpper();
 						}
@@ -537,7 +536,7 @@ namespace PritaVia
 						{
 							imageToUse = classNumber.Substring(0, 3);
 						}
-						else if (classNumber.Length == 1)
+						else
 						{
 							imageToUse = classNumber.Trim().ToUpper();
 						}
