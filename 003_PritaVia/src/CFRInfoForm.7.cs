@@ -186,7 +186,7 @@ namespace PritaVia
 				if ((blk == true))
 				{
 
-					PlacardImageList_1.ImageSize = new System.Drawing.Size(130, 130);
+					PlacardImageList_2.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
 					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
@@ -236,7 +236,7 @@ namespace PritaVia
 				if ((blk == true))
 				{
 
-					PlacardImageList_1.ImageSize = new System.Drawing.Size(130, 130);
+					PlacardImageList_2.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
 					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
@@ -299,7 +299,7 @@ namespace PritaVia
 				if ((blk == true))
 				{
 
-					PlacardImageList_1.ImageSize = new System.Drawing.Size(130, 130);
+					PlacardImageList_3.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
 					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
@@ -349,7 +349,7 @@ namespace PritaVia
 				if ((blk == true))
 				{
 
-					PlacardImageList_1.ImageSize = new System.Drawing.Size(130, 130);
+					PlacardImageList_3.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
 					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
@@ -412,7 +412,7 @@ namespace PritaVia
 				if ((blk == true))
 				{
 
-					PlacardImageList_1.ImageSize = new System.Drawing.Size(130, 130);
+					PlacardImageList_4.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
 					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
@@ -462,7 +462,7 @@ namespace PritaVia
 				if ((blk == true))
 				{
 
-					PlacardImageList_1.ImageSize = new System.Drawing.Size(130, 130);
+					PlacardImageList_4.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
 					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
@@ -525,7 +525,7 @@ namespace PritaVia
 				if ((blk == true))
 				{
 
-					PlacardImageList_1.ImageSize = new System.Drawing.Size(130, 130);
+					PlacardImageList_5.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
 					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
@@ -575,7 +575,7 @@ namespace PritaVia
 				if ((blk == true))
 				{
 
-					PlacardImageList_1.ImageSize = new System.Drawing.Size(130, 130);
+					PlacardImageList_5.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
 					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
@@ -638,7 +638,7 @@ namespace PritaVia
 				if ((blk == true))
 				{
 
-					PlacardImageList_1.ImageSize = new System.Drawing.Size(130, 130);
+					PlacardImageList_6.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
 					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
@@ -688,7 +688,7 @@ namespace PritaVia
 				if ((blk == true))
 				{
 
-					PlacardImageList_1.ImageSize = new System.Drawing.Size(130, 130);
+					PlacardImageList_6.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
 					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
@@ -751,7 +751,7 @@ namespace PritaVia
 				if ((blk == true))
 				{
 
-					PlacardImageList_1.ImageSize = new System.Drawing.Size(130, 130);
+					PlacardImageList_7.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
 					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
@@ -801,7 +801,7 @@ namespace PritaVia
 				if ((blk == true))
 				{
 
-					PlacardImageList_1.ImageSize = new System.Drawing.Size(130, 130);
+					PlacardImageList_7.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
 					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
@@ -864,7 +864,7 @@ namespace PritaVia
 				if ((blk == true))
 				{
 
-					PlacardImageList_1.ImageSize = new System.Drawing.Size(130, 130);
+					PlacardImageList_8.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
 					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
@@ -914,7 +914,7 @@ namespace PritaVia
 				if ((blk == true))
 				{
 
-					PlacardImageList_1.ImageSize = new System.Drawing.Size(130, 130);
+					PlacardImageList_8.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
 					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
