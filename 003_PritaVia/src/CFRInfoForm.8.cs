@@ -686,9 +686,8 @@ namespace PritaVia
             }
 
             RectArray = item.RecArray;
-            // Unlike the block above, black is not matched here. For any other colour, brush keeps
-            // the value from the first block and is drawn with again, then disposed once at the
-            // end.
+            // Black, and any colour not matched here, is drawn with a black brush, which is
+            // disposed once at the end.
             if (item.Color == "blue")
             {
                 brush = new SolidBrush(Color.Blue);
@@ -700,6 +699,10 @@ namespace PritaVia
             else if (item.Color == "orange")
             {
                 brush = new SolidBrush(Color.Orange);
+            }
+            else
+            {
+                brush = new SolidBrush(Color.Black);
             }
             for (int i = 0; i < RectArray.Count; i++)
             {
