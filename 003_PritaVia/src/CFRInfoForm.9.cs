@@ -248,13 +248,13 @@ namespace PritaVia
 
 					}
 
-					// Moves the contained name back to just after Z, which in the default order is
-					// its original slot.
+					// Moves the contained name back to its original slot, just after R, or just
+					// after Z when R has been moved to the front.
 					for(int j = 0; j < orderList.Count; j++)
 					{
 
 						s = (String)orderList[j];	
-						if(s == "Z")
+						if(s == "R" && !isRQFirstPos || s == "Z" && isRQFirstPos)
 						{
 							if((j + 1) == orderList.Count)
 								orderList.Add("G");
