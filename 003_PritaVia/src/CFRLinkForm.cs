@@ -377,6 +377,8 @@ namespace PritaVia
                     System.Reflection.Assembly a;
                     a = this.GetType().Assembly;
 
+					try
+					{
 	                Stream s = a.GetManifestResourceStream("PritaVia.CFR49." +filePath + "." + strLink);
                     StreamReader readFile = new StreamReader(s);
                     // The file is always written to "CFR.pdf" in the current directory, replacing
@@ -393,6 +395,8 @@ namespace PritaVia
 					ofs.Close();
 
 					System.Diagnostics.Process.Start("CFR.pdf");
+					}
+					catch {}
 				}
 			}
 			else if(strLink.StartsWith("§"))
