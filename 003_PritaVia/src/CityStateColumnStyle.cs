@@ -49,9 +49,9 @@ namespace PritaVia
         protected override void Paint(Graphics g, Rectangle Bounds, CurrencyManager Source, int RowNum)
         {
             Brush brush = new SolidBrush(Color.White);
-            // This overload expects a bool column value; DBNull or any other type makes the cast
-            // throw instead of painting.
-            bool text = (bool) base.GetColumnValueAtRow(Source, RowNum);
+            // This overload expects a bool column value; DBNull or any other type paints as
+            // false.
+            bool text = base.GetColumnValueAtRow(Source, RowNum) as bool? ?? false;
             if (text)
             {
                 brush = Brushes.Coral;
@@ -86,9 +86,9 @@ namespace PritaVia
         protected override void Paint(Graphics g, Rectangle Bounds, CurrencyManager Source, int RowNum, Brush BackBrush, Brush ForeBrush, bool AlignToRight)
         {
             Font font = new Font("tahoma", 12f);
-            // This overload paints text cells, so the column value must be a string; a DBNull or
-            // other non-string value makes the cast throw.
-            string text = (string) base.GetColumnValueAtRow(Source, RowNum);
+            // This overload paints text cells; a DBNull or null value paints as empty text and
+            // other values paint as their string form.
+            string text = System.Convert.ToString(base.GetColumnValueAtRow(Source, RowNum));
             float x = Bounds.X;
             // The current row of the CurrencyManager gets the green fill; every other row gets
             // grey.
