@@ -256,8 +256,8 @@ namespace PritaVia
 							case "6.1":
 							{
 								// A b_PIH that is neither null nor empty picks PIH or POISON by
-								// zone code and class name; an empty string, or a code outside 1,
-								// 2 and 5, draws nothing.
+								// zone code and class name; a code outside 1, 2 and 5 draws
+								// nothing, while null or empty draws a plain poison placard.
 								if(placard.b_PIH != "" && placard.b_PIH != null && placard.b_Marked != true)
 								{
 									//PIH Zone A,B
@@ -293,11 +293,11 @@ namespace PritaVia
 										DrawPlacard2(placard.a_HmList,placard,"POISON_WID",i);
 									}
 								}
-								else if(placard.b_PIH == null && placard.b_Marked == true)
+								else if(string.IsNullOrEmpty(placard.b_PIH) && placard.b_Marked == true)
 								{
 									DrawPlacard2(placard.a_HmList,placard,"POISON_WID",i);
 								}
-								else if(placard.b_PIH == null && placard.b_Marked != true)
+								else if(string.IsNullOrEmpty(placard.b_PIH) && placard.b_Marked != true)
 								{
 									DrawPlacard2(placard.a_HmList,placard,"POISON",i);
 								}

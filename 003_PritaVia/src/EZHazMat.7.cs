@@ -250,11 +250,11 @@ namespace PritaVia
 								ReportDrawPlacard(placard.a_HmList,placard,"POISON_WID",horizontal,vertical,page);
 							}
 						}
-						else if(placard.b_PIH == null && placard.b_Marked == true)
+						else if(string.IsNullOrEmpty(placard.b_PIH) && placard.b_Marked == true)
 						{
 							ReportDrawPlacard(placard.a_HmList,placard,"POISON_WID",horizontal,vertical,page);
 						}
-						else if(placard.b_PIH == null && placard.b_Marked == false)
+						else if(string.IsNullOrEmpty(placard.b_PIH) && placard.b_Marked == false)
 						{
 							ReportDrawPlacard(placard.a_HmList,placard,"POISON",horizontal,vertical,page);
 						}
