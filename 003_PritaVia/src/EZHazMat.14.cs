@@ -961,7 +961,7 @@ namespace PritaVia
                         try
                         {
                             // A save that returns false keeps the form open. A save that throws
-                            // reports the error and lets the close go on.
+                            // reports the error and also keeps the form open.
                             if (this.SaveFile()==false)
                             {
                                 e.Cancel=true;
@@ -983,6 +983,7 @@ namespace PritaVia
                             {
                                 System.Windows.Forms.MessageBox.Show(ex.Message);
                             }
+                            e.Cancel=true;
                             return;
                         }
                     }
