@@ -626,7 +626,7 @@ namespace PritaVia
 									// consulted. "O" is only acted on in the second scan.
 									res = SegregationTable[j, i];
 									// The ammonium nitrate exception is checked before the "X"
-									// result is tested. It returns false, so a pair with Division
+									// result is tested. It skips that pair, so a pair with Division
 									// 1.1 or 1.5 gets the 177.848(e)(5) note instead of an
 									// incompatibility.
 									if (hm.ID == "UN1942" || Found(hm.ShippingName, "ammonium") && Found(hm.ShippingName, "nitrate") && Found(hm.ShippingName, "fertilizer"))
@@ -635,7 +635,7 @@ namespace PritaVia
 										{
 											string msg2 = "177.848(e)(5)...notwithstanding the requirements of the letter “X”, ammonium nitrate (UN 1942) and ammonium nitrate fertilizer may be loaded or stored with Division 1.1 (explosive) or Division 1.5 materials.";
 											AddToWarningsList(msg2);
-											return false;
+											continue;
 										}
 									}
 									if (shm.Hm.ID == "UN1942" || Found(shm.Hm.ShippingName, "ammonium") && Found(shm.Hm.ShippingName, "nitrate") && Found(shm.Hm.ShippingName, "fertilizer"))
@@ -644,7 +644,7 @@ namespace PritaVia
 										{
 											string msg2 = "177.848(e)(5)...notwithstanding the requirements of the letter “X”, ammonium nitrate (UN 1942) and ammonium nitrate fertilizer may be loaded or stored with Division 1.1 (explosive) or Division 1.5 materials.";
 											AddToWarningsList(msg2);
-											return false;
+											continue;
 										}
 									}
 									if (res == "X")
