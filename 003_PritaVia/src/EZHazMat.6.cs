@@ -552,7 +552,7 @@ namespace PritaVia
                     {
                         // A placard block takes 100 + Hspace in height, which is 110 with the
                         // values from PrintPage. If that passes the page height, the next page
-                        // resumes at the next placard.
+                        // resumes with this placard's materials.
                         this.PrintPlacard(g, placard, Y);
                         text = placard.s_ClassName + " Covers:";
                         g.DrawString(text, HeaderFont, HeaderBrush, (float)(100 + Hspace), Y + 40f);
@@ -561,8 +561,9 @@ namespace PritaVia
                         if (pageFull)
                         {
                             e.HasMorePages = true;
-                            this.PrintPlacardIndex = i + 1;
+                            this.PrintPlacardIndex = i;
                             this.PrintHMListIndex = 0;
+                            this.done = false;
                             return;
                         }
                     }
@@ -601,6 +602,8 @@ namespace PritaVia
                             }
                         }
                     }
+                    this.PrintHMListIndex = 0;
+                    this.done = true;
                     // Requests another page when the last placard passed the page bottom and more
                     // placards follow. The loop keeps drawing on this page anyway.
                     bool overflow = Y > pageHeight && i + 1 != this.g_PlacardList.Count;
@@ -617,9 +620,9 @@ namespace PritaVia
             if (hasWarnings)
             {
                 string text2 = null;
-                // Warnings always start from the first entry, and they are drawn after all the
+                // Warnings resume at PrintWarningsIndex, and they are drawn after all the
                 // placards on the same page.
-                for (int i = 0; i < this.WarningsList.Count; i++)
+                for (int i = this.PrintWarningsIndex; i < this.WarningsList.Count; i++)
                 {
                     text2 = (string)this.WarningsList[i];
                     g.DrawString(text2, HeaderFont, HeaderBrush, 10f, Y);
@@ -630,10 +633,11 @@ namespace PritaVia
                         bool lastWarning = i + 1 == this.WarningsList.Count;
                         if (!lastWarning)
                         {
+                            this.PrintWarningsIndex = i + 1;
+                            this.PrintPlacardIndex = this.g_PlacardList.Count;
+                            e.HasMorePages = true;
                             return;
                         }
-                        this.PrintWarningsIndex = i + 1;
-                        e.HasMorePages = true;
                     }
                 }
             }
