@@ -23,9 +23,9 @@ namespace PritaVia
 
 			for(int i = 0;i < g_PlacardList.Count;i++)
 			{
-				// Only the sixth placard (index 5) starts a new row; later placards keep moving
-				// right on that second row, e.g. index 6 lands at x=110 and index 9 at x=410.
-				if(i == 5)
+				// Every fifth placard (index 5, 10, ...) starts a new row, e.g. index 6 lands at
+				// x=110 and index 9 at x=410 on the second row.
+				if(i > 0 && i % 5 == 0)
 				{
 					horizontal = 10;
 
