@@ -188,8 +188,8 @@ namespace PritaVia
 					}
 				}
 			}
-			// Every comparison uses the total of the group that was first before any swap.
-			// LocalDouble1 is not recomputed after a swap.
+			// Every comparison uses the total of the group currently at the front.
+			// LocalDouble1 takes the new front total after a swap.
 			if(ZoneB2Over.Count > 1)
 			{
 				LocalDouble = 0.0;
@@ -213,6 +213,7 @@ namespace PritaVia
 						SubCont2 = (SubContainer)ZoneB2Over[0];
 						ZoneB2Over[0] = ZoneB2Over[l];
 						ZoneB2Over[l] = SubCont2;
+						LocalDouble1 = LocalDouble2;
 					}
 				}
 			}
@@ -276,6 +277,7 @@ namespace PritaVia
 						SubCont2 = (SubContainer)ZoneA2Over[0];
 						ZoneA2Over[0] = ZoneA2Over[l];
 						ZoneA2Over[l] = SubCont2;
+						LocalDouble1 = LocalDouble2;
 					}
 				}
 			}
@@ -312,19 +314,17 @@ namespace PritaVia
 										if(Hm1.Hm.ShippingName == Hm.Hm.ShippingName && Hm1.Hm.ID == Hm.Hm.ID && Hm1.PIH == Hm.PIH && Hm1.Hm.ClassID == Hm.Hm.ClassID)
 										{
 											SubCont.a_HM.RemoveAt(b);
-											if(b > 0)
-											{
-												// Removal shifts the later entries down, so the
-												// index is reset before the loop's own increment.
-												b = 0;
-											}
+											// Removal shifts the later entries down, so the
+											// index is stepped back before the loop's own increment.
+											b--;
 											if(SubCont.a_HM.Count == 0)
 											{
 												// Removing a group shifts the list, so the outer
 												// scan starts again from the front.
 												SubsidiaryContainer.RemoveAt(a);
-												a = 0;
+												a = -1;
 											}
+											break;
 										}
 									}
 								}
@@ -371,7 +371,7 @@ namespace PritaVia
 									if(SubCont.a_HM.Count == 0)
 									{
 										SubsidiaryContainer.RemoveAt(a);
-										a = 0;
+										a = -1;
 										BooleanDeleted = false;
 									}
 								}
@@ -426,7 +426,7 @@ namespace PritaVia
 										if(IDCont.a_HM.Count == 0)
 										{
 											container.RemoveAt(a);
-											a = 0;
+											a = -1;
 											BooleanDeleted = false;
 										}
 									}
@@ -473,15 +473,13 @@ namespace PritaVia
 										if(Hm1.Hm.ShippingName == Hm.Hm.ShippingName && Hm1.Hm.ID == Hm.Hm.ID && Hm1.PIH == Hm.PIH && Hm1.Hm.ClassID == Hm.Hm.ClassID)
 										{
 											SubCont.a_HM.RemoveAt(b);
-											if(b > 0)
-											{
-												b = 0;
-											}
+											b--;
 											if(SubCont.a_HM.Count == 0)
 											{
 												SubsidiaryContainer.RemoveAt(a);
-												a = 0;
+												a = -1;
 											}
+											break;
 										}
 									}
 								}
@@ -528,7 +526,7 @@ namespace PritaVia
 									if(IDCont.a_HM.Count == 0)
 									{
 										container.RemoveAt(a);
-										a = 0;
+										a = -1;
 										BooleanDeleted = false;
 									}
 								}
@@ -616,9 +614,9 @@ namespace PritaVia
 							break;
 						}
 					}
-					if (prompt)
+					if (!prompt)
 					{
-						IsDangerous = false;
+						IsDangerous = true;
 					}
 					if (IsDangerous)
 					{
