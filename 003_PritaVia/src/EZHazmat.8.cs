@@ -266,9 +266,10 @@ namespace PritaVia
                                 catch { MessageBox.Show(ex.Message, "EZHazmat", MessageBoxButtons.OK, MessageBoxIcon.Error); }
                             }
 
-                            // If Pounds could not be split, pounds stays null and double.Parse
-                            // throws here. The error dialog above does not stop this from running.
-                            if (bulk >= double.Parse(pounds))
+                            // If Pounds could not be split or is not a number, the entry is not
+                            // compared and the search goes on.
+                            double rqPounds;
+                            if (double.TryParse(pounds, out rqPounds) && (bulk >= rqPounds))
                             {
                                 weightInHigherThanRQ = true;
                                 break;
