@@ -526,7 +526,7 @@ namespace PritaVia
 						// Explosive divisions are reduced to their first three characters. For
 						// example, "1.4S" becomes "1.4", and a bare "1" selects the subsidiary
 						// label.
-						if (label.Length > 3)
+						if (label.Length >= 3)
 						{
 							l_LabelHeader = label.Substring(0, 3);
 						}
@@ -686,7 +686,7 @@ namespace PritaVia
 								{
 									if (hm.Bulk && label == hm.Hm.ClassID)
 									{
-										ReportDrawLabel(hm, "PIH_WID.bmp", true, null, i, horizontal, vertical, page);
+										ReportDrawLabel(hm, "PIH_WID", true, null, i, horizontal, vertical, page);
 									}
 									else
 									{
