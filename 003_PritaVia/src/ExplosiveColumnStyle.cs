@@ -97,9 +97,10 @@ namespace PritaVia
             protected override void Paint(Graphics g, Rectangle Bounds, CurrencyManager Source, int RowNum, Brush BackBrush, Brush ForeBrush, bool AlignToRight)
             {
                 
-                // The column value is cast to String, so a non-string value throws here; a null
-                // value matches no branch and reaches the plain-value path.
-                String colValue = (String)GetColumnValueAtRow(Source, RowNum);
+                // The column value is cast to String, so a non-string value other than DBNull
+                // throws here; a null value matches no branch and reaches the plain-value path.
+                object cellValue = GetColumnValueAtRow(Source, RowNum);
+                String colValue = cellValue is DBNull ? null : (String)cellValue;
                 SizeF s;
                 int offSet = 0; 
                 Font MyFont = new Font("arial", 12, FontStyle.Bold);
