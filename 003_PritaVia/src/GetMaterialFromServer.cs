@@ -228,7 +228,10 @@ namespace PritaVia
 			catch
 			{
 				System.Windows.Forms.MessageBox.Show("Unable to retrieve user name and password", "EZHazmat", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+				this.DialogResult = DialogResult.Cancel;
+				oktoclose = true;
 				this.Close();
+				return;
 			}
 
 			if (RefTextBox.Text != null)

@@ -334,7 +334,14 @@ namespace PritaVia.Tests
 
 			File.Delete(AccountFile);
 			WhenMessageBox(delegate(string text) { refusal = text; });
-			Assert.Equal("", Retrieve("REF-1"));
+			get = new GetMaterialFromServer();
+			UI.WhenShown<GetMaterialFromServer>(delegate(GetMaterialFromServer f)
+			{
+				UI.Field<TextBox>(f, "RefTextBox").Text = "REF-1";
+				UI.Click(UI.Field<Control>(f, "OK_"));
+			});
+			Assert.Equal(DialogResult.Cancel, get.ShowDialog());
+			Assert.Null(get.GetMaterial);
 			Assert.Equal("Unable to retrieve user name and password", refusal);
 		}
 
