@@ -152,14 +152,16 @@ namespace PritaVia
         private void LoadImage(){
             Font fontExp = new Font("arial", 40, FontStyle.Bold);
             SolidBrush drawBrush = new SolidBrush(Color.Black);
+            Bitmap bm = null;
+            Stream name = null;
+            Graphics g = null;
             try {
                 Assembly asm = this.GetType().Assembly;
-                Bitmap bm;
-                Stream name = asm.GetManifestResourceStream( this.LabelFileName);
+                name = asm.GetManifestResourceStream( this.LabelFileName);
                 StreamReader strReadParam = new StreamReader(name);
                 bm = new Bitmap(name);
 				
-                Graphics g = this.CreateGraphics();
+                g = this.CreateGraphics();
 				
                 g.DrawImage(bm, 0, 40, 405, 405);
 				
@@ -181,6 +183,11 @@ namespace PritaVia
             catch{
                 this.PDFLinkLabel.Text = "No label to view";
                 this.PDFLinkLabel.Enabled = false;
+            }
+            finally{
+                if (g != null) g.Dispose();
+                if (bm != null) bm.Dispose();
+                if (name != null) name.Close();
             }
             fontExp.Dispose();
             drawBrush.Dispose();
