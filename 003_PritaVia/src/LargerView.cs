@@ -69,13 +69,13 @@ namespace PritaVia
             // 
             this.LargerViewTextBox.BackColor = System.Drawing.Color.Orange;
             this.LargerViewTextBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
-            this.LargerViewTextBox.Enabled = false;
+            this.LargerViewTextBox.Enabled = true;
             this.LargerViewTextBox.Font = new System.Drawing.Font("Arial", 20F, System.Drawing.FontStyle.Bold);
             this.LargerViewTextBox.Location = new System.Drawing.Point(8, 16);
             this.LargerViewTextBox.Multiline = true;
             this.LargerViewTextBox.Name = "LargerViewTextBox";
             this.LargerViewTextBox.ReadOnly = true;
-            this.LargerViewTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Horizontal;
+            this.LargerViewTextBox.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.LargerViewTextBox.Size = new System.Drawing.Size(816, 368);
             this.LargerViewTextBox.TabIndex = 1;
             this.LargerViewTextBox.Text = "";
