@@ -673,8 +673,8 @@ namespace PritaVia
 					if(sizef.Width > maxTextWidth+1)
 					{
 						// Lines are centred in the area right of the icon. With Width 576 a
-						// 300-wide line starts at (576 - 96 + 80 - 300) / 2 = 130.
-						xx = (int)(Width-(icon.Location.X+icon.Width)+padding-e.Graphics.MeasureString(temp, font).Width)/2;
+						// 300-wide line starts at (576 + 96 - 300) / 2 = 186.
+						xx = (int)(Width+(icon.Location.X+icon.Width)-e.Graphics.MeasureString(temp, font).Width)/2;
 						Point myPoint = new Point(xx,yy);
 						e.Graphics.DrawString(temp,font,brushColor,xx,yy);
 						yy = yy + height;
@@ -689,7 +689,7 @@ namespace PritaVia
 
 				if(temp != "" && temp != null)
 				{
-					xx = (int)(Width-(icon.Location.X+icon.Width)+padding-e.Graphics.MeasureString(temp, font).Width)/2;
+					xx = (int)(Width+(icon.Location.X+icon.Width)-e.Graphics.MeasureString(temp, font).Width)/2;
 					Point myPoint = new Point(xx,yy);
 					e.Graphics.DrawString(temp,font,brushColor,xx,yy);
 				}
