@@ -124,7 +124,7 @@ namespace PritaVia
 									resultText.Add((string)readText);
 								}
 							}
-							else if(term == subpartParent && readText.StartsWith(termSubpartSection))
+							else if(term == subpartParent && termSubpartSection != null && readText.StartsWith(termSubpartSection))
 							{
 								resultText.Add((string)readText);
 							}
