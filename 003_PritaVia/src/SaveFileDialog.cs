@@ -18,7 +18,7 @@ namespace PritaVia
   /// Field order follows the shell's SHFILEOPSTRUCT. CharSet.Auto marshals the strings as Unicode
   /// and binds SHFileOperationW on NT-based Windows.
   /// </summary>
-  [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Auto)]
+  [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
   public struct SHFILEOPSTRUCT
   {
    public IntPtr hwnd;
@@ -875,9 +875,9 @@ namespace PritaVia
       folderPath = lvResult.Items[i].Tag.ToString();
       folderPath=folderPath.Substring(folderPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar)+1).Split(new Char [] {'.'})[0];
       folderPath = folderPath.Trim();
-      // Exact, case-sensitive match against the names currently listed, which are only files
+      // Case-insensitive match against the names currently listed, which are only files
       // matching typeOfFile in this folder.
-      if(folderPath==fileTextBox.Text)
+      if(String.Compare(folderPath,fileTextBox.Text,true)==0)
       {
        isSaveOk=false;
        break;
