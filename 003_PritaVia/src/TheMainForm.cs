@@ -246,7 +246,7 @@ namespace PritaVia
 	// GetZoneLetter.
 	if(placard.b_PIH != null && placard.b_PIH != "")
 	    {
-		searchString = searchString + "poison inhalation hazard OR " + Utilites.GetZoneLetter(placard.b_PIH);
+		searchString = searchString + "poison inhalation hazard OR " + Utilites.GetZoneLetter(placard.b_PIH) + " OR ";
 	    }
 
 	if(placard.b_Marked == true)
@@ -395,7 +395,7 @@ namespace PritaVia
 			OK.Load += new EventHandler(OK_Load);
 			dialogBox.Controls.Add(OK);
 			// Centering uses a fixed width of 82 instead of OK.Width.
-			OK.Location = new System.Drawing.Point((dialogBox.Width - 82)/2, dialogBox.Height - OK.Height);
+			OK.Location = new System.Drawing.Point((dialogBox.Width - 82)/2, dialogBox.ClientSize.Height - OK.Height);
 		    }
 		else if(args.Button == Utilites.ZalberoMessageBoxButtons.OKCancel)
 		    {
@@ -409,7 +409,7 @@ namespace PritaVia
 
 			// OK and Cancel are centered as one pair, and Cancel sits directly to the right of OK
 			// on the same row.
-			OK.Location = new System.Drawing.Point((dialogBox.Width - (OK.Width + Cancel.Width))/2, dialogBox.Height - OK.Height );
+			OK.Location = new System.Drawing.Point((dialogBox.Width - (OK.Width + Cancel.Width))/2, dialogBox.ClientSize.Height - OK.Height );
 			Cancel.Location = new System.Drawing.Point(OK.Location.X + OK.Width, OK.Location.Y);
 		    }
 		else if(args.Button == Utilites.ZalberoMessageBoxButtons.YesNO)
@@ -466,7 +466,7 @@ namespace PritaVia
 
 	    private void OK_Click(object sender, System.EventArgs e)
 	    {
-		System.Windows.Forms.MessageBox.Show(OK.Width.ToString());
+		dialogBox.DialogResult = DialogResult.OK;
 	    }
 	    private void OK_Load(object sender, System.EventArgs e)
 	    {
@@ -475,7 +475,7 @@ namespace PritaVia
 	    }
 	    private void Cancel_Click(object sender, System.EventArgs e)
 	    {
-		System.Windows.Forms.MessageBox.Show(Cancel.Width.ToString());
+		dialogBox.DialogResult = DialogResult.Cancel;
 	    }
 	    private void Cancel_Load(object sender, System.EventArgs e)
 	    {
