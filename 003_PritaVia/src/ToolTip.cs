@@ -227,7 +227,6 @@ namespace PritaVia
 			    }
 
 
-		    g.Dispose();
 		    blueBrush.Dispose();
 		    blackBrush.Dispose();
 		    redBrush.Dispose();
@@ -377,7 +376,7 @@ namespace PritaVia
                if(point.X+this.Width>ParentWidth)
 			    {
 			    this.Left=ParentWidth-this.Width-5;
-			    this.Location=new System.Drawing.Point(point.X,point.Y);
+			    this.Location=new System.Drawing.Point(this.Left,point.Y);
 			    }
 
                  else
