@@ -664,7 +664,7 @@ namespace PritaVia
             {
                 // A new page is started only on row 7, and only when both more words and more
                 // commodities remain. Otherwise the wrap just moves to the next row.
-                if(commBreaks == 7 && strArray.Length > (ndx + 1) && ListOfCommodities.Count > (rows + 1))
+                if(commBreaks >= 7 && strArray.Length > (ndx + 1))
                 {
                     noOfPages++;
                     page.Graphics.Font = new Font("tahoma", 10, FontStyle.Bold);
@@ -715,7 +715,7 @@ namespace PritaVia
 
         // After each commodity, a page break happens when row 7 was reached and more commodities
         // follow. Otherwise the row counter advances.
-        if (commBreaks == 7 && ListOfCommodities.Count > (rows + 1))
+        if (commBreaks >= 7 && ListOfCommodities.Count > (rows + 1))
         {
             noOfPages++;
             page.Graphics.RotateAxes(0, 0, 90);
