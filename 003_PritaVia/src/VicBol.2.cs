@@ -381,8 +381,9 @@ if(morePage==false)
 					g.DrawString(WeightTotal.ToString()+" lbs", font, brush, 310, 820);
 				}
 			}
-			catch
+			catch (System.Exception ex)
 			{
+				MessageBox.Show("Cannot print the bill of lading: " + ex.Message);
 			}
 		}
 	}
