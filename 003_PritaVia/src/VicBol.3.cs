@@ -364,7 +364,7 @@ namespace PritaVia{
 					// PcTotal and WeightTotal are fields and are never reset here, so they keep
 					// adding across calls; that lets the totals on the last page cover every page.
 					// A Quantity or Weight that does not parse throws, and the outer catch then
-					// ends the method silently with no file written.
+					// ends the method with a message and no file written.
 					PcTotal += Int32.Parse(commodity.Quantity);
 					WeightTotal += Single.Parse(commodity.Weight);
 
@@ -401,7 +401,7 @@ namespace PritaVia{
 							// three, more words of this commodity remain and at least one more
 							// commodity follows. Otherwise the description keeps going down the
 							// same page.
-							if(c == maxLinesPerColumb && Comm.Length > m+1 && ListOfCommodities.Count > index+1)
+							if(c >= maxLinesPerColumb && Comm.Length > m+1 && ListOfCommodities.Count > index+1)
 							{
 								((Obmevel.PDF.Arena)(pg1)).Graphics.Font = new System.Drawing.Font("tahoma", 10, System.Drawing.FontStyle.Bold);
 								((Obmevel.PDF.Arena)(pg1)).Graphics.RotateAxes(0,0, 90);
@@ -457,7 +457,7 @@ namespace PritaVia{
 
 					//ADD A NEW PAGE
 
-					if(c == maxLinesPerColumb && ListOfCommodities.Count > index+1)
+					if(c >= maxLinesPerColumb && ListOfCommodities.Count > index+1)
 					{
 						((Obmevel.PDF.Arena)(pg1)).Graphics.Font = new System.Drawing.Font("tahoma", 10, System.Drawing.FontStyle.Bold);
 						((Obmevel.PDF.Arena)(pg1)).Graphics.RotateAxes(0,0, 90);
@@ -546,6 +546,7 @@ namespace PritaVia{
 				}
 			}
 			catch{
+				MessageBox.Show("Cannot create the bill of lading PDF.");
 			}
 		}
 
