@@ -334,9 +334,9 @@ namespace PritaVia
 				}
 				catch
 				{
-					// Any exception disposes g1 but the while loop goes on with the same object,
-					// so the next pass draws on a disposed Graphics.
+					// Any exception disposes g1 and ends the count with the pages counted so far.
 					g1.Dispose();
+					return numOfPages;
 				}
 			}
 
