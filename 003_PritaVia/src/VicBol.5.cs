@@ -336,6 +336,7 @@ namespace PritaVia
 								// set by one material would carry over to the next.
 								WaterFlammableText = false;
 								WaterText = false;
+								TechText = 0;
 								RadioactiveText = false;
 								b = false;
 								SelectedHM hm = (SelectedHM) this.HMList[i];
@@ -358,8 +359,8 @@ namespace PritaVia
 								{
 									// Mode 1 asks for a single technical name. Mode 2, used for
 									// mixtures and solutions, is passed to the form separately.
-									// TechText is not reset per material, so after the first 'G'
-									// material later ones keep the last mode.
+									// TechText is reset per material, so a later material without
+									// a 'G' does not keep an earlier mode.
 									TechText = 1;
 									TechnicalInfoForm tech = new TechnicalInfoForm();
 									tech.setShippingName = this.GetDesc(hm);
