@@ -535,11 +535,10 @@ namespace PritaVia
                     // phrase starts on a new line.
                     if (yLenght > 500 || ((words[j].StartsWith("(")) && !(words[j].EndsWith(")"))))
                     {
-                        // A new page is started only when wrapping from the last usable row (index
-                        // 7) with more words and more commodities still to come. Otherwise
-                        // heightUnit just advances, and it can reach 8 or 9 of the ten lines, or
-                        // past them and throw.
-                        if (heightUnit == 7 && words.Length > j + 1 && ListOfCommodities.Count > b + 1)
+                        // A new page is started whenever wrapping from the last usable row (index
+                        // 7), since the wrapped word itself needs a new line. Otherwise
+                        // heightUnit just advances.
+                        if (heightUnit == 7)
                         {
                             
                             arena.Graphics.Font = new Font("tahoma", 10, FontStyle.Bold);
