@@ -136,8 +136,8 @@ namespace PritaVia
 				if (result == DialogResult.Yes)
 				{
       
-				// Set once before the loop. Inside the loop it is only assigned for materials
-				// carrying a G symbol.
+				// Set once before the loop. Inside the loop it is cleared for each material and
+				// assigned for materials carrying a G symbol.
 				TechText=0;
 					ArrayList ListOfSubs = new ArrayList();
 					Boolean HasGVal=false;
@@ -157,6 +157,7 @@ namespace PritaVia
 								WaterText= false;
 								RadioactiveText=false;
 								HasGVal=false;
+								TechText=0;
 								
 								//grab the current hazmat from the list
 								SelectedHM SelHM  =(SelectedHM)HMList[j];
