@@ -15,8 +15,8 @@ namespace PritaVia
 		/// </summary>
 		private bool OpenFile()
 		{
-			// These locals are declared outside the read loop, so a 26-field line leaves the
-			// secondary class, label and description values from the last 34-field line unchanged.
+			// These locals are declared outside the read loop; the secondary class, label and
+			// description values are reset before each line is read.
 			string proper_shipping_name = null;
 			string Comm_desc_shipping_name = null;
 			string claccCODE = null;
@@ -86,7 +86,15 @@ namespace PritaVia
 					// classes, labels and a description.
 					STRING = line.Split('|');
 					// In the short layout the secondary class divisions, the labels and
-					// paramdescription keep their current values.
+					// paramdescription are not present and stay empty.
+					ClassDivision_ = null;
+					ClassDivision__ = null;
+					ClassDivision___ = null;
+					ClassDivision____ = null;
+					Label = null;
+					Label_ = null;
+					Label__ = null;
+					paramdescription = "";
 					if (STRING.Length == 26)
 					{
 						proper_shipping_name = STRING[0].Trim();
@@ -393,6 +401,14 @@ namespace PritaVia
 				{
 					string[] STRING = null;
 					STRING = line.Split('|');
+					ClassDivision_ = null;
+					ClassDivision__ = null;
+					ClassDivision___ = null;
+					ClassDivision____ = null;
+					Label = null;
+					Label_ = null;
+					Label__ = null;
+					paramdescription = "";
 					if (STRING.Length == 26)
 					{
 						proper_shipping_name = STRING[0].Trim();
@@ -699,6 +715,14 @@ namespace PritaVia
 				{
 				
 					strng_ = g.Split('|');
+					ClassDivision_ = null;
+					ClassDivision__ = null;
+					ClassDivision___ = null;
+					ClassDivision____ = null;
+					Label = null;
+					Label_ = null;
+					Label__ = null;
+					paramdescription = "";
 					if (strng_.Length == 26)
 					{
 						proper_shipping_name = strng_[0].Trim();

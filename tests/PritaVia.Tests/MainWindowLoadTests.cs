@@ -363,6 +363,15 @@ namespace PritaVia.Tests
 				Assert.Equal("Cannot open file!", asked[0]);
 				Assert.Empty(Workspace.SelectedHMList);
 				Assert.Equal("old", Name(main));
+
+				// A short line after a long one takes none of the long line's fields.
+				File.WriteAllText(Path.Combine(folder, "mixed.ezh"), "|Chlorine|2.3|UN1017||2.3, 5.1, 8|2|None|304|314|Forbidden|Forbidden|D|40, 89, 90|Poison Gas|false|false|false|false|false|10||false|false|false|false|false|false|false|false|false|false|false|REF9\n" + File.ReadAllText(Path.Combine(folder, "old.ezh")));
+				Open(main, Keys.O, "mixed");
+				shm = (SelectedHM)Workspace.SelectedHMList[1];
+				Assert.Equal("UN1203", shm.Hm.ID);
+				Assert.Null(shm.Hm.Packaging_exceptions);
+				Assert.Null(shm.Hm.VesselStowage_other);
+				Assert.Equal("", shm.Reference);
 			}
 			finally
 			{
