@@ -90,7 +90,8 @@ namespace PritaVia
 					{
 						HMTreeView.Nodes.Clear(); //Clears out the HMTreeView 
 					}
-
+					LoadPlacards();
+					GetMessages();
 				}
 				if (saveresult==DialogResult.Cancel)
 				{
@@ -154,6 +155,7 @@ namespace PritaVia
 									{
 										MessageBox.Show(exc.Message);
 									}
+									iscancel = false;
 								}
 							}
 							if (saveresult==DialogResult.Cancel)
@@ -474,6 +476,8 @@ namespace PritaVia
 						// already cleared, and LoadName keeps the old name.
 						if(OpenFile() == true)
 						{
+							LoadPlacards();
+							GetMessages();
 							dirty = false;
 							LoadName.Text = SetFileName(true);
 							FileFullPath = globalFilePath;
@@ -506,6 +510,8 @@ namespace PritaVia
 					}
 					if(OpenFile() == true)
 					{
+						LoadPlacards();
+						GetMessages();
 						LoadName.Text = SetFileName(true);
 						FileFullPath = globalFilePath;
 						return;
@@ -570,6 +576,7 @@ namespace PritaVia
 									{
 										MessageBox.Show(exc.Message);
 									}
+									iscancel = false;
 								}
 							}
 							if (saveresult==DialogResult.Cancel)

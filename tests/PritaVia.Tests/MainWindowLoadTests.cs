@@ -123,6 +123,14 @@ namespace PritaVia.Tests
 				Assert.Empty(Workspace.SelectedHMList);
 				Assert.Empty(UI.Field<TreeView>(main, "HMTreeView").Nodes);
 				Assert.True(UI.Field<EZButton.button>(main, "ADD_HM").isEnabled);
+
+				// An unnamed load cleared with No takes its placards with it.
+				Practice(main);
+				UI.Field<Label>(main, "LoadName").Text = "";
+				Answer("noButton", null);
+				Key(main, Keys.N);
+				Assert.Empty(Workspace.SelectedHMList);
+				Assert.Empty(UI.Field<ArrayList>(main, "g_PlacardList"));
 			}
 			finally
 			{
