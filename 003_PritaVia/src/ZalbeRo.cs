@@ -72,7 +72,13 @@ namespace PritaVia {
 			DESCryptoServiceProvider desCrypto =(DESCryptoServiceProvider)DESCryptoServiceProvider.Create();
 
 			// Use the Automatically generated key for Encryption. 
-			return ASCIIEncoding.ASCII.GetString(desCrypto.Key);
+			byte[] keyBytes = desCrypto.Key;
+			StringBuilder keyText = new StringBuilder(keyBytes.Length);
+			foreach (byte b in keyBytes)
+			{
+				keyText.Append((char)(b & 0x7F));
+			}
+			return keyText.ToString();
 		}
 
 		static void EncryptFile(string sInputFilename,
