@@ -342,7 +342,7 @@ namespace PritaVia
 
                     // Totals accumulate across all pages and are printed only on the last one.
                     // Non-numeric quantity or weight throws. The outer catch then stops drawing
-                    // the rest of the page with no message.
+                    // the rest of the page and shows a message.
                     PcTotal += Int32.Parse(currentCommodity.Quantity);
                     WeightTotal += float.Parse(currentCommodity.Weight);
 
@@ -516,6 +516,7 @@ namespace PritaVia
             catch
             {
                 
+                MessageBox.Show("Cannot print the bill of lading. Check that every commodity quantity and weight is a number.");
             }
         }
         /// <summary>
