@@ -820,6 +820,7 @@ namespace PritaVia
 				// barcode was drawn.
 				if (bar_code_image != null)
 					bar_code_image.Dispose();
+				MessageBox.Show("Cannot create zalbero bol.pdf, check the commodity quantities and weights.");
 			}
 
 			try
