@@ -73,8 +73,8 @@ namespace PritaVia
 			// leaves commodities unplaced, so an empty commodity list still counts as one page.
 			while(ContinueLoop)
 			{
-				// Any exception here disposes the Graphics but does not end the loop; ContinueLoop
-				// keeps its value, so the next pass runs again with a disposed Graphics.
+				// Any exception here disposes the Graphics and ends the count, returning the pages
+				// counted so far.
 				try
 				{
 					int num_of_commodities_per_section = 0;
@@ -326,6 +326,7 @@ namespace PritaVia
 				catch
 				{
 					g.Dispose();
+					return Page;
 				}
 			}
 			g.Dispose();
@@ -925,11 +926,11 @@ namespace PritaVia
 			{
 				String strCommodity = null;
 				StreamReader str = new StreamReader(FileName);
-				// ReadLine returns null for an empty file, so the Split below throws and the
-				// reader is left open.
+				// ReadLine returns null for an empty file, which is treated as an empty line and
+				// refused below.
 				strCommodity = str.ReadLine();
 
-				String[] list = strCommodity.Split(new char[]{'|'});
+				String[] list = (strCommodity == null ? "" : strCommodity).Split(new char[]{'|'});
 				if((list.Length == 3) || (list.Length == 4))
 				{
 					try
