@@ -455,10 +455,9 @@ namespace PritaVia
                     if (currWidth > 500f || (names[x].StartsWith("(")  && !names[x].EndsWith(")")))
                     {
 
-                        // At row 7 a wrap starts a new page, but only if words remain in this
-                        // description and more commodities follow; otherwise the row index simply
+                        // At row 7 a wrap starts a new page; otherwise the row index simply
                         // advances.
-                        if (l == 7 && names.Length > x + 1 && ListOfCommodities.Count > j2 + 1)
+                        if (l == 7)
                         {
                             p.Graphics.Font = new Font("tahoma", 10f, FontStyle.Bold);
                             p.Graphics.RotateAxes(0f, 0f, 90f);

@@ -98,6 +98,16 @@ namespace PritaVia.Tests
 			Assert.Contains("CALL 800-555-0123", text);
 			Assert.Matches(@"4\s+drums\s+4\s+drums\s+1200 Lbs\s+X\s+UN1203 Gasoline 3 PG II", text);
 			Assert.Matches(@"2 of 2\s+1\s+ctn\s+1\s+ctn\s+10 Lbs\s+Paint item 9", text);
+
+			// The last commodity's description wraps past the eighth row onto a new page.
+			f = Filled(8);
+			BillOfLadingTests.Commodities(f)[7] = new BolCommodity(1, "ctn", 10, false, "Paint" + string.Join(" lacquer", new string[41]) + " end");
+			File.Delete(VicsPdf);
+			UI.WhenShown<MessageDialog>(delegate(MessageDialog m) { UI.Click(UI.Field<Control>(m, "okButton")); });
+			UI.Field<MenuItem>(f, "MenuVicsBillOfLading").PerformClick();
+			BillOfLadingTests.Close(f);
+			Assert.Equal(2, Pages(VicsPdf));
+			Assert.Matches(@"lacquer end", Run("pdftotext", "-layout \"" + VicsPdf + "\" -"));
 		}
 
 		[Fact]
