@@ -420,10 +420,10 @@ namespace PritaVia
                          // phrase on a fresh row.
                          if (totalSize > 500f || (x[ctr].StartsWith("(") && !x[ctr].EndsWith(")")))
                          {
-                             // A new page is started only when the eighth row (index2 == 7) is
-                             // full, words remain and another commodity follows. Otherwise the
+                             // A new page is started whenever the eighth row (index2 == 7) is
+                             // full. Otherwise the
                              // wrap moves down a row on the same page.
-                             if (index2 == 7 && x.Length > ctr + 1 && ListOfCommodities.Count > (i + 1))
+                             if (index2 == 7)
                              {
                                  PagesCounted++;
                                  page.Graphics.Font = new Font("tahoma", 10, FontStyle.Bold);
