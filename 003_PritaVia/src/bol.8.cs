@@ -513,6 +513,7 @@ namespace PritaVia
                                 this.WaterFlammableText = false;
                                 this.WaterText = false;
                                 this.RadioactiveText = false;
+                                this.TechText = 0;
                                 // If the material is a gas ask for tech name
                                 IsGas = false;
 
