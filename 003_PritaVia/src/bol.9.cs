@@ -293,7 +293,7 @@ namespace PritaVia
 
             // Null parts concatenate as empty strings. With every field empty the URL is just the
             // site root followed by "?g=".
-            url += parsed1 + "?g=" + parsed2;
+            url += EscapeUrlPart(parsed1, '/') + "?g=" + EscapeUrlPart(parsed2, '+');
 
             try
             {
@@ -430,7 +430,7 @@ namespace PritaVia
                 }
             }
             string url = "http://www.yellowpages.com/";
-            url += parsed1 + "?g=" + parsed2;
+            url += EscapeUrlPart(parsed1, '/') + "?g=" + EscapeUrlPart(parsed2, '+');
 
             try
             {
@@ -452,6 +452,15 @@ namespace PritaVia
                     MessageBox.Show("Could not connect!");
                 }
             }// end catch
+        }
+
+        private static string EscapeUrlPart(string part, char sep)
+        {
+            if (part == null) return null;
+            string[] words = part.Split(sep);
+            for (int i = 0; i < words.Length; i++)
+                words[i] = Uri.EscapeDataString(words[i]);
+            return string.Join(sep.ToString(), words);
         }
 
         private void adobeLabelsButton_Load(object sender, EventArgs e)
