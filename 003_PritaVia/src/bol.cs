@@ -209,6 +209,7 @@ namespace PritaVia
 								WaterFlammableText = false;
 								WaterText = false;
 								RadioactiveText = false;
+								TechText = 0;
 
 								// Tech check
 								technicalName = null;
