@@ -439,13 +439,14 @@ namespace PritaVia
 
 		/// <summary>
 		/// Closes started from the title bar or Alt+F4 are cancelled unless a button path set
-		/// oktoclose first. The keyboard is closed even when the close is cancelled.
+		/// oktoclose first. The keyboard is left open when the close is cancelled.
 		/// </summary>
 		private void keyregForm_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			if(!oktoclose)
 			{
 				e.Cancel=true;
+				return;
 			}
 			try{
 				keyb.End=true;
