@@ -256,6 +256,7 @@ namespace PritaVia
                                 s1 = nameArray[k].Trim().ToUpper();
                                 s2 = shippanArray[i].Trim().ToUpper();
                                 s1 = s1.Trim(new char[] { '"', '.', '/', ',' });
+                                s2 = s2.Trim(new char[] { '"', '.', '/', ',' });
                                 if (s1 == s2)
                                 {
                                     found = true;

@@ -225,8 +225,8 @@ namespace PritaVia.Tests
 				rows = Substances(f);
 				top = CellColor(UI.Field<DataGrid>(f, "rqDataGrid"), 0, 0);
 			}, "OK_");
-			// "acid," keeps its comma on the shipping-name side, so only "Hydrocyanic" matches.
-			Assert.Equal(new string[] { "Hydrocyanic acid" }, rows.ToArray());
+			// "acid," loses its comma like the substance words, so every acid matches, in file order.
+			Assert.Equal(new string[] { "Hydrochloric acid", "Hydrocyanic acid", "Nitric acid", "Sulfuric acid" }, rows.ToArray());
 			Assert.Equal(Color.Orange.ToArgb(), top);
 
 			marine_pollutant mp = new marine_pollutant();
