@@ -351,8 +351,8 @@ namespace PritaVia
 				
 				if(dr == DialogResult.OK)
 				{
-					// TechText is cleared once here, not for each material. A value set for an
-					// earlier G material stays for later materials unless that material is also G.
+					// TechText is cleared here and again for each material, so a value set for an
+					// earlier G material does not carry over to later materials.
 					TechText = 0;
 					ArrayList ListOfSub1 = new ArrayList();
 					char[] arr = {};
@@ -372,6 +372,7 @@ namespace PritaVia
 								WaterText = false;
 								RadioactiveText = false;
 								isGChemical = false;
+								TechText = 0;
 
 								SelectedHM s = (SelectedHM)HMList[hmCount];
 										
