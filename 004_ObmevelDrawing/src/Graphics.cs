@@ -266,10 +266,8 @@ namespace Obmevel.Drawing
 		/// <param name="yShift">Y轴位移</param>
 		public void TranslateAxes(float xShift, float yShift)
 		{
-			// The page offset is folded into the shift, because TranslateX is not applied to
-			// matrices.
-			xShift += _offsetX;
-			yShift += _offsetY;
+			// The page offset is not added to the shift, because TranslateX already applies it to
+			// every drawn coordinate.
 			Matrix matrix = new Matrix();
 			matrix.Translate(xShift, yShift, MatrixOrder.Prepend);
 			Transform(matrix);
@@ -671,7 +669,7 @@ namespace Obmevel.Drawing
 					char ch = text[i];
 					if (ch == ' ')
 					{
-						width += _wordSpacing;
+						width += CharWidth(ch) + _wordSpacing;
 					}
 					else
 					{
@@ -704,7 +702,7 @@ namespace Obmevel.Drawing
 					char ch = text[i];
 					if (ch == ' ')
 					{
-						width += _wordSpacing;
+						width += CharWidth(ch) + _wordSpacing;
 					}
 					else
 					{
