@@ -70,7 +70,7 @@ namespace Obmevel.Drawing.Layout
         {
             if (_growCapacity == 0)
             {
-                _capacity += _capacity;
+                _capacity += (_capacity > 0) ? _capacity : 1;
             }
             else
             {
