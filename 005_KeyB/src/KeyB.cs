@@ -30,7 +30,13 @@ namespace KeyB
 		const int KEYEVENTF_KEYUP = 0x0002;
 		
 		[DllImport("user32", EntryPoint="keybd_event", ExactSpelling=true, SetLastError=true, CharSet=CharSet.Ansi)]
-		public static extern long keybd_event(byte bVk, byte bScan, long dwFlags, long dwExtraInfo);
+		private static extern void keybd_event_native(byte bVk, byte bScan, uint dwFlags, UIntPtr dwExtraInfo);
+		
+		public static long keybd_event(byte bVk, byte bScan, long dwFlags, long dwExtraInfo)
+		{
+			keybd_event_native(bVk, bScan, unchecked((uint)dwFlags), new UIntPtr(unchecked((ulong)dwExtraInfo)));
+			return 0;
+		}
 		
 		[DllImport("Winmm.dll", EntryPoint="PlaySound")]
 		public static extern bool PlaySound(byte[] data, IntPtr hMod, uint dwFlags);
@@ -232,11 +238,11 @@ namespace KeyB
 			else if (rec_POINT.Contains(e.X,e.Y))	{try{SendKeys.Send(".");}catch{try{keybd_event(0x6E,0,0,0);}catch{}}			}
 			else if (rec_DASH.Contains(e.X,e.Y))	{try{SendKeys.Send("-");}catch{try{keybd_event(0x6D,0,0,0);}catch{}}			}
 			
-			else if (rec_SPACE.Contains(e.X,e.Y))	{try{keybd_event(0x20,0,0,0);}catch{try{keybd_event(0x20,0, 0,0);}catch{}}			}
+			else if (rec_SPACE.Contains(e.X,e.Y))	{try{keybd_event(0x20,0,0,0);keybd_event(0x20,0,KEYEVENTF_KEYUP,0);}catch{try{keybd_event(0x20,0, 0,0);keybd_event(0x20,0,KEYEVENTF_KEYUP,0);}catch{}}			}
 			
 			else if (rec_AT.Contains(e.X,e.Y))		{try{SendKeys.Send("@");}catch{keybd_event(0x10,0,0,0);keybd_event(0x32,0,0,0);keybd_event(0x10,0,2,0);}			}
 						
-			else if (rec_BACK.Contains(e.X,e.Y))	{try{keybd_event(0x08,0,0,0);}catch{try{keybd_event(0x08,0, 0,0);}catch{}}			}
+			else if (rec_BACK.Contains(e.X,e.Y))	{try{keybd_event(0x08,0,0,0);keybd_event(0x08,0,KEYEVENTF_KEYUP,0);}catch{try{keybd_event(0x08,0, 0,0);keybd_event(0x08,0,KEYEVENTF_KEYUP,0);}catch{}}			}
 			
 			else if (rec_7.Contains(e.X,e.Y))		{try{SendKeys.Send("7");}catch{try{keybd_event(0x67,0, 0,0);}catch{}}			}
 			else if (rec_8.Contains(e.X,e.Y))		{try{SendKeys.Send("8");}catch{try{keybd_event(0x68,0, 0,0);}catch{}}			}
@@ -323,6 +329,8 @@ namespace KeyB
 			else if (rec_0.Contains(e.X,e.Y))		{const string myResource = "KeyB.VirtualKeyboard_0_OVER.bmp";System.Reflection.Assembly myAssembly = this.GetType().Assembly; myStream = myAssembly.GetManifestResourceStream(myResource);myBitmap = new Bitmap(myStream); pictureBox1.Image = myBitmap;}
 			else 									{const string myResource = "KeyB.VirtualKeyboard.bmp";System.Reflection.Assembly myAssembly = this.GetType().Assembly; myStream = myAssembly.GetManifestResourceStream(myResource);myBitmap = new Bitmap(myStream); pictureBox1.Image = myBitmap;}
 			
+			pictureBox1.Image = new Bitmap(myBitmap);
+			myBitmap.Dispose();
 			myStream.Close();
 		}
 		/// <summary>
