@@ -183,6 +183,7 @@ this.OnClick(e);
 } 
 catch 
 { 
+throw;
 } 
 } 
 #endregion 

@@ -142,6 +142,7 @@ namespace YES
 				this.OnClick(e);
 			}
 			catch (Exception ex){
+				throw;
 			}		
 		}
 
