@@ -16,7 +16,7 @@ namespace PritaVia.Tests
 			return new StreamReader(typeof(HM).Assembly.GetManifestResourceStream("PritaVia." + name));
 		}
 
-		/// <summary>The three lists as the main window's GetERGFile reads them at start-up (EZHazMat.5.cs:22).</summary>
+		/// <summary>The three lists as the main window's GetERGFile reads them at start-up (EZHazMat.Segregation.cs).</summary>
 		static void LoadErg()
 		{
 			if (ergList != null)

@@ -74,7 +74,7 @@ namespace PritaVia.Tests
 			File.Delete(AccountFile);
 		}
 
-		/// <summary>What the main window's OpenSetting (ZalbeRo.4.cs) stores when Settings returns OK.</summary>
+		/// <summary>What the main window's OpenSetting (EZHazMat.WindowEvents.cs) stores when Settings returns OK.</summary>
 		static void SaveSettings(UserColor user)
 		{
 			int[] values = { user.checkNewVersion, user.GetMsgColor.ToArgb(), user.GetHMTableColor.ToArgb(), user.GetDialogBoxesColor.ToArgb(), user.GetMainColor.ToArgb() };
@@ -138,7 +138,7 @@ namespace PritaVia.Tests
 			Assert.True((bool)UI.Call(setUp, "CreateDataBase"));
 		}
 
-		/// <summary>The account as the main window's send and delete keys read it (EZHazMat.4.cs).</summary>
+		/// <summary>The account as the main window's send and delete keys read it (EZHazMat.MaterialServer.cs).</summary>
 		static string[] Account()
 		{
 			return File.ReadAllLines(AccountFile)[1].Split('|');
