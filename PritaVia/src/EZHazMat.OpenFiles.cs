@@ -15,22 +15,22 @@ namespace PritaVia
 		/// </summary>
 		private bool OpenFile()
 		{
-			// These locals are declared outside the read loop; the secondary class, label and
-			// description values are reset before each line is read.
+			// These locals are declared outside the read loop; the packaging, quantity and vessel
+			// values and the description are reset before each line is read.
+			string symbols = null;
 			string proper_shipping_name = null;
-			string Comm_desc_shipping_name = null;
-			string claccCODE = null;
-			string UNNumber = null;
-			string PNGroup = null;
-			string title = null;
-			string ClassDivision = null;
-			string ClassDivision_ = null;
-			string ClassDivision__ = null;
-			string ClassDivision___ = null;
-			string ClassDivision____ = null;
-			string Label = null;
-			string Label_ = null;
-			string Label__ = null;
+			string hazard_class = null;
+			string un_no = null;
+			string packaging_group = null;
+			string label = null;
+			string provisions = null;
+			string packaging_exceptions = null;
+			string packaging_non_bulk = null;
+			string packaging_bulk = null;
+			string quantity_limitation_passenger = null;
+			string quantity_limitation_cargo_air = null;
+			string vessel_storage_location = null;
+			string vessel_storage_other = null;
 			string state = null;
 			string _volume = null; 
 			bool tank = false;
@@ -51,7 +51,7 @@ namespace PritaVia
 			bool TREM_GUIA = false;
 			bool Class7_TI = false;
 			string paramdescription = "";
-			System.Collections.ArrayList Comboy = new ArrayList();
+			System.Collections.ArrayList listOfSubs = new ArrayList();
 
 			openFileDialog.Filter = "ezh files|*.ezh";
 			openFileDialog.RestoreDirectory = true;
@@ -80,54 +80,54 @@ namespace PritaVia
 				StreamReader sr = new StreamReader(globalFilePath);
 				while ((line = sr.ReadLine()) != null)
 				{
-					string[] STRING = null;
+					string[] fields = null;
 					// Each line is one material with '|' between fields. The field count selects
-					// the layout: 26 for the short layout and 34 for the long one with secondary
-					// classes, labels and a description.
-					STRING = line.Split('|');
-					// In the short layout the secondary class divisions, the labels and
+					// the layout: 26 for the short layout and 34 for the long one with packaging,
+					// quantity and vessel columns and a description.
+					fields = line.Split('|');
+					// In the short layout the packaging, quantity and vessel values and
 					// paramdescription are not present and stay empty.
-					ClassDivision_ = null;
-					ClassDivision__ = null;
-					ClassDivision___ = null;
-					ClassDivision____ = null;
-					Label = null;
-					Label_ = null;
-					Label__ = null;
+					packaging_exceptions = null;
+					packaging_non_bulk = null;
+					packaging_bulk = null;
+					quantity_limitation_passenger = null;
+					quantity_limitation_cargo_air = null;
+					vessel_storage_location = null;
+					vessel_storage_other = null;
 					paramdescription = "";
-					if (STRING.Length == 26)
+					if (fields.Length == 26)
 					{
-						proper_shipping_name = STRING[0].Trim();
-						Comm_desc_shipping_name = STRING[1].Trim();
-						claccCODE = STRING[2].Trim();
-						UNNumber = STRING[3].Trim();
-						PNGroup = STRING[4].Trim();
-						title = STRING[5].Trim();
-						ClassDivision = STRING[6].Trim();
-						state = STRING[7].Trim();
-						string result1 = STRING[8].Trim();
+						symbols = fields[0].Trim();
+						proper_shipping_name = fields[1].Trim();
+						hazard_class = fields[2].Trim();
+						un_no = fields[3].Trim();
+						packaging_group = fields[4].Trim();
+						label = fields[5].Trim();
+						provisions = fields[6].Trim();
+						state = fields[7].Trim();
+						string result1 = fields[8].Trim();
 						// Flags are true only for the exact lowercase text "true" after trimming.
 						// "True", "1" or an empty field all read as false.
 						if (result1 == "true")
 							tank = true;
 						else
 							tank = false;
-						result1 = STRING[9].Trim();
+						result1 = fields[9].Trim();
 						if (result1 == "true")
 							poison_zone_a = true;
 						else
 							poison_zone_a = false;
-						result1 = STRING[10].Trim();
+						result1 = fields[10].Trim();
 						if (result1 == "true")
 							poison_zone_b = true;
 						else
 							poison_zone_b = false;
-						result1 = STRING[11].Trim();
+						result1 = fields[11].Trim();
 						if (result1 == "true")
 							marine_polutant = true;
 						else
 							marine_polutant = false;
-						result1 = STRING[12].Trim();
+						result1 = fields[12].Trim();
 						if (result1 == "true")
 							material_poison = true;
 						else
@@ -135,164 +135,164 @@ namespace PritaVia
 						// double.Parse uses the current culture and throws on an empty or
 						// non-numeric weight, so "12.5" may fail where the decimal separator is a
 						// comma.
-						net_weight = double.Parse(STRING[13].Trim());
-						_volume = STRING[14].Trim();
-						result1 = STRING[15].Trim();
+						net_weight = double.Parse(fields[13].Trim());
+						_volume = fields[14].Trim();
+						result1 = fields[15].Trim();
 						if (result1 == "true")
 							marine_smells_gas = true;
 						else
 							marine_smells_gas = false;
-						result1 = STRING[16].Trim();
+						result1 = fields[16].Trim();
 						if (result1 == "true")
 							marine_leaks = true;
 						else
 							marine_leaks = false;
-						result1 = STRING[17].Trim();
+						result1 = fields[17].Trim();
 						if (result1 == "true")
 							Additional_Emegency_Info = true;
 						else
 							Additional_Emegency_Info = false;
-						result1 = STRING[18].Trim();
+						result1 = fields[18].Trim();
 						if (result1 == "true")
 							Additional_Emegency_Info_TREM_cards_24_25 = true;
 						else
 							Additional_Emegency_Info_TREM_cards_24_25 = false;
-						result1 = STRING[19].Trim();
+						result1 = fields[19].Trim();
 						if (result1 == "true")
 							Class1_1div_TP1_TP2 = true;
 						else
 							Class1_1div_TP1_TP2 = false;
-						result1 = STRING[20].Trim();
+						result1 = fields[20].Trim();
 						if (result1 == "true")
 							Class6_1_TP2 = true;
 						else
 							Class6_1_TP2 = false;
-						result1 = STRING[21].Trim();
+						result1 = fields[21].Trim();
 						if (result1 == "true")
 							SpecialAmounts = true;
 						else
 							SpecialAmounts = false;
-						result1 = STRING[22].Trim();
+						result1 = fields[22].Trim();
 						if (result1 == "true")
 							LimitedQuantities = true;
 						else
 							LimitedQuantities = false;
-						result1 = STRING[23].Trim();
+						result1 = fields[23].Trim();
 						if (result1 == "true")
 							Product_RQ = true;
 						else
 							Product_RQ = false;
-						result1 = STRING[24].Trim();
+						result1 = fields[24].Trim();
 						if (result1 == "true")
 							TREM_GUIA = true;
 						else
 							TREM_GUIA = false;
-						result1 = STRING[25].Trim();
+						result1 = fields[25].Trim();
 						if (result1 == "true")
 							Class7_TI = true;
 						else
 							Class7_TI = false;
 					}
-					else if (STRING.Length == 34)
+					else if (fields.Length == 34)
 					{
-						proper_shipping_name = STRING[0].Trim();
-						Comm_desc_shipping_name = STRING[1].Trim();
-						claccCODE = STRING[2].Trim();
-						UNNumber = STRING[3].Trim();
-						PNGroup = STRING[4].Trim();
-						title = STRING[5].Trim();
-						ClassDivision = STRING[6].Trim();
-						ClassDivision_ = STRING[7].Trim();
-						ClassDivision__ = STRING[8].Trim();
-						ClassDivision___ = STRING[9].Trim();
-						ClassDivision____ = STRING[10].Trim();
-						Label = STRING[11].Trim();
-						Label_ = STRING[12].Trim();
-						Label__ = STRING[13].Trim();
-						state = STRING[14].Trim();
-						string result1 = STRING[15].Trim();
+						symbols = fields[0].Trim();
+						proper_shipping_name = fields[1].Trim();
+						hazard_class = fields[2].Trim();
+						un_no = fields[3].Trim();
+						packaging_group = fields[4].Trim();
+						label = fields[5].Trim();
+						provisions = fields[6].Trim();
+						packaging_exceptions = fields[7].Trim();
+						packaging_non_bulk = fields[8].Trim();
+						packaging_bulk = fields[9].Trim();
+						quantity_limitation_passenger = fields[10].Trim();
+						quantity_limitation_cargo_air = fields[11].Trim();
+						vessel_storage_location = fields[12].Trim();
+						vessel_storage_other = fields[13].Trim();
+						state = fields[14].Trim();
+						string result1 = fields[15].Trim();
 						if (result1 == "true")
 							tank = true;
 						else
 							tank = false;
-						result1 = STRING[16].Trim();
+						result1 = fields[16].Trim();
 						if (result1 == "true")
 							poison_zone_a = true;
 						else
 							poison_zone_a = false;
-						result1 = STRING[17].Trim();
+						result1 = fields[17].Trim();
 						if (result1 == "true")
 							poison_zone_b = true;
 						else
 							poison_zone_b = false;
-						result1 = STRING[18].Trim();
+						result1 = fields[18].Trim();
 						if (result1 == "true")
 							marine_polutant = true;
 						else
 							marine_polutant = false;
-						result1 = STRING[19].Trim();
+						result1 = fields[19].Trim();
 						if (result1 == "true")
 							material_poison = true;
 						else
 							material_poison = false;
-						net_weight = double.Parse(STRING[20].Trim());
-						_volume = STRING[21].Trim();
-						result1 = STRING[22].Trim();
+						net_weight = double.Parse(fields[20].Trim());
+						_volume = fields[21].Trim();
+						result1 = fields[22].Trim();
 						if (result1 == "true")
 							marine_smells_gas = true;
 						else
 							marine_smells_gas = false;
-						result1 = STRING[23].Trim();
+						result1 = fields[23].Trim();
 						if (result1 == "true")
 							marine_leaks = true;
 						else
 							marine_leaks = false;
-						result1 = STRING[24].Trim();
+						result1 = fields[24].Trim();
 						if (result1 == "true")
 							Additional_Emegency_Info = true;
 						else
 							Additional_Emegency_Info = false;
-						result1 = STRING[25].Trim();
+						result1 = fields[25].Trim();
 						if (result1 == "true")
 							Additional_Emegency_Info_TREM_cards_24_25 = true;
 						else
 							Additional_Emegency_Info_TREM_cards_24_25 = false;
-						result1 = STRING[26].Trim();
+						result1 = fields[26].Trim();
 						if (result1 == "true")
 							Class1_1div_TP1_TP2 = true;
 						else
 							Class1_1div_TP1_TP2 = false;
-						result1 = STRING[27].Trim();
+						result1 = fields[27].Trim();
 						if (result1 == "true")
 							Class6_1_TP2 = true;
 						else
 							Class6_1_TP2 = false;
-						result1 = STRING[28].Trim();
+						result1 = fields[28].Trim();
 						if (result1 == "true")
 							SpecialAmounts = true;
 						else
 							SpecialAmounts = false;
-						result1 = STRING[29].Trim();
+						result1 = fields[29].Trim();
 						if (result1 == "true")
 							LimitedQuantities = true;
 						else
 							LimitedQuantities = false;
-						result1 = STRING[30].Trim();
+						result1 = fields[30].Trim();
 						if (result1 == "true")
 							Product_RQ = true;
 						else
 							Product_RQ = false;
-						result1 = STRING[31].Trim();
+						result1 = fields[31].Trim();
 						if (result1 == "true")
 							TREM_GUIA = true;
 						else
 							TREM_GUIA = false;
-						result1 = STRING[32].Trim();
+						result1 = fields[32].Trim();
 						if (result1 == "true")
 							Class7_TI = true;
 						else
 							Class7_TI = false;
-						paramdescription = STRING[33].Trim();
+						paramdescription = fields[33].Trim();
 					}
 					else
 					{
@@ -323,13 +323,13 @@ namespace PritaVia
 					if (_volume == "")
 						_volume = null;
 
-					HM _selection = new HM(proper_shipping_name, Comm_desc_shipping_name, claccCODE, UNNumber, PNGroup, title, ClassDivision, ClassDivision_, ClassDivision__, ClassDivision___,
-						ClassDivision____, Label, Label_, Label__);
+					HM _selection = new HM(symbols, proper_shipping_name, hazard_class, un_no, packaging_group, label, provisions, packaging_exceptions, packaging_non_bulk, packaging_bulk,
+						quantity_limitation_passenger, quantity_limitation_cargo_air, vessel_storage_location, vessel_storage_other);
 					// The list of subsidiary classes is taken from the HM built on the line above,
 					// so it reflects that line's class fields.
-					Comboy = Utilites.GetListOfSubs(_selection);
+					listOfSubs = Utilites.GetListOfSubs(_selection);
 					SelectedHM selection = new SelectedHM(_selection, (state), tank, poison_zone_a, poison_zone_b, marine_polutant, material_poison, net_weight,
-						_volume, marine_smells_gas, marine_leaks, Additional_Emegency_Info, Comboy, Additional_Emegency_Info_TREM_cards_24_25, Class1_1div_TP1_TP2,
+						_volume, marine_smells_gas, marine_leaks, Additional_Emegency_Info, listOfSubs, Additional_Emegency_Info_TREM_cards_24_25, Class1_1div_TP1_TP2,
 						Class6_1_TP2, SpecialAmounts, LimitedQuantities, TREM_GUIA, Product_RQ, Class7_TI, paramdescription);
 
 					Workspace.SelectedHMList.Add(selection);
@@ -351,20 +351,20 @@ namespace PritaVia
 		/// </summary>
 		private bool OpenLoadFileArgument(string file)
 		{
+			string symbols = null;
 			string proper_shipping_name = null;
-			string Comm_desc_shipping_name = null;
-			string claccCODE = null;
-			string UNNumber = null;
-			string PNGroup = null;
-			string title = null;
-			string ClassDivision = null;
-			string ClassDivision_ = null;
-			string ClassDivision__ = null;
-			string ClassDivision___ = null;
-			string ClassDivision____ = null;
-			string Label = null;
-			string Label_ = null;
-			string Label__ = null;
+			string hazard_class = null;
+			string un_no = null;
+			string packaging_group = null;
+			string label = null;
+			string provisions = null;
+			string packaging_exceptions = null;
+			string packaging_non_bulk = null;
+			string packaging_bulk = null;
+			string quantity_limitation_passenger = null;
+			string quantity_limitation_cargo_air = null;
+			string vessel_storage_location = null;
+			string vessel_storage_other = null;
 			string state = null;
 			string _volume = null;
 			bool tank = false;
@@ -386,7 +386,7 @@ namespace PritaVia
 			bool Class7_TI = false;
 			string paramdescription = "";
 
-			System.Collections.ArrayList Comboy = new ArrayList();
+			System.Collections.ArrayList listOfSubs = new ArrayList();
 			// A null or empty path returns false and leaves the current list and tree untouched.
 			if (file != "" && file != null)
 			{
@@ -399,211 +399,211 @@ namespace PritaVia
 				StreamReader sr = new StreamReader(file);
 				while ((line = sr.ReadLine()) != null)
 				{
-					string[] STRING = null;
-					STRING = line.Split('|');
-					ClassDivision_ = null;
-					ClassDivision__ = null;
-					ClassDivision___ = null;
-					ClassDivision____ = null;
-					Label = null;
-					Label_ = null;
-					Label__ = null;
+					string[] fields = null;
+					fields = line.Split('|');
+					packaging_exceptions = null;
+					packaging_non_bulk = null;
+					packaging_bulk = null;
+					quantity_limitation_passenger = null;
+					quantity_limitation_cargo_air = null;
+					vessel_storage_location = null;
+					vessel_storage_other = null;
 					paramdescription = "";
-					if (STRING.Length == 26)
+					if (fields.Length == 26)
 					{
-						proper_shipping_name = STRING[0].Trim();
-						Comm_desc_shipping_name = STRING[1].Trim();
-						claccCODE = STRING[2].Trim();
-						UNNumber = STRING[3].Trim();
-						PNGroup = STRING[4].Trim();
-						title = STRING[5].Trim();
-						ClassDivision = STRING[6].Trim();
-						state = STRING[7].Trim();
-						string result1 = STRING[8].Trim();
+						symbols = fields[0].Trim();
+						proper_shipping_name = fields[1].Trim();
+						hazard_class = fields[2].Trim();
+						un_no = fields[3].Trim();
+						packaging_group = fields[4].Trim();
+						label = fields[5].Trim();
+						provisions = fields[6].Trim();
+						state = fields[7].Trim();
+						string result1 = fields[8].Trim();
 						if (result1 == "true")
 							tank = true;
 						else
 							tank = false;
-						result1 = STRING[9].Trim();
+						result1 = fields[9].Trim();
 						if (result1 == "true")
 							poison_zone_a = true;
 						else
 							poison_zone_a = false;
-						result1 = STRING[10].Trim();
+						result1 = fields[10].Trim();
 						if (result1 == "true")
 							poison_zone_b = true;
 						else
 							poison_zone_b = false;
-						result1 = STRING[11].Trim();
+						result1 = fields[11].Trim();
 						if (result1 == "true")
 							marine_polutant = true;
 						else
 							marine_polutant = false;
-						result1 = STRING[12].Trim();
+						result1 = fields[12].Trim();
 						if (result1 == "true")
 							material_poison = true;
 						else
 							material_poison = false;
-						net_weight = double.Parse(STRING[13].Trim());
-						_volume = STRING[14].Trim();
-						result1 = STRING[15].Trim();
+						net_weight = double.Parse(fields[13].Trim());
+						_volume = fields[14].Trim();
+						result1 = fields[15].Trim();
 						if (result1 == "true")
 							marine_smells_gas = true;
 						else
 							marine_smells_gas = false;
-						result1 = STRING[16].Trim();
+						result1 = fields[16].Trim();
 						if (result1 == "true")
 							marine_leaks = true;
 						else
 							marine_leaks = false;
-						result1 = STRING[17].Trim();
+						result1 = fields[17].Trim();
 						if (result1 == "true")
 							Additional_Emegency_Info = true;
 						else
 							Additional_Emegency_Info = false;
-						result1 = STRING[18].Trim();
+						result1 = fields[18].Trim();
 						if (result1 == "true")
 							Additional_Emegency_Info_TREM_cards_24_25 = true;
 						else
 							Additional_Emegency_Info_TREM_cards_24_25 = false;
-						result1 = STRING[19].Trim();
+						result1 = fields[19].Trim();
 						if (result1 == "true")
 							Class1_1div_TP1_TP2 = true;
 						else
 							Class1_1div_TP1_TP2 = false;
-						result1 = STRING[20].Trim();
+						result1 = fields[20].Trim();
 						if (result1 == "true")
 							Class6_1_TP2 = true;
 						else
 							Class6_1_TP2 = false;
-						result1 = STRING[21].Trim();
+						result1 = fields[21].Trim();
 						if (result1 == "true")
 							SpecialAmounts = true;
 						else
 							SpecialAmounts = false;
-						result1 = STRING[22].Trim();
+						result1 = fields[22].Trim();
 						if (result1 == "true")
 							LimitedQuantities = true;
 						else
 							LimitedQuantities = false;
-						result1 = STRING[23].Trim();
+						result1 = fields[23].Trim();
 						if (result1 == "true")
 							Product_RQ = true;
 						else
 							Product_RQ = false;
-						result1 = STRING[24].Trim();
+						result1 = fields[24].Trim();
 						if (result1 == "true")
 							TREM_GUIA = true;
 						else
 							TREM_GUIA = false;
-						result1 = STRING[25].Trim();
+						result1 = fields[25].Trim();
 						if (result1 == "true")
 							Class7_TI = true;
 						else
 							Class7_TI = false;
 					}
-					else if (STRING.Length == 34)
+					else if (fields.Length == 34)
 					{
-						proper_shipping_name = STRING[0].Trim();
-						Comm_desc_shipping_name = STRING[1].Trim();
-						claccCODE = STRING[2].Trim();
-						UNNumber = STRING[3].Trim();
-						PNGroup = STRING[4].Trim();
-						title = STRING[5].Trim();
-						ClassDivision = STRING[6].Trim();
-						ClassDivision_ = STRING[7].Trim();
-						ClassDivision__ = STRING[8].Trim();
-						ClassDivision___ = STRING[9].Trim();
-						ClassDivision____ = STRING[10].Trim();
-						Label = STRING[11].Trim();
-						Label_ = STRING[12].Trim();
-						Label__ = STRING[13].Trim();
-						state = STRING[14].Trim();
-						string result1 = STRING[15].Trim();
+						symbols = fields[0].Trim();
+						proper_shipping_name = fields[1].Trim();
+						hazard_class = fields[2].Trim();
+						un_no = fields[3].Trim();
+						packaging_group = fields[4].Trim();
+						label = fields[5].Trim();
+						provisions = fields[6].Trim();
+						packaging_exceptions = fields[7].Trim();
+						packaging_non_bulk = fields[8].Trim();
+						packaging_bulk = fields[9].Trim();
+						quantity_limitation_passenger = fields[10].Trim();
+						quantity_limitation_cargo_air = fields[11].Trim();
+						vessel_storage_location = fields[12].Trim();
+						vessel_storage_other = fields[13].Trim();
+						state = fields[14].Trim();
+						string result1 = fields[15].Trim();
 						if (result1 == "true")
 							tank = true;
 						else
 							tank = false;
-						result1 = STRING[16].Trim();
+						result1 = fields[16].Trim();
 						if (result1 == "true")
 							poison_zone_a = true;
 						else
 							poison_zone_a = false;
-						result1 = STRING[17].Trim();
+						result1 = fields[17].Trim();
 						if (result1 == "true")
 							poison_zone_b = true;
 						else
 							poison_zone_b = false;
-						result1 = STRING[18].Trim();
+						result1 = fields[18].Trim();
 						if (result1 == "true")
 							marine_polutant = true;
 						else
 							marine_polutant = false;
-						result1 = STRING[19].Trim();
+						result1 = fields[19].Trim();
 						if (result1 == "true")
 							material_poison = true;
 						else
 							material_poison = false;
-						net_weight = double.Parse(STRING[20].Trim());
+						net_weight = double.Parse(fields[20].Trim());
 						// Unlike OpenFile, an empty volume here is not turned into null and is
 						// passed on as an empty string.
-						_volume = STRING[21].Trim();
-						result1 = STRING[22].Trim();
+						_volume = fields[21].Trim();
+						result1 = fields[22].Trim();
 						if (result1 == "true")
 							marine_smells_gas = true;
 						else
 							marine_smells_gas = false;
-						result1 = STRING[23].Trim();
+						result1 = fields[23].Trim();
 						if (result1 == "true")
 							marine_leaks = true;
 						else
 							marine_leaks = false;
-						result1 = STRING[24].Trim();
+						result1 = fields[24].Trim();
 						if (result1 == "true")
 							Additional_Emegency_Info = true;
 						else
 							Additional_Emegency_Info = false;
-						result1 = STRING[25].Trim();
+						result1 = fields[25].Trim();
 						if (result1 == "true")
 							Additional_Emegency_Info_TREM_cards_24_25 = true;
 						else
 							Additional_Emegency_Info_TREM_cards_24_25 = false;
-						result1 = STRING[26].Trim();
+						result1 = fields[26].Trim();
 						if (result1 == "true")
 							Class1_1div_TP1_TP2 = true;
 						else
 							Class1_1div_TP1_TP2 = false;
-						result1 = STRING[27].Trim();
+						result1 = fields[27].Trim();
 						if (result1 == "true")
 							Class6_1_TP2 = true;
 						else
 							Class6_1_TP2 = false;
-						result1 = STRING[28].Trim();
+						result1 = fields[28].Trim();
 						if (result1 == "true")
 							SpecialAmounts = true;
 						else
 							SpecialAmounts = false;
-						result1 = STRING[29].Trim();
+						result1 = fields[29].Trim();
 						if (result1 == "true")
 							LimitedQuantities = true;
 						else
 							LimitedQuantities = false;
-						result1 = STRING[30].Trim();
+						result1 = fields[30].Trim();
 						if (result1 == "true")
 							Product_RQ = true;
 						else
 							Product_RQ = false;
-						result1 = STRING[31].Trim();
+						result1 = fields[31].Trim();
 						if (result1 == "true")
 							TREM_GUIA = true;
 						else
 							TREM_GUIA = false;
-						result1 = STRING[32].Trim();
+						result1 = fields[32].Trim();
 						if (result1 == "true")
 							Class7_TI = true;
 						else
 							Class7_TI = false;
-						paramdescription = STRING[33].Trim();
+						paramdescription = fields[33].Trim();
 					}
 					else
 					{
@@ -626,11 +626,11 @@ namespace PritaVia
 						sr.Close();
 						return false;
 					}
-					HM _selection = new HM(proper_shipping_name, Comm_desc_shipping_name, claccCODE, UNNumber, PNGroup, title, ClassDivision, ClassDivision_, ClassDivision__, ClassDivision___,
-						ClassDivision____, Label, Label_, Label__);
-					Comboy = Utilites.GetListOfSubs(_selection);
+					HM _selection = new HM(symbols, proper_shipping_name, hazard_class, un_no, packaging_group, label, provisions, packaging_exceptions, packaging_non_bulk, packaging_bulk,
+						quantity_limitation_passenger, quantity_limitation_cargo_air, vessel_storage_location, vessel_storage_other);
+					listOfSubs = Utilites.GetListOfSubs(_selection);
 					SelectedHM selection = new SelectedHM(_selection, (state), tank, poison_zone_a, poison_zone_b, marine_polutant, material_poison, net_weight,
-						_volume, marine_smells_gas, marine_leaks, Additional_Emegency_Info, Comboy, Additional_Emegency_Info_TREM_cards_24_25, Class1_1div_TP1_TP2,
+						_volume, marine_smells_gas, marine_leaks, Additional_Emegency_Info, listOfSubs, Additional_Emegency_Info_TREM_cards_24_25, Class1_1div_TP1_TP2,
 						Class6_1_TP2, SpecialAmounts, LimitedQuantities, TREM_GUIA, Product_RQ, Class7_TI, paramdescription);
 
 					Workspace.SelectedHMList.Add(selection);
@@ -667,24 +667,24 @@ namespace PritaVia
 		/// </summary>
 		private bool GetMaterialsFromClient(string file)
 		{
+			string symbols = null;
 			string proper_shipping_name = null;
-			string Comm_desc_shipping_name = null;
-			string claccCODE = null;
-			string UNNumber = null;
-			string PNGroup = null;
-			string title = null;
-			string ClassDivision = null;
-			string ClassDivision_ = null;
-			string ClassDivision__ = null;
-			string ClassDivision___ = null;
-			string ClassDivision____ = null;
-			string Label = null;
-			string Label_ = null;
-			string Label__ = null;
+			string hazard_class = null;
+			string un_no = null;
+			string packaging_group = null;
+			string label = null;
+			string provisions = null;
+			string packaging_exceptions = null;
+			string packaging_non_bulk = null;
+			string packaging_bulk = null;
+			string quantity_limitation_passenger = null;
+			string quantity_limitation_cargo_air = null;
+			string vessel_storage_location = null;
+			string vessel_storage_other = null;
 			string state = null;
 			string _volume = null;
 			string[] STRINGY = null;
-			string[] strng_ = null;
+			string[] fields = null;
 			bool tank = false;
 			bool poison_zone_a = false;
 			bool poison_zone_b = false;
@@ -704,7 +704,7 @@ namespace PritaVia
 			bool Class7_TI = false;
 			string paramdescription = "";
 			
-			System.Collections.ArrayList Comboy = new ArrayList();
+			System.Collections.ArrayList listOfSubs = new ArrayList();
 			// A null or empty text returns false with no change.
 			if (file != "" && file != null)
 			{
@@ -714,208 +714,208 @@ namespace PritaVia
 				foreach (string g in STRINGY)
 				{
 				
-					strng_ = g.Split('|');
-					ClassDivision_ = null;
-					ClassDivision__ = null;
-					ClassDivision___ = null;
-					ClassDivision____ = null;
-					Label = null;
-					Label_ = null;
-					Label__ = null;
+					fields = g.Split('|');
+					packaging_exceptions = null;
+					packaging_non_bulk = null;
+					packaging_bulk = null;
+					quantity_limitation_passenger = null;
+					quantity_limitation_cargo_air = null;
+					vessel_storage_location = null;
+					vessel_storage_other = null;
 					paramdescription = "";
-					if (strng_.Length == 26)
+					if (fields.Length == 26)
 					{
-						proper_shipping_name = strng_[0].Trim();
-						Comm_desc_shipping_name = strng_[1].Trim();
-						claccCODE = strng_[2].Trim();
-						UNNumber = strng_[3].Trim();
-						PNGroup = strng_[4].Trim();
-						title = strng_[5].Trim();
-						ClassDivision = strng_[6].Trim();
-						state = strng_[7].Trim();
-						string result1 = strng_[8].Trim();
+						symbols = fields[0].Trim();
+						proper_shipping_name = fields[1].Trim();
+						hazard_class = fields[2].Trim();
+						un_no = fields[3].Trim();
+						packaging_group = fields[4].Trim();
+						label = fields[5].Trim();
+						provisions = fields[6].Trim();
+						state = fields[7].Trim();
+						string result1 = fields[8].Trim();
 						if (result1 == "true")
 							tank = true;
 						else
 							tank = false;
-						result1 = strng_[9].Trim();
+						result1 = fields[9].Trim();
 						if (result1 == "true")
 							poison_zone_a = true;
 						else
 							poison_zone_a = false;
-						result1 = strng_[10].Trim();
+						result1 = fields[10].Trim();
 						if (result1 == "true")
 							poison_zone_b = true;
 						else
 							poison_zone_b = false;
-						result1 = strng_[11].Trim();
+						result1 = fields[11].Trim();
 						if (result1 == "true")
 							marine_polutant = true;
 						else
 							marine_polutant = false;
-						result1 = strng_[12].Trim();
+						result1 = fields[12].Trim();
 						if (result1 == "true")
 							material_poison = true;
 						else
 							material_poison = false;
-						net_weight = double.Parse(strng_[13].Trim());
-						_volume = strng_[14].Trim();
-						result1 = strng_[15].Trim();
+						net_weight = double.Parse(fields[13].Trim());
+						_volume = fields[14].Trim();
+						result1 = fields[15].Trim();
 						if (result1 == "true")
 							marine_smells_gas = true;
 						else
 							marine_smells_gas = false;
-						result1 = strng_[16].Trim();
+						result1 = fields[16].Trim();
 						if (result1 == "true")
 							marine_leaks = true;
 						else
 							marine_leaks = false;
-						result1 = strng_[17].Trim();
+						result1 = fields[17].Trim();
 						if (result1 == "true")
 							Additional_Emegency_Info = true;
 						else
 							Additional_Emegency_Info = false;
-						result1 = strng_[18].Trim();
+						result1 = fields[18].Trim();
 						if (result1 == "true")
 							Additional_Emegency_Info_TREM_cards_24_25 = true;
 						else
 							Additional_Emegency_Info_TREM_cards_24_25 = false;
-						result1 = strng_[19].Trim();
+						result1 = fields[19].Trim();
 						if (result1 == "true")
 							Class1_1div_TP1_TP2 = true;
 						else
 							Class1_1div_TP1_TP2 = false;
-						result1 = strng_[20].Trim();
+						result1 = fields[20].Trim();
 						if (result1 == "true")
 							Class6_1_TP2 = true;
 						else
 							Class6_1_TP2 = false;
-						result1 = strng_[21].Trim();
+						result1 = fields[21].Trim();
 						if (result1 == "true")
 							SpecialAmounts = true;
 						else
 							SpecialAmounts = false;
-						result1 = strng_[22].Trim();
+						result1 = fields[22].Trim();
 						if (result1 == "true")
 							LimitedQuantities = true;
 						else
 							LimitedQuantities = false;
-						result1 = strng_[23].Trim();
+						result1 = fields[23].Trim();
 						if (result1 == "true")
 							Product_RQ = true;
 						else
 							Product_RQ = false;
-						result1 = strng_[24].Trim();
+						result1 = fields[24].Trim();
 						if (result1 == "true")
 							TREM_GUIA = true;
 						else
 							TREM_GUIA = false;
-						result1 = strng_[25].Trim();
+						result1 = fields[25].Trim();
 						if (result1 == "true")
 							Class7_TI = true;
 						else
 							Class7_TI = false;
 					}
-					else if (strng_.Length == 34)
+					else if (fields.Length == 34)
 					{
-						proper_shipping_name = strng_[0].Trim();
-						Comm_desc_shipping_name = strng_[1].Trim();
-						claccCODE = strng_[2].Trim();
-						UNNumber = strng_[3].Trim();
-						PNGroup = strng_[4].Trim();
-						title = strng_[5].Trim();
-						ClassDivision = strng_[6].Trim();
-						ClassDivision_ = strng_[7].Trim();
-						ClassDivision__ = strng_[8].Trim();
-						ClassDivision___ = strng_[9].Trim();
-						ClassDivision____ = strng_[10].Trim();
-						Label = strng_[11].Trim();
-						Label_ = strng_[12].Trim();
-						Label__ = strng_[13].Trim();
-						state = strng_[14].Trim();
-						string result1 = strng_[15].Trim();
+						symbols = fields[0].Trim();
+						proper_shipping_name = fields[1].Trim();
+						hazard_class = fields[2].Trim();
+						un_no = fields[3].Trim();
+						packaging_group = fields[4].Trim();
+						label = fields[5].Trim();
+						provisions = fields[6].Trim();
+						packaging_exceptions = fields[7].Trim();
+						packaging_non_bulk = fields[8].Trim();
+						packaging_bulk = fields[9].Trim();
+						quantity_limitation_passenger = fields[10].Trim();
+						quantity_limitation_cargo_air = fields[11].Trim();
+						vessel_storage_location = fields[12].Trim();
+						vessel_storage_other = fields[13].Trim();
+						state = fields[14].Trim();
+						string result1 = fields[15].Trim();
 						if (result1 == "true")
 							tank = true;
 						else
 							tank = false;
-						result1 = strng_[16].Trim();
+						result1 = fields[16].Trim();
 						if (result1 == "true")
 							poison_zone_a = true;
 						else
 							poison_zone_a = false;
-						result1 = strng_[17].Trim();
+						result1 = fields[17].Trim();
 						if (result1 == "true")
 							poison_zone_b = true;
 						else
 							poison_zone_b = false;
-						result1 = strng_[18].Trim();
+						result1 = fields[18].Trim();
 						if (result1 == "true")
 							marine_polutant = true;
 						else
 							marine_polutant = false;
-						result1 = strng_[19].Trim();
+						result1 = fields[19].Trim();
 						if (result1 == "true")
 							material_poison = true;
 						else
 							material_poison = false;
-						net_weight = double.Parse(strng_[20].Trim());
-						_volume = strng_[21].Trim();
-						result1 = strng_[22].Trim();
+						net_weight = double.Parse(fields[20].Trim());
+						_volume = fields[21].Trim();
+						result1 = fields[22].Trim();
 						if (result1 == "true")
 							marine_smells_gas = true;
 						else
 							marine_smells_gas = false;
-						result1 = strng_[23].Trim();
+						result1 = fields[23].Trim();
 						if (result1 == "true")
 							marine_leaks = true;
 						else
 							marine_leaks = false;
-						result1 = strng_[24].Trim();
+						result1 = fields[24].Trim();
 						if (result1 == "true")
 							Additional_Emegency_Info = true;
 						else
 							Additional_Emegency_Info = false;
-						result1 = strng_[25].Trim();
+						result1 = fields[25].Trim();
 						if (result1 == "true")
 							Additional_Emegency_Info_TREM_cards_24_25 = true;
 						else
 							Additional_Emegency_Info_TREM_cards_24_25 = false;
-						result1 = strng_[26].Trim();
+						result1 = fields[26].Trim();
 						if (result1 == "true")
 							Class1_1div_TP1_TP2 = true;
 						else
 							Class1_1div_TP1_TP2 = false;
-						result1 = strng_[27].Trim();
+						result1 = fields[27].Trim();
 						if (result1 == "true")
 							Class6_1_TP2 = true;
 						else
 							Class6_1_TP2 = false;
-						result1 = strng_[28].Trim();
+						result1 = fields[28].Trim();
 						if (result1 == "true")
 							SpecialAmounts = true;
 						else
 							SpecialAmounts = false;
-						result1 = strng_[29].Trim();
+						result1 = fields[29].Trim();
 						if (result1 == "true")
 							LimitedQuantities = true;
 						else
 							LimitedQuantities = false;
-						result1 = strng_[30].Trim();
+						result1 = fields[30].Trim();
 						if (result1 == "true")
 							Product_RQ = true;
 						else
 							Product_RQ = false;
-						result1 = strng_[31].Trim();
+						result1 = fields[31].Trim();
 						if (result1 == "true")
 							TREM_GUIA = true;
 						else
 							TREM_GUIA = false;
-						result1 = strng_[32].Trim();
+						result1 = fields[32].Trim();
 						if (result1 == "true")
 							Class7_TI = true;
 						else
 							Class7_TI = false;
-						paramdescription = strng_[33].Trim();
+						paramdescription = fields[33].Trim();
 					}
 					else
 					{
@@ -944,11 +944,11 @@ namespace PritaVia
                     {
 						_volume = null;
                     }
-					HM _selection = new HM(proper_shipping_name, Comm_desc_shipping_name, claccCODE, UNNumber, PNGroup, title, ClassDivision, ClassDivision_, ClassDivision__, ClassDivision___,
-						ClassDivision____, Label, Label_, Label__);
-					Comboy = Utilites.GetListOfSubs(_selection);
+					HM _selection = new HM(symbols, proper_shipping_name, hazard_class, un_no, packaging_group, label, provisions, packaging_exceptions, packaging_non_bulk, packaging_bulk,
+						quantity_limitation_passenger, quantity_limitation_cargo_air, vessel_storage_location, vessel_storage_other);
+					listOfSubs = Utilites.GetListOfSubs(_selection);
 					SelectedHM selection = new SelectedHM(_selection, (state), tank, poison_zone_a, poison_zone_b, marine_polutant, material_poison, net_weight,
-						_volume, marine_smells_gas, marine_leaks, Additional_Emegency_Info, Comboy, Additional_Emegency_Info_TREM_cards_24_25, Class1_1div_TP1_TP2,
+						_volume, marine_smells_gas, marine_leaks, Additional_Emegency_Info, listOfSubs, Additional_Emegency_Info_TREM_cards_24_25, Class1_1div_TP1_TP2,
 						Class6_1_TP2, SpecialAmounts, LimitedQuantities, TREM_GUIA, Product_RQ, Class7_TI, paramdescription);
 				
 					// WarningsList is cleared so that only the warnings from this record's
