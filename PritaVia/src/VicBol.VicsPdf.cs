@@ -28,12 +28,12 @@ namespace PritaVia
             int numberOfPages = GetNumberOfPagesFromPDFVicsBol();
 
             int PageNumber = 1;
-            // ob_two is the running x position across a commodity row; 30 is the left edge of the
+            // xPos is the running x position across a commodity row; 30 is the left edge of the
             // HANDLING UNIT quantity column, xLine 27 plus 3.
-            float ob_two = 30;
-            // ob_five is the running y position of the current commodity row, always a
+            float xPos = 30;
+            // yPos is the running y position of the current commodity row, always a
             // carrierInfoLine entry plus 3 so text sits just below the ruled line.
-            float ob_five;
+            float yPos;
 
             Image barcode;
             
@@ -498,42 +498,42 @@ namespace PritaVia
                 PcTotal = PcTotal + int.Parse(vcb.Quantity);
                 WeightTotal = WeightTotal + float.Parse(vcb.Weight);
 
-                ob_five = (float)carrierInfoLine[heightUnit] + 3f;
-                arena.Graphics.DrawString(ob_two, ob_five, vcb.Quantity, false);
-                // Column steps 35, 40, 40, 35 and 60 move ob_two from 30 to 240, then 30 more to
+                yPos = (float)carrierInfoLine[heightUnit] + 3f;
+                arena.Graphics.DrawString(xPos, yPos, vcb.Quantity, false);
+                // Column steps 35, 40, 40, 35 and 60 move xPos from 30 to 240, then 30 more to
                 // 270, where the description column starts.
-                ob_two = ob_two + 35;
-                arena.Graphics.DrawString(ob_two, ob_five, vcb.Type, false);
-                ob_two = ob_two + 40;
+                xPos = xPos + 35;
+                arena.Graphics.DrawString(xPos, yPos, vcb.Type, false);
+                xPos = xPos + 40;
 
-                arena.Graphics.DrawString(ob_two, ob_five, vcb.PackageQuantity, false);
-                ob_two = ob_two + 40;
-                arena.Graphics.DrawString(ob_two, ob_five, vcb.PackageType, false);
-                ob_two = ob_two + 35;
-                arena.Graphics.DrawString(ob_two, ob_five, vcb.Weight + " Lbs", false);
-                ob_two = ob_two + 60;
+                arena.Graphics.DrawString(xPos, yPos, vcb.PackageQuantity, false);
+                xPos = xPos + 40;
+                arena.Graphics.DrawString(xPos, yPos, vcb.PackageType, false);
+                xPos = xPos + 35;
+                arena.Graphics.DrawString(xPos, yPos, vcb.Weight + " Lbs", false);
+                xPos = xPos + 60;
 
 
                 if (vcb.Hazmat == true)
                 {
-                    arena.Graphics.DrawString(ob_two, ob_five, "X", false);
+                    arena.Graphics.DrawString(xPos, yPos, "X", false);
                 }
-                arena.Graphics.DrawString(xLine + 480, ob_five, vcb.NMFC, false);
-                arena.Graphics.DrawString(xLine + 520, ob_five, vcb.Class, false);
-                ob_two = ob_two + 30;
+                arena.Graphics.DrawString(xLine + 480, yPos, vcb.NMFC, false);
+                arena.Graphics.DrawString(xLine + 520, yPos, vcb.Class, false);
+                xPos = xPos + 30;
 
                 // Split() with no arguments splits on any whitespace, so a run of spaces gives
                 // empty words, and each still advances the line by 5.
                 string[] words = vcb.Commodity.Split();
-                float yLenght = ob_two;
+                float lineWidth = xPos;
                 for (j = 0; j < words.Length; j++)
                 {
                     float howBig = arena.Graphics.StringWidth(words[j].ToString());
-                    yLenght = yLenght + ((int)howBig) + 5;
+                    lineWidth = lineWidth + ((int)howBig) + 5;
                     // Wraps to the next ruled line when the running width passes 500, or before a
                     // word that opens "(" without closing ")" in the same word, so a bracketed
                     // phrase starts on a new line.
-                    if (yLenght > 500 || ((words[j].StartsWith("(")) && !(words[j].EndsWith(")"))))
+                    if (lineWidth > 500 || ((words[j].StartsWith("(")) && !(words[j].EndsWith(")"))))
                     {
                         // A new page is started whenever wrapping from the last usable row (index
                         // 7), since the wrapped word itself needs a new line. Otherwise
@@ -558,8 +558,8 @@ namespace PritaVia
                             arena.Graphics.DrawString(xLine + 450, yLine + 1, "Page   _________", false);
                             arena.Graphics.DrawString(xLine + 495, yLine + 1, PageNumber + " of " + numberOfPages, false);
                             arena.Graphics.Font = new Font("arial", 8, FontStyle.Bold);
-                            ob_five = 498;//for HAZMAT box
-                            ob_two = 30;
+                            yPos = 498;//for HAZMAT box
+                            xPos = 30;
                             heightUnit = 0;
                         }
                         else
@@ -568,19 +568,19 @@ namespace PritaVia
                         }
                         // A wrapped line always restarts at x 270, the start of the description
                         // column.
-                        ob_two = 270;//264 + 6
-                        ob_five = (float)carrierInfoLine[heightUnit] + 3;
-                        arena.Graphics.DrawString(ob_two, ob_five, words[j].ToString(), false);
-                        ob_two = ob_two + (int)howBig + 5;
-                        yLenght = ob_two;
+                        xPos = 270;//264 + 6
+                        yPos = (float)carrierInfoLine[heightUnit] + 3;
+                        arena.Graphics.DrawString(xPos, yPos, words[j].ToString(), false);
+                        xPos = xPos + (int)howBig + 5;
+                        lineWidth = xPos;
 
                     }
                     else
                     {
-                        ob_five = (float)carrierInfoLine[heightUnit] + 3f;
-                        arena.Graphics.DrawString(ob_two, ob_five, words[j].ToString(), false);
-                        ob_two = ob_two + (int)howBig + 5;
-                        yLenght = ob_two;
+                        yPos = (float)carrierInfoLine[heightUnit] + 3f;
+                        arena.Graphics.DrawString(xPos, yPos, words[j].ToString(), false);
+                        xPos = xPos + (int)howBig + 5;
+                        lineWidth = xPos;
                     }
 
 
@@ -590,8 +590,8 @@ namespace PritaVia
                 // Moves to the next commodity row. A row sitting on line 7 with more commodities
                 // still pending forces a new page, so each continuation page holds up to eight
                 // rows.
-                ob_five = (float)carrierInfoLine[heightUnit] + 3f;
-                ob_two = 30;
+                yPos = (float)carrierInfoLine[heightUnit] + 3f;
+                xPos = 30;
                 if (heightUnit == 7 && ListOfCommodities.Count > b + 1)
                 {
 
@@ -609,8 +609,8 @@ namespace PritaVia
                     arena.Graphics.DrawString(xLine + 450, yLine + 1, "Page   _________", false);
                     arena.Graphics.DrawString(xLine + 495, yLine + 1, PageNumber + " of " + numberOfPages, false);
                     arena.Graphics.Font = new Font("arial", 8, FontStyle.Bold);
-                    ob_five = 498;//for HAZMAT box
-                    ob_two = 30;
+                    yPos = 498;//for HAZMAT box
+                    xPos = 30;
                     heightUnit = 0;
                 }
                 else
