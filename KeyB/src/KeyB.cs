@@ -240,7 +240,7 @@ namespace KeyB
 			
 			else if (rec_SPACE.Contains(e.X,e.Y))	{try{keybd_event(0x20,0,0,0);keybd_event(0x20,0,KEYEVENTF_KEYUP,0);}catch{try{keybd_event(0x20,0, 0,0);keybd_event(0x20,0,KEYEVENTF_KEYUP,0);}catch{}}			}
 			
-			else if (rec_AT.Contains(e.X,e.Y))		{try{SendKeys.Send("@");}catch{keybd_event(0x10,0,0,0);keybd_event(0x32,0,0,0);keybd_event(0x10,0,2,0);}			}
+			else if (rec_AT.Contains(e.X,e.Y))		{try{SendKeys.Send("@");}catch{keybd_event(0x10,0,0,0);keybd_event(0x32,0,0,0);keybd_event(0x10,0,KEYEVENTF_KEYUP,0);}			}
 						
 			else if (rec_BACK.Contains(e.X,e.Y))	{try{keybd_event(0x08,0,0,0);keybd_event(0x08,0,KEYEVENTF_KEYUP,0);}catch{try{keybd_event(0x08,0, 0,0);keybd_event(0x08,0,KEYEVENTF_KEYUP,0);}catch{}}			}
 			
