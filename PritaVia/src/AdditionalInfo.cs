@@ -573,7 +573,7 @@ namespace PritaVia {
 					try {
 						// The keyboard is minimized before the modal message is shown. If keyb
 						// cannot be minimized, the error is ignored.
-						keyb.WindowState = (FormWindowState)FormWindowState.Minimized;
+						keyb.WindowState = FormWindowState.Minimized;
 					}catch{}
 					// MessageDialog is tried first. If it throws, a standard MessageBox shows the
 					// same text instead.
@@ -716,7 +716,7 @@ namespace PritaVia {
 		}
 		private void bulkMoreLink_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e) {
 			try {
-				keyb.WindowState = (FormWindowState)FormWindowState.Minimized;
+				keyb.WindowState = FormWindowState.Minimized;
 			}catch{}
 			try{
 				MessageDialog msg = new MessageDialog();
@@ -735,7 +735,7 @@ namespace PritaVia {
 		/// </summary>
 		private void RQLink_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e) {
 			try {
-				keyb.WindowState = (FormWindowState)FormWindowState.Minimized;
+				keyb.WindowState = FormWindowState.Minimized;
 			}catch{}
 			rqForm rq = new rqForm();
 			rq.SetSubstance = hm.ShippingName;
@@ -744,7 +744,7 @@ namespace PritaVia {
 		}
 		private void MarineLink_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e) {
 			try {
-				keyb.WindowState = (FormWindowState)FormWindowState.Minimized;
+				keyb.WindowState = FormWindowState.Minimized;
 			}catch{}
 			marine_pollutant mp = new marine_pollutant();
 			mp.SetSubstance = hm.ShippingName;
@@ -792,7 +792,7 @@ namespace PritaVia {
 		}
 		private void WaterLink_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e) {
 			try {
-				keyb.WindowState = (FormWindowState)FormWindowState.Minimized;
+				keyb.WindowState = FormWindowState.Minimized;
 			}catch{}
 			try{
 				MessageDialog msg = new MessageDialog();
@@ -807,7 +807,7 @@ namespace PritaVia {
 		}
 		private void LTDLink_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e) {
 			try {
-				keyb.WindowState = (FormWindowState)FormWindowState.Minimized;
+				keyb.WindowState = FormWindowState.Minimized;
 			}catch{}
 			try{
 				MessageDialog msg = new MessageDialog();
@@ -822,7 +822,7 @@ namespace PritaVia {
 		}
 		private void LastContainedLink_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e) {
 			try {
-				keyb.WindowState = (FormWindowState)FormWindowState.Minimized;
+				keyb.WindowState = FormWindowState.Minimized;
 			}catch{}
 			try{
 				MessageDialog msg = new MessageDialog();
@@ -1018,7 +1018,7 @@ namespace PritaVia {
 		}
 		private void RQLInkedLabel_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e) {
 			try {
-				keyb.WindowState = (FormWindowState)FormWindowState.Minimized;
+				keyb.WindowState = FormWindowState.Minimized;
 			}catch{}
 			rqForm rq = new rqForm();
 			rq.SetSubstance = hm.ShippingName;
@@ -1034,7 +1034,7 @@ namespace PritaVia {
 		}
 		private void marinePollutantLinkLabel_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e) {
 			try {
-				keyb.WindowState = (FormWindowState)FormWindowState.Minimized;
+				keyb.WindowState = FormWindowState.Minimized;
 			}catch{}
 			marine_pollutant mp = new marine_pollutant();
 			mp.SetSubstance = hm.ShippingName;

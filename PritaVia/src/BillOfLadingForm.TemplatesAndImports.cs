@@ -970,7 +970,7 @@ namespace PritaVia
 				{
 					Microsoft.Office.Interop.Outlook._Application outlook = new Microsoft.Office.Interop.Outlook.Application();
 
-                    Microsoft.Office.Interop.Outlook.MAPIFolder theContacts = (Microsoft.Office.Interop.Outlook.MAPIFolder)outlook.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
+                    Microsoft.Office.Interop.Outlook.MAPIFolder theContacts = outlook.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
 
 
 					Microsoft.Office.Interop.Outlook.ContactItem oContactItem = (Microsoft.Office.Interop.Outlook.ContactItem)theContacts.Items.Add(Microsoft.Office.Interop.Outlook.OlItemType.olContactItem);

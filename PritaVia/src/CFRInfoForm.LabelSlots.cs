@@ -44,7 +44,7 @@ namespace PritaVia
 
 					PlacardImageList_1.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
-					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+					font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
 					myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 					string ID;
@@ -76,7 +76,7 @@ namespace PritaVia
 						string Class;
 						Class = null;
 						Class = hm.Hm.ClassID.ToUpper();
-						font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+						font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 						System.Drawing.SolidBrush myBrush;
 						myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 						System.Drawing.Graphics myGraphics;
@@ -113,7 +113,7 @@ namespace PritaVia
 
 					PlacardImageList_1.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
-					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+					font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
 					myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 					string ID;
@@ -139,7 +139,7 @@ namespace PritaVia
 						string Class;
 						Class = null;
 						Class = hm.Hm.ClassID.ToUpper();
-						font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+						font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 						System.Drawing.SolidBrush myBrush;
 						myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 						System.Drawing.Graphics myGraphics;
@@ -188,7 +188,7 @@ namespace PritaVia
 
 					PlacardImageList_2.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
-					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+					font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
 					myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 					string ID;
@@ -211,7 +211,7 @@ namespace PritaVia
 						string Class;
 						Class = null;
 						Class = hm.Hm.ClassID.ToUpper();
-						font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+						font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 						System.Drawing.SolidBrush myBrush;
 						myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 						System.Drawing.Graphics myGraphics;
@@ -238,7 +238,7 @@ namespace PritaVia
 
 					PlacardImageList_2.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
-					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+					font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
 					myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 					string ID;
@@ -261,7 +261,7 @@ namespace PritaVia
 						string Class;
 						Class = null;
 						Class = hm.Hm.ClassID.ToUpper();
-						font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+						font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 						System.Drawing.SolidBrush myBrush;
 						myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 						System.Drawing.Graphics myGraphics;
@@ -301,7 +301,7 @@ namespace PritaVia
 
 					PlacardImageList_3.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
-					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+					font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
 					myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 					string ID;
@@ -324,7 +324,7 @@ namespace PritaVia
 						string Class;
 						Class = null;
 						Class = hm.Hm.ClassID.ToUpper();
-						font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+						font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 						System.Drawing.SolidBrush myBrush;
 						myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 						System.Drawing.Graphics myGraphics;
@@ -351,7 +351,7 @@ namespace PritaVia
 
 					PlacardImageList_3.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
-					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+					font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
 					myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 					string ID;
@@ -374,7 +374,7 @@ namespace PritaVia
 						string Class;
 						Class = null;
 						Class = hm.Hm.ClassID.ToUpper();
-						font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+						font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 						System.Drawing.SolidBrush myBrush;
 						myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 						System.Drawing.Graphics myGraphics;
@@ -414,7 +414,7 @@ namespace PritaVia
 
 					PlacardImageList_4.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
-					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+					font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
 					myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 					string ID;
@@ -437,7 +437,7 @@ namespace PritaVia
 						string Class;
 						Class = null;
 						Class = hm.Hm.ClassID.ToUpper();
-						font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+						font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 						System.Drawing.SolidBrush myBrush;
 						myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 						System.Drawing.Graphics myGraphics;
@@ -464,7 +464,7 @@ namespace PritaVia
 
 					PlacardImageList_4.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
-					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+					font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
 					myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 					string ID;
@@ -487,7 +487,7 @@ namespace PritaVia
 						string Class;
 						Class = null;
 						Class = hm.Hm.ClassID.ToUpper();
-						font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+						font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 						System.Drawing.SolidBrush myBrush;
 						myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 						System.Drawing.Graphics myGraphics;
@@ -527,7 +527,7 @@ namespace PritaVia
 
 					PlacardImageList_5.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
-					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+					font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
 					myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 					string ID;
@@ -550,7 +550,7 @@ namespace PritaVia
 						string Class;
 						Class = null;
 						Class = hm.Hm.ClassID.ToUpper();
-						font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+						font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 						System.Drawing.SolidBrush myBrush;
 						myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 						System.Drawing.Graphics myGraphics;
@@ -577,7 +577,7 @@ namespace PritaVia
 
 					PlacardImageList_5.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
-					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+					font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
 					myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 					string ID;
@@ -600,7 +600,7 @@ namespace PritaVia
 						string Class;
 						Class = null;
 						Class = hm.Hm.ClassID.ToUpper();
-						font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+						font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 						System.Drawing.SolidBrush myBrush;
 						myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 						System.Drawing.Graphics myGraphics;
@@ -640,7 +640,7 @@ namespace PritaVia
 
 					PlacardImageList_6.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
-					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+					font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
 					myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 					string ID;
@@ -663,7 +663,7 @@ namespace PritaVia
 						string Class;
 						Class = null;
 						Class = hm.Hm.ClassID.ToUpper();
-						font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+						font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 						System.Drawing.SolidBrush myBrush;
 						myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 						System.Drawing.Graphics myGraphics;
@@ -690,7 +690,7 @@ namespace PritaVia
 
 					PlacardImageList_6.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
-					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+					font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
 					myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 					string ID;
@@ -713,7 +713,7 @@ namespace PritaVia
 						string Class;
 						Class = null;
 						Class = hm.Hm.ClassID.ToUpper();
-						font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+						font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 						System.Drawing.SolidBrush myBrush;
 						myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 						System.Drawing.Graphics myGraphics;
@@ -753,7 +753,7 @@ namespace PritaVia
 
 					PlacardImageList_7.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
-					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+					font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
 					myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 					string ID;
@@ -776,7 +776,7 @@ namespace PritaVia
 						string Class;
 						Class = null;
 						Class = hm.Hm.ClassID.ToUpper();
-						font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+						font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 						System.Drawing.SolidBrush myBrush;
 						myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 						System.Drawing.Graphics myGraphics;
@@ -803,7 +803,7 @@ namespace PritaVia
 
 					PlacardImageList_7.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
-					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+					font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
 					myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 					string ID;
@@ -826,7 +826,7 @@ namespace PritaVia
 						string Class;
 						Class = null;
 						Class = hm.Hm.ClassID.ToUpper();
-						font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+						font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 						System.Drawing.SolidBrush myBrush;
 						myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 						System.Drawing.Graphics myGraphics;
@@ -866,7 +866,7 @@ namespace PritaVia
 
 					PlacardImageList_8.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
-					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+					font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
 					myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 					string ID;
@@ -889,7 +889,7 @@ namespace PritaVia
 						string Class;
 						Class = null;
 						Class = hm.Hm.ClassID.ToUpper();
-						font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+						font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 						System.Drawing.SolidBrush myBrush;
 						myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 						System.Drawing.Graphics myGraphics;
@@ -916,7 +916,7 @@ namespace PritaVia
 
 					PlacardImageList_8.ImageSize = new System.Drawing.Size(130, 130);
 					placard_1.Location = new System.Drawing.Point(placard_1.Location.X, placard_1.Location.Y);
-					font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+					font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 					System.Drawing.SolidBrush myBrush;
 					myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 					string ID;
@@ -939,7 +939,7 @@ namespace PritaVia
 						string Class;
 						Class = null;
 						Class = hm.Hm.ClassID.ToUpper();
-						font = new System.Drawing.Font("Arial", (float)size, System.Drawing.FontStyle.Bold);
+						font = new System.Drawing.Font("Arial", size, System.Drawing.FontStyle.Bold);
 						System.Drawing.SolidBrush myBrush;
 						myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Black);
 						System.Drawing.Graphics myGraphics;

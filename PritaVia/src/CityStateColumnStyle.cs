@@ -63,7 +63,7 @@ namespace PritaVia
             g.FillRectangle(brush, Bounds.X, Bounds.Y, Bounds.Width, Bounds.Height);
             Font drawFont = new Font(FontFamily.GenericSansSerif, 8.25f);
             // The cell shows the bool as "True" or "False" over its coral or white fill.
-            g.DrawString(text.ToString(), drawFont, Brushes.Black, (float) Bounds.X, (float) Bounds.Y);
+            g.DrawString(text.ToString(), drawFont, Brushes.Black, Bounds.X, Bounds.Y);
         }
 
         protected override void Paint(Graphics g, Rectangle Bounds, CurrencyManager Source, int RowNum, bool AlignToRight)
@@ -80,7 +80,7 @@ namespace PritaVia
             }
             g.FillRectangle(brush, Bounds.X, Bounds.Y, Bounds.Width, Bounds.Height);
             Font drawFont = new Font(FontFamily.GenericSansSerif, 8.25f);
-            g.DrawString(text.ToString(), drawFont, Brushes.Black, (float) Bounds.X, (float) Bounds.Y);
+            g.DrawString(text.ToString(), drawFont, Brushes.Black, Bounds.X, Bounds.Y);
         }
 
         protected override void Paint(Graphics g, Rectangle Bounds, CurrencyManager Source, int RowNum, Brush BackBrush, Brush ForeBrush, bool AlignToRight)
@@ -101,7 +101,7 @@ namespace PritaVia
                 BackBrush = Brushes.Gainsboro;
             }
             g.FillRectangle(BackBrush, Bounds.X, Bounds.Y, Bounds.Width, Bounds.Height);
-            g.DrawString(text, font, Brushes.Gray, x, (float) Bounds.Y);
+            g.DrawString(text, font, Brushes.Gray, x, Bounds.Y);
             x += g.MeasureString(text, font).Width;
             font.Dispose();
         }

@@ -56,7 +56,7 @@ namespace PritaVia
 				Bounds.X, Bounds.Y, Bounds.Width, Bounds.Height);
 			Font myfont = new Font(FontFamily.GenericSansSerif, 8.25f);
 			g.DrawString(BuddyCheck.ToString(), myfont, Brushes.Black,
-				(float)Bounds.X, (float)Bounds.Y);
+				Bounds.X, Bounds.Y);
 			myfont.Dispose();
 		}
 
@@ -76,7 +76,7 @@ namespace PritaVia
 				Bounds.X, Bounds.Y, Bounds.Width, Bounds.Height);
 			Font myfont = new Font(FontFamily.GenericSansSerif, 8.25f);
 			g.DrawString(BuddyCheck.ToString(), myfont, Brushes.Black,
-				(float)Bounds.X, (float)Bounds.Y);
+				Bounds.X, Bounds.Y);
 			myfont.Dispose();
 		}
 
@@ -101,7 +101,7 @@ namespace PritaVia
 
 			g.FillRectangle(BackBrush, Bounds.X, Bounds.Y, Bounds.Width, Bounds.Height);
 			g.DrawString(displayString, myfont, Brushes.White,
-			fx, (float)Bounds.Y);
+			fx, Bounds.Y);
 			fx += new SizeF(g.MeasureString(displayString, myfont)).Width;
 			myfont.Dispose();
 			return;

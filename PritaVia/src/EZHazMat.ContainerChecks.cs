@@ -513,7 +513,7 @@ namespace PritaVia
                         for (int j = 0; j < cont.a_HM.Count; j++)
                         {
                             hm = (SelectedHM)cont.a_HM[j];
-                            tmpPounds += (double)hm.Weight;
+                            tmpPounds += hm.Weight;
                             tmpDangHM.Add(hm);
                             if (tmpClass != hm.Hm.ClassID)
                             {
@@ -558,7 +558,7 @@ namespace PritaVia
                     for (int j = 0; j < cont.a_HM.Count; j++)
                     {
                         hm = (SelectedHM)cont.a_HM[j];
-                        tmpPounds += (double)hm.Weight;
+                        tmpPounds += hm.Weight;
                     }
                 }
             }
@@ -614,7 +614,7 @@ namespace PritaVia
                         }
                         else
                         {
-                            Pounds += (double)hm.Weight;
+                            Pounds += hm.Weight;
                         }
                     }
                 }
@@ -854,7 +854,7 @@ namespace PritaVia
                     for (int j = 0; j < tmpC.a_HM.Count; j++)
                     {
                         h = (SelectedHM)tmpC.a_HM[j];
-                        tmpWeight += (double)h.Weight;
+                        tmpWeight += h.Weight;
                     }
 
                     if (tmpWeight >= 2205)

@@ -123,7 +123,7 @@ namespace PritaVia
                     objezMsg.INFORMATION();
                     objezMsg.MSG = _172_504_f_8;
                     int num3 = (int)objezMsg.ShowDialog();
-                    ((Component)objezMsg).Dispose();
+                    objezMsg.Dispose();
                 }
                 catch
                 {
@@ -147,7 +147,7 @@ namespace PritaVia
                     objezMsg.EXCLAMATION();
                     objezMsg.MSG = "Radioactive White-I, and Radioactive Yellow-II labels do not require vehicle placarding. Placarding is required for the following: Packages with the Yellow-III label, Exclusive Use LSA/SCO shipments in excepted packages, Highway Route Controlled Quantities of material";
                     int num3 = (int)objezMsg.ShowDialog();
-                    ((Component)objezMsg).Dispose();
+                    objezMsg.Dispose();
                 }
                 catch
                 {
@@ -236,7 +236,7 @@ namespace PritaVia
                             objezMsg.MSG = _172_504_f_3;
                             objezMsg.INFORMATION();
                             int num3 = (int)objezMsg.ShowDialog();
-                            ((Component)objezMsg).Dispose();
+                            objezMsg.Dispose();
                         }
                         catch
                         {
@@ -568,16 +568,16 @@ namespace PritaVia
                 }
                 if (flag)
                 {
-                    Container.Add((object)new IDContainer(hm.Hm.ID, hm.Hm.ClassID, hm.PIH, hm.IsFivePIH));
+                    Container.Add(new IDContainer(hm.Hm.ID, hm.Hm.ClassID, hm.PIH, hm.IsFivePIH));
                     IDContainer idContainer = (IDContainer)Container[Container.Count - 1];
-                    idContainer.a_HM.Add((object)hm);
+                    idContainer.a_HM.Add(hm);
                 }
             }
             else if (Container.Count == 0)
             {
-                Container.Add((object)new IDContainer(hm.Hm.ID, hm.Hm.ClassID, hm.PIH, hm.IsFivePIH));
+                Container.Add(new IDContainer(hm.Hm.ID, hm.Hm.ClassID, hm.PIH, hm.IsFivePIH));
                 IDContainer idContainer = (IDContainer)Container[0];
-                idContainer.a_HM.Add((object)hm);
+                idContainer.a_HM.Add(hm);
             }
         }
 
@@ -596,7 +596,7 @@ namespace PritaVia
                         objezMsg.OK();
                         objezMsg.MSG = "Materials shipped as a Limited Quantity are not subject to the placarding requirements 172.500(b)(3)";
                         int num = (int)objezMsg.ShowDialog();
-                        ((Component)objezMsg).Dispose();
+                        objezMsg.Dispose();
                     }
                     catch
                     {
@@ -621,9 +621,9 @@ namespace PritaVia
                     }
                     if (flag)
                     {
-                        Container.Add((object)new IDContainer(hm.Hm.ID, hm.Hm.ClassID, hm.PIH, hm.IsFivePIH));
+                        Container.Add(new IDContainer(hm.Hm.ID, hm.Hm.ClassID, hm.PIH, hm.IsFivePIH));
                         IDContainer idContainer = (IDContainer)Container[Container.Count - 1];
-                        idContainer.a_HM.Add((object)hm);
+                        idContainer.a_HM.Add(hm);
                     }
                 }
                 else
@@ -631,9 +631,9 @@ namespace PritaVia
                     // This branch is reached only when Count is 0, so the return never runs.
                     if (Container.Count != 0)
                         return;
-                    Container.Add((object)new IDContainer(hm.Hm.ID, hm.Hm.ClassID, hm.PIH, hm.IsFivePIH));
+                    Container.Add(new IDContainer(hm.Hm.ID, hm.Hm.ClassID, hm.PIH, hm.IsFivePIH));
                     IDContainer idContainer = (IDContainer)Container[0];
-                    idContainer.a_HM.Add((object)hm);
+                    idContainer.a_HM.Add(hm);
                 }
             }
         }
@@ -663,7 +663,7 @@ namespace PritaVia
             {
                 if (!blk)
                 {
-                    num = this.SubsidiaryContainer.Add((object)new SubContainer(hm.Hm.ClassID, hm.PIH, hm.IsFivePIH));
+                    num = this.SubsidiaryContainer.Add(new SubContainer(hm.Hm.ClassID, hm.PIH, hm.IsFivePIH));
                     SubContainer subContainer = (SubContainer)this.SubsidiaryContainer[num];
                     subContainer.AddToSub(hm);
                 }
@@ -674,7 +674,7 @@ namespace PritaVia
                     // 2.3 and 4.3.
                     if (s == "6.1" || s == "2.3" || (s == "4.3" || hm.IsFivePIH))
                     {
-                        num = this.SubsidiaryContainer.Add((object)new SubContainer(s, hm.PIH, hm.IsFivePIH));
+                        num = this.SubsidiaryContainer.Add(new SubContainer(s, hm.PIH, hm.IsFivePIH));
                         SubContainer subContainer = (SubContainer)this.SubsidiaryContainer[num];
                         subContainer.AddToSub(hm);
                     }
@@ -684,7 +684,7 @@ namespace PritaVia
                 if (hm.ListOfSubs.Count == 0 && hm.IsFivePIH)
                 {
                     str = hm.Hm.ClassID == "2.1" || hm.Hm.ClassID == "2.2" || hm.Hm.ClassID == "2.3" ? "2.3" : "6.1";
-                    num = this.SubsidiaryContainer.Add((object)new SubContainer(str, hm.PIH, hm.IsFivePIH));
+                    num = this.SubsidiaryContainer.Add(new SubContainer(str, hm.PIH, hm.IsFivePIH));
                     SubContainer subContainer = (SubContainer)this.SubsidiaryContainer[num];
                     subContainer.AddToSub(hm);
                     return;
@@ -710,7 +710,7 @@ namespace PritaVia
                     }
                     if (flag)
                     {
-                        num = this.SubsidiaryContainer.Add((object)new SubContainer(hm.Hm.ClassID, hm.PIH, hm.IsFivePIH));
+                        num = this.SubsidiaryContainer.Add(new SubContainer(hm.Hm.ClassID, hm.PIH, hm.IsFivePIH));
                         SubContainer subContainer = (SubContainer)this.SubsidiaryContainer[num];
                         subContainer.AddToSub(hm);
                     }
@@ -758,20 +758,20 @@ namespace PritaVia
                     {
                         if (!blk && index1 == 0)
                         {
-                            num = this.SubsidiaryContainer.Add((object)new SubContainer(s, hm.PIH, hm.IsFivePIH));
+                            num = this.SubsidiaryContainer.Add(new SubContainer(s, hm.PIH, hm.IsFivePIH));
                             SubContainer subContainer = (SubContainer)this.SubsidiaryContainer[num];
                             subContainer.AddToSub(hm);
                         }
                         else if (s == "6.1" || s == "2.3" || s == "4.3")
                         {
-                            num = this.SubsidiaryContainer.Add((object)new SubContainer(s, hm.PIH, hm.IsFivePIH));
+                            num = this.SubsidiaryContainer.Add(new SubContainer(s, hm.PIH, hm.IsFivePIH));
                             SubContainer subContainer = (SubContainer)this.SubsidiaryContainer[num];
                             subContainer.AddToSub(hm);
                         }
                         else if (hm.ListOfSubs.Count == 0 && hm.IsFivePIH)
                         {
                             str = hm.Hm.ClassID == "2.1" || hm.Hm.ClassID == "2.2" || hm.Hm.ClassID == "2.3" ? "2.3" : "6.1";
-                            num = this.SubsidiaryContainer.Add((object)new SubContainer(str, hm.PIH, hm.IsFivePIH));
+                            num = this.SubsidiaryContainer.Add(new SubContainer(str, hm.PIH, hm.IsFivePIH));
                             SubContainer subContainer = (SubContainer)this.SubsidiaryContainer[num];
                             subContainer.AddToSub(hm);
                         }
@@ -814,7 +814,7 @@ namespace PritaVia
             {
                 if (!blk)
                 {
-                    num = this.SubsidiaryContainer.Add((object)new SubContainer(hm.Hm.ClassID, hm.PIH, hm.IsFivePIH));
+                    num = this.SubsidiaryContainer.Add(new SubContainer(hm.Hm.ClassID, hm.PIH, hm.IsFivePIH));
                     SubContainer subContainer = (SubContainer)this.SubsidiaryContainer[num];
                     subContainer.AddToSub(hm);
                 }
@@ -828,14 +828,14 @@ namespace PritaVia
                     SubContainer subContainer = (SubContainer)this.SubsidiaryContainer[index];
                     if (hm.Hm.ClassID == subContainer.ClassID)
                     {
-                        subContainer.a_HM.Add((object)hm);
+                        subContainer.a_HM.Add(hm);
                         flag = false;
                         break;
                     }
                 }
                 if (!flag)
                     return;
-                num = this.SubsidiaryContainer.Add((object)new SubContainer(hm.Hm.ClassID, hm.PIH, hm.IsFivePIH));
+                num = this.SubsidiaryContainer.Add(new SubContainer(hm.Hm.ClassID, hm.PIH, hm.IsFivePIH));
                 SubContainer subContainer2 = (SubContainer)this.SubsidiaryContainer[num];
                 subContainer2.AddToSub(hm);
             }

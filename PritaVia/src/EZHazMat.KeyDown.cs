@@ -376,7 +376,7 @@ namespace PritaVia
 			{
 				// Fetching from the server needs a load. With no load name the user is offered a
 				// new load, and the fetch runs only if OpenNew succeeds.
-				if (((Label)LoadName).Text == "") 
+				if (LoadName.Text == "") 
 				{
 					// ask if you want to create a load
                     DialogResult result;
@@ -790,14 +790,14 @@ namespace PritaVia
 			{
 				// A random load needs a trailer number first; cancelling the trailer dialog leaves
 				// the load empty and unchanged.
-				if(((Label)LoadName).Text == "" || ((Label)LoadName).Text == null)
+				if(LoadName.Text == "" || LoadName.Text == null)
 				{
 					DialogResult result;
 						TrailerNumberForm tnf = new TrailerNumberForm();
 						result=tnf.ShowDialog();
 						if(result == DialogResult.OK)
 						{
-							((Label)LoadName).Text = tnf.TrailerNumber;
+							LoadName.Text = tnf.TrailerNumber;
 							LoadRandomMaterials();
 							// dirty is set only if LoadRandomMaterials actually added something.
 							if(Workspace.SelectedHMList.Count > 0)
@@ -866,14 +866,14 @@ namespace PritaVia
 			}
 			else
 			{
-				if(((Label)LoadName).Text == "" )
+				if(LoadName.Text == "" )
 				{
 					// ask if you want to create a load
 					TrailerNumberForm tnf = new TrailerNumberForm();
 					result=tnf.ShowDialog();
 					if(result == DialogResult.OK)
 					{
-						((Label)LoadName).Text = tnf.TrailerNumber;
+						LoadName.Text = tnf.TrailerNumber;
 						doUseTable=true;
 					}
 					else if(result == DialogResult.Cancel)

@@ -54,7 +54,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 		//split with the symbole ~/tilda
 		if (material!="" && material!=null)
 		{
-			AllMaterial=material.Split((char)'~');
+			AllMaterial=material.Split('~');
 			for (int mi=0;mi<AllMaterial.Length;mi++)
 			{
 				isNewMaterial=true;
@@ -65,7 +65,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 				// match the order written by SendMaterialToServer and SendMaterialsToClient. A
 				// record with any other count stops the whole loop and returns false, even if
 				// earlier records were already added.
-				all=b.Split((char)'|');
+				all=b.Split('|');
 				if (all.Length==35)
 				{
 					id=all[1].Trim();
@@ -260,12 +260,12 @@ public partial class EZHazMat : System.Windows.Forms.Form
 					}
 					// Only the string fields go into HM; the flags, weight, reference and the last
 					// field (kept in "a") go into SelectedHM below.
-					hazmatMaterial=(HM) new HM(id,proper_shipping_name,hazard_class,un_no,packaging_group,label,provisions,packaging_exceptions,packaging_non_bulk,
+					hazmatMaterial=new HM(id,proper_shipping_name,hazard_class,un_no,packaging_group,label,provisions,packaging_exceptions,packaging_non_bulk,
 						packaging_bulk,quantity_limitation_passenger,quantity_limitation_cargo_air,vessel_storage_location,vessel_storage_other);
 
 					//Get the compability list we need
-					Compatibility_list=(System.Collections.ArrayList)Utilites.GetListOfSubs(hazmatMaterial);
-					newMaterialToAdd=(SelectedHM) new SelectedHM(hazmatMaterial,reference,bulk,rightShift,yellowPlacard,@lock,marinepollutant,weight,pih_MaterialList,
+					Compatibility_list=Utilites.GetListOfSubs(hazmatMaterial);
+					newMaterialToAdd=new SelectedHM(hazmatMaterial,reference,bulk,rightShift,yellowPlacard,@lock,marinepollutant,weight,pih_MaterialList,
 						IsFivePIH,dangerous_when_wet,meets_table1_default,Compatibility_list,liquid,toxic,poison,secondaryPoison,mixture,acid,cyan,water,a);
 
 					// A record is treated as a duplicate only when every listed field matches an
@@ -408,7 +408,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 							if (newMaterialToAdd.Water)
 							{
 								string value=null;
-								System.Collections.ArrayList list_of_subs=(System.Collections.ArrayList)Utilites.GetListOfSubs(hazmatMaterial);
+								System.Collections.ArrayList list_of_subs=Utilites.GetListOfSubs(hazmatMaterial);
 								if (list_of_subs.Count>0)
 								{
 									for (int i=0;i<list_of_subs.Count;i++)
@@ -467,7 +467,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 								// Assumes AddToHMTreeView appends exactly one root node so node
 								// index matches list index; if not, the exception is ignored and
 								// the node is just not marked.
-								System.Windows.Forms.TreeNode hmNode=(System.Windows.Forms.TreeNode) HMTreeView.Nodes[Workspace.SelectedHMList.Count-1];
+								System.Windows.Forms.TreeNode hmNode=HMTreeView.Nodes[Workspace.SelectedHMList.Count-1];
 								hmNode.SelectedImageIndex=1;
 							}
 							catch
@@ -672,7 +672,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 			// catch below.
 			b=sr.ReadLine();
 			
-			a=b.Split((char)'|');
+			a=b.Split('|');
 			if (a.Length==2)
 			{
 				username=a[0];
@@ -708,7 +708,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
                 return false;// needs to return false so the calling program doesn't mark is as a sent material
 			}
 			//Now mark that this material as sent
-			System.Windows.Forms.TreeNode HMNode=(System.Windows.Forms.TreeNode)HMTreeView.Nodes[index];
+			System.Windows.Forms.TreeNode HMNode=HMTreeView.Nodes[index];
 			// Selected image 1 marks the material as sent; DeleteMaterialFromServer resets it to
 			// 0.
 			HMNode.SelectedImageIndex=1;
@@ -844,7 +844,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 			sr.ReadLine();
 			b=sr.ReadLine();
 			
-			a=b.Split((char)'|');
+			a=b.Split('|');
 			if (a.Length==2)
 			{
 				username=a[0];
@@ -880,7 +880,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 				return false;
 			}
 			//Now mark that this material as not sent
-			System.Windows.Forms.TreeNode HMNode=(System.Windows.Forms.TreeNode)HMTreeView.Nodes[index];
+			System.Windows.Forms.TreeNode HMNode=HMTreeView.Nodes[index];
 			HMNode.SelectedImageIndex=0;
 			return true;
 		}
@@ -1035,7 +1035,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 			}
 
 			// Removes the trailing '^' after the last record.
-			materialList=materialList.Trim((char)'^');
+			materialList=materialList.Trim('^');
 			
 			string strMsg=materialList;
 			string strString = strMsg;
@@ -1070,7 +1070,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 			//arg[0] always has the main exe as a fist one
 			for (i = 0; i < args.Length; i++)
 			{
-				eachArg = args[i].Split((char)'\\');			
+				eachArg = args[i].Split('\\');			
 				for (j = 0; j < eachArg.Length; j++)
 				{
 					b = eachArg[j];
@@ -1082,7 +1082,7 @@ public partial class EZHazMat : System.Windows.Forms.Form
 						}
 						// Trim drops the trailing separator added by the loop and also any leading
 						// one.
-						a = a.Trim((char)'\\');
+						a = a.Trim('\\');
 						return a;
 					}
 				}

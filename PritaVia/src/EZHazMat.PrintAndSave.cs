@@ -512,7 +512,7 @@ namespace PritaVia
             // The logo is drawn 100 units from the right edge and 27 from the bottom of the
             // default page bounds, on every page.
             e.Graphics.DrawImage(bitmap, (float)(this.printDocument.DefaultPageSettings.Bounds.Width - 100), (float)(this.printDocument.DefaultPageSettings.Bounds.Height - 27));
-            float height = (float)this.printDocument.DefaultPageSettings.Bounds.Height;
+            float height = this.printDocument.DefaultPageSettings.Bounds.Height;
             float vSpace = 5f;
             float hSpace = 10f;
             float y = 0f;
@@ -520,7 +520,7 @@ namespace PritaVia
             SolidBrush solidBrush = new SolidBrush(Color.Black);
             // The load name starts one font height plus 20 below the top. The content starts 10 +
             // vSpace below that, which is 15.
-            y += (float)(font.Height + 20);
+            y += font.Height + 20;
             e.Graphics.DrawString(this.LoadName.Text, font, solidBrush, 10f, y);
             y += 10f + vSpace;
             this.PrintHMLoad(e.Graphics, font, solidBrush, height, y, vSpace, hSpace, e);
@@ -577,7 +577,7 @@ namespace PritaVia
                             SelectedHM selectedHM = (SelectedHM)placard.a_HmList[j];
                             string s = this.GetDesc(selectedHM) + "  " + selectedHM.Weight.ToString() + " Lbs";
                             g.DrawString(s, HeaderFont, HeaderBrush, 10f, Y);
-                            Y += (float)HeaderFont.Height + Vspace;
+                            Y += HeaderFont.Height + Vspace;
                             // Breaks 100 units before the page end, so there is room for a placard
                             // block. If the line just printed was the placard's last, the next
                             // page starts fresh at the next placard with done = true. Otherwise it
@@ -626,7 +626,7 @@ namespace PritaVia
                 {
                     text2 = (string)this.WarningsList[i];
                     g.DrawString(text2, HeaderFont, HeaderBrush, 10f, Y);
-                    Y += (float)HeaderFont.Height + Vspace;
+                    Y += HeaderFont.Height + Vspace;
                     bool pageFull = Y > pageHeight;
                     if (pageFull)
                     {

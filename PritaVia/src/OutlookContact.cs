@@ -123,7 +123,7 @@ namespace PritaVia
 			try
 			{
 				Microsoft.Office.Interop.Outlook._Application outlook = new Microsoft.Office.Interop.Outlook.Application();
-				Microsoft.Office.Interop.Outlook.MAPIFolder folder = (Microsoft.Office.Interop.Outlook.MAPIFolder)outlook.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
+				Microsoft.Office.Interop.Outlook.MAPIFolder folder = outlook.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
 				foreach (object item in folder.Items)
 				{
 					if (item is Microsoft.Office.Interop.Outlook.ContactItem)

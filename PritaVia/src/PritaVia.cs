@@ -111,7 +111,7 @@ namespace PritaVia
 							// A whole-subchapter term takes every line of the parts list.
 							if(term == "SUBCHAPTER C—HAZARDOUS MATERIALS REGULATIONS")
 							{
-								resultText.Add((string)readText);
+								resultText.Add(readText);
 							}
 								
 							else if(parent=="SUBCHAPTER C—HAZARDOUS MATERIALS REGULATIONS")
@@ -121,16 +121,16 @@ namespace PritaVia
 								termSubpart = readText.Substring(0, 3);
 								if(term.StartsWith(termSubpart))
 								{
-									resultText.Add((string)readText);
+									resultText.Add(readText);
 								}
 							}
 							else if(term == subpartParent && termSubpartSection != null && readText.StartsWith(termSubpartSection))
 							{
-								resultText.Add((string)readText);
+								resultText.Add(readText);
 							}
 							else if(term == subpart)
 							{
-								resultText.Add((string)readText);
+								resultText.Add(readText);
 								break;
 							}
 						}
@@ -182,7 +182,7 @@ namespace PritaVia
 
 							while((readText = _partsListFileReader.ReadLine()) != null)
 							{
-								partParagraph.Add((string)readText.Trim());
+								partParagraph.Add(readText.Trim());
 							}
 
 							if(partParagraph != null || partParagraph.Count > 0)
@@ -263,8 +263,8 @@ namespace PritaVia
 				int wordFound = 0;
 
 				string[] temp = null;
-				temp = paragraph.Split((char[])null);
-				foreach(string t in (ArrayList)text)
+				temp = paragraph.Split(null);
+				foreach(string t in text)
 				{
 					if(CheckMatch(dlmtrs, temp, t))
 					{
@@ -306,7 +306,7 @@ namespace PritaVia
 						if(result2 != null && result2 != "")
 						{
 							result2 = result2.Trim();
-							result.Add((string)result2.Trim(delimeters));
+							result.Add(result2.Trim(delimeters));
 							result2 = null;
 						}
 					} 
@@ -319,7 +319,7 @@ namespace PritaVia
 					if((i+1)==value.Length && result2 != null && result2!="AND")
 					{
 						result2 = result2.Trim();
-						result.Add((string)result2);
+						result.Add(result2);
 					}
 				}
 			}

@@ -153,7 +153,7 @@ namespace PritaVia
 				Part part=(Part)ShippingName[num];
                                 // An empty separator array splits on whitespace, so each word is
                                 // placed and wrapped separately.
-                                ArrayName=((string)part.ShippingName).Split(new char[]{});
+                                ArrayName=part.ShippingName.Split(new char[]{});
 
 
 
@@ -303,7 +303,7 @@ namespace PritaVia
 			    {
 			    Part part=(Part)ShippingName[num];
 
-                            ArrayName=((string)part.ShippingName).Split(new char[]{});
+                            ArrayName=part.ShippingName.Split(new char[]{});
 				  for(int i=0;i<ArrayName.Length;i++)
 				      {
                                       size= g.MeasureString(ArrayName[i].ToString() ,font);

@@ -577,7 +577,7 @@ namespace PritaVia {
 					// On the first run the setting is created as 1, so a new version is checked
 					// for at start-up.
 					keyA=Registry.LocalMachine.CreateSubKey("Software\\zalbero_checkNewVersionAtStartTime");
-					keyA.SetValue("Software\\zalbero_checkNewVersionAtStartTime",(int)1);
+					keyA.SetValue("Software\\zalbero_checkNewVersionAtStartTime",1);
 					keyA.Close();
 				}
 				else

@@ -25,7 +25,7 @@ namespace PritaVia
                 Doc.Options.Compress = true;
                 Doc.Options.Encode = true;
                 Page page;
-                page = (Page)Doc.Pages.AddPage();
+                page = Doc.Pages.AddPage();
                 page.Graphics.Brush = new SolidBrush(Color.Black);
                 page.Graphics.Pen = new Pen(Color.Black, 10);
 

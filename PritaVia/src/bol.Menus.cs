@@ -149,7 +149,7 @@ namespace PritaVia
                     // Dummy objects to access outlook 
                     Microsoft.Office.Interop.Outlook.Application oApp = new Microsoft.Office.Interop.Outlook.ApplicationClass();
                     // Outlook Namespace
-                    Microsoft.Office.Interop.Outlook.MAPIFolder folder = (Microsoft.Office.Interop.Outlook.MAPIFolder)oApp.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
+                    Microsoft.Office.Interop.Outlook.MAPIFolder folder = oApp.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
                     // Instantiate a contact item
                     Microsoft.Office.Interop.Outlook.ContactItem newTask = (Microsoft.Office.Interop.Outlook.ContactItem)folder.Items.Add(Microsoft.Office.Interop.Outlook.OlItemType.olContactItem);
 
@@ -350,7 +350,7 @@ namespace PritaVia
                         // Dummy objects to access outlook 
                         Microsoft.Office.Interop.Outlook.Application oApp = new Microsoft.Office.Interop.Outlook.ApplicationClass();
                         // Outlook Namespace
-                        Microsoft.Office.Interop.Outlook.MAPIFolder folder = (Microsoft.Office.Interop.Outlook.MAPIFolder)oApp.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
+                        Microsoft.Office.Interop.Outlook.MAPIFolder folder = oApp.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
                         // Instantiate a contact item
                         Microsoft.Office.Interop.Outlook.ContactItem newTask = (Microsoft.Office.Interop.Outlook.ContactItem)folder.Items.Add(Microsoft.Office.Interop.Outlook.OlItemType.olContactItem);
 

@@ -352,7 +352,7 @@ namespace PritaVia{
                     // not being installed; the inner catch below covers only a failed Save, so the
                     // two cases show different messages.
                     Microsoft.Office.Interop.Outlook._Application app = new Microsoft.Office.Interop.Outlook.ApplicationClass();
-                    Microsoft.Office.Interop.Outlook.MAPIFolder folder = (Microsoft.Office.Interop.Outlook.MAPIFolder)app.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
+                    Microsoft.Office.Interop.Outlook.MAPIFolder folder = app.Session.GetDefaultFolder(Microsoft.Office.Interop.Outlook.OlDefaultFolders.olFolderContacts);
                     Microsoft.Office.Interop.Outlook.ContactItem oContact = (Microsoft.Office.Interop.Outlook.ContactItem)folder.Items.Add(Microsoft.Office.Interop.Outlook.OlItemType.olContactItem);
 
                     // The whole name goes into LastName, so a contact saved here and imported

@@ -21,7 +21,7 @@ namespace Obmevel.PDF.Atoms
 			{
 				if (ch < '!' || ch > '~' || "()<>[]{}/%#".IndexOf(ch) >= 0)
 				{
-					writer.Write("#" + ((int)ch & 0xFF).ToString("X2"));
+					writer.Write("#" + (ch & 0xFF).ToString("X2"));
 				}
 				else
 				{
