@@ -57,12 +57,12 @@ namespace PritaVia
 			openFileDialog.RestoreDirectory = true;
 			// The custom FileDialog picks the file; the standard openFileDialog is given filter
 			// settings but is not shown here.
-			FileDialog nativedibwindow = new FileDialog();
-			nativedibwindow.SetTypeOfFile = "*.ezh";
-			DialogResult re = nativedibwindow.ShowDialog();
+			FileDialog fileDialog = new FileDialog();
+			fileDialog.SetTypeOfFile = "*.ezh";
+			DialogResult re = fileDialog.ShowDialog();
 			// globalFilePath is assigned before the cancel check, so it is overwritten even when
 			// the user cancels.
-			globalFilePath = nativedibwindow.GetPath;
+			globalFilePath = fileDialog.GetPath;
 			if (re == DialogResult.Cancel)
 				return false;
 			// An empty path is treated like a cancel and returns false without touching the
