@@ -25,7 +25,7 @@ namespace KeyB
 		const int MA_NOACTIVATE = 0x0003;
 		
 		/// <summary>
-		/// Value 2 is the same flag passed as a literal to release Shift in the @ fallback.
+		/// Releases the key named in the same keybd_event call, e.g. Shift in the @ fallback.
 		/// </summary>
 		const int KEYEVENTF_KEYUP = 0x0002;
 		

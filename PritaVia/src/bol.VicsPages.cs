@@ -421,8 +421,7 @@ namespace PritaVia
                          if (totalSize > 500f || (x[ctr].StartsWith("(") && !x[ctr].EndsWith(")")))
                          {
                              // A new page is started whenever the eighth row (index2 == 7) is
-                             // full. Otherwise the
-                             // wrap moves down a row on the same page.
+                             // full. Otherwise the wrap moves down a row on the same page.
                              if (index2 == 7)
                              {
                                  PagesCounted++;
