@@ -66,7 +66,7 @@ namespace PritaVia {
 			try{
 				// The key is opened writable. Any failure, such as a missing key or a value that
 				// is not an int, is ignored, and the designer colour Silver is kept.
-				RegistryKey rk= Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref",true);
+				RegistryKey rk= Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref");
 				if(rk!=null) {
 					(this).BackColor = Color.FromArgb(((int)rk.GetValue("Software\\zalbero_DialogBoxesColorPref",true)));
 					rk.Close();

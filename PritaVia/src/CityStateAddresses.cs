@@ -42,7 +42,7 @@ namespace PritaVia
 			{
 				// Any failure here, such as a missing key or a non-integer value, leaves the
 				// default BackColor.
-				Microsoft.Win32.RegistryKey ReyKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref", true);
+				Microsoft.Win32.RegistryKey ReyKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref");
 				if (ReyKey != null)
 				{
 					int passedColor = (int)ReyKey.GetValue("Software\\zalbero_DialogBoxesColorPref", true);

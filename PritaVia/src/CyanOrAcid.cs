@@ -37,7 +37,7 @@ namespace PritaVia
 			{
 				//{1*******Gets the background color from the registry*******}
 				RegistryKey localRegKey;
-				localRegKey = Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref", true);
+				localRegKey = Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref");
 				if (localRegKey!=null)
 				{
 					BackColor = Color.FromArgb((int) localRegKey.GetValue("Software\\zalbero_DialogBoxesColorPref", true));

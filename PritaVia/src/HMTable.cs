@@ -41,7 +41,7 @@ namespace PritaVia
 			// The table colour chosen in SETTING; a missing key keeps the designer's Silver.
 			try
 			{
-				RegistryKey localRegKey = Registry.LocalMachine.OpenSubKey("Software\\zalbero_HMTableColorPref", true);
+				RegistryKey localRegKey = Registry.LocalMachine.OpenSubKey("Software\\zalbero_HMTableColorPref");
 				if (localRegKey!=null)
 				{
 					BackColor = Color.FromArgb((int) localRegKey.GetValue("Software\\zalbero_HMTableColorPref", true));

@@ -48,7 +48,7 @@ namespace PritaVia
 			try
 			{
 				// change background to user color setting
-				Microsoft.Win32.RegistryKey RegKey2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref",true);
+				Microsoft.Win32.RegistryKey RegKey2 = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref");
 				if(RegKey2!=null)
 				{
 					this.BackColor = System.Drawing.Color.FromArgb((int)RegKey2.GetValue("Software\\zalbero_DialogBoxesColorPref",true));

@@ -37,7 +37,7 @@ namespace PritaVia {
 
             try
             {
-                Microsoft.Win32.RegistryKey TheKeys = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\zalbero_DialogBoxesColorPref", true);
+                Microsoft.Win32.RegistryKey TheKeys = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\zalbero_DialogBoxesColorPref");
 
                 if (TheKeys != null)
                 {

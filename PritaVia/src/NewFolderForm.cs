@@ -34,7 +34,7 @@ namespace PritaVia
 			{
 				// The color preference is optional. A missing key, or any exception while reading
 				// it, leaves the designer's Silver background.
-				RegistryKey ColorKeyread = Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref",true);
+				RegistryKey ColorKeyread = Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref");
 				if(ColorKeyread != null)
 				{
 					this.BackColor = Color.FromArgb( (int) ColorKeyread.GetValue("Software\\zalbero_DialogBoxesColorPref",(object)true) );

@@ -43,7 +43,7 @@ namespace PritaVia
 			{
 				// If the key is missing or the read fails, the designer's Silver background stays.
 				RegistryKey rkTemp = Registry.LocalMachine.OpenSubKey(
-					@"Software\zalbero_DialogBoxesColorPref", true);
+					@"Software\zalbero_DialogBoxesColorPref");
 				if(rkTemp != null)
 				{
 					this.BackColor = Color.FromArgb( (int)rkTemp.GetValue(@"Software\zalbero_DialogBoxesColorPref",

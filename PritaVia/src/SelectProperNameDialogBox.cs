@@ -34,7 +34,7 @@ namespace PritaVia
 			InitializeComponent();
 			try
 			{
-				RegistryKey DialogBoxesColorPrefValue = Registry.LocalMachine.OpenSubKey(@"Software\zalbero_DialogBoxesColorPref", true); 
+				RegistryKey DialogBoxesColorPrefValue = Registry.LocalMachine.OpenSubKey(@"Software\zalbero_DialogBoxesColorPref"); 
 				if (DialogBoxesColorPrefValue != null)
 				{
 					this.BackColor = Color.FromArgb((int)DialogBoxesColorPrefValue.GetValue(@"Software\zalbero_DialogBoxesColorPref", true));

@@ -29,7 +29,7 @@ namespace PritaVia
 			{
 				// If anything fails here, including a missing key or a value that is not an int,
 				// the catch leaves the designer's Silver background in place.
-				Microsoft.Win32.RegistryKey softwareKeyReadWrite = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref", true);  
+				Microsoft.Win32.RegistryKey softwareKeyReadWrite = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref");  
 				if (softwareKeyReadWrite != null)
 				{
 					// If the value is absent, GetValue returns the bool default, the int cast

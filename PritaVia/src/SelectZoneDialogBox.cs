@@ -36,7 +36,7 @@ namespace PritaVia
 			try
 			{
 				// Same registry color lookup as the solid/liquid dialog. Any failure keeps Silver.
-				Microsoft.Win32.RegistryKey softwareKeyReadWrite=Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref",true);  
+				Microsoft.Win32.RegistryKey softwareKeyReadWrite=Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref");  
 				if (softwareKeyReadWrite != null)
 				{
 					this.BackColor = Color.FromArgb((int) softwareKeyReadWrite.GetValue("Software\\zalbero_DialogBoxesColorPref", true));

@@ -39,7 +39,7 @@ namespace PritaVia
             try
             {
                 Microsoft.Win32.RegistryKey key;
-                key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref", true);
+                key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref");
                 if (key != null)
                 {
                     this.BackColor = Color.FromArgb((int)key.GetValue("Software\\zalbero_DialogBoxesColorPref", true));

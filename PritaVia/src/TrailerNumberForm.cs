@@ -43,7 +43,7 @@ namespace PritaVia
 			{
 				// The key is opened writable, so a process without write access to HKLM gets an
 				// exception here and keeps the default colour.
-				RegistryKey RKey2 = Registry.LocalMachine.OpenSubKey(@"Software\zalbero_DialogBoxesColorPref",true);
+				RegistryKey RKey2 = Registry.LocalMachine.OpenSubKey(@"Software\zalbero_DialogBoxesColorPref");
 				if (RKey2 != null)
 				{
 					// The colour is stored as an ARGB int. If the value is missing, GetValue

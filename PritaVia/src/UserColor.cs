@@ -326,7 +326,7 @@ namespace PritaVia
 			// CheckForNewVersion (1 or 0)
 			try
 			{	
-				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_checkNewVersionAtStartTime",true);
+				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_checkNewVersionAtStartTime");
 				if (rkHead!=null)
 				{
 					// A missing or non-integer value throws on the cast and is swallowed. A value
@@ -347,7 +347,7 @@ namespace PritaVia
 			// Smsg Color
 			try
 			{	
-				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_msgBoxColorPref",true);
+				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_msgBoxColorPref");
 				if (rkHead!=null)					
 				{						
 	
@@ -366,7 +366,7 @@ namespace PritaVia
 			// Back Color
 			try
 			{	
-				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_MainColorPref",true);
+				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_MainColorPref");
 				if (rkHead!=null)					
 				{						
 					
@@ -382,7 +382,7 @@ namespace PritaVia
 			// HMTable		
 			try
 			{	
-				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_HMTableColorPref",true);
+				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_HMTableColorPref");
 				if (rkHead!=null)					
 				{					
 		
@@ -399,7 +399,7 @@ namespace PritaVia
 			// Dialog Boxes Color		
 			try
 			{	
-				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref",true);
+				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_DialogBoxesColorPref");
 				if (rkHead!=null)					
 				{										
 					DialogBoxColorBox.BackColor = Color.FromArgb((int)rkHead.GetValue("Software\\zalbero_DialogBoxesColorPref",true));

@@ -73,7 +73,7 @@ namespace PritaVia
 				// write rights, and a missing value comes back as the boolean default, which makes
 				// the int cast throw. Any failure leaves the designer colour, Silver.
 				RegistryKey RootKey = Registry.LocalMachine;
-				RegistryKey SubKey = RootKey.OpenSubKey("Software\\zalbero_DialogBoxesColorPref",true);
+				RegistryKey SubKey = RootKey.OpenSubKey("Software\\zalbero_DialogBoxesColorPref");
 				if(SubKey != null)
 				{
                     this.BackColor = Color.FromArgb((int)SubKey.GetValue("Software\\zalbero_DialogBoxesColorPref", true));

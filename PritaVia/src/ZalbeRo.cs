@@ -570,7 +570,7 @@ namespace PritaVia {
 			//if its the first time then create
 			try
 			{
-				keyA=Registry.LocalMachine.OpenSubKey("Software\\zalbero_checkNewVersionAtStartTime",true);
+				keyA=Registry.LocalMachine.OpenSubKey("Software\\zalbero_checkNewVersionAtStartTime");
 
 				if(keyA==null)
 				{
@@ -600,7 +600,7 @@ namespace PritaVia {
 			// The main colour chosen in SETTING; BackColorChanged recolours the rest.
 			try
 			{
-				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_MainColorPref",true);
+				RegistryKey rkHead=Registry.LocalMachine.OpenSubKey("Software\\zalbero_MainColorPref");
 				if (rkHead!=null)
 				{
 					this.BackColor = Color.FromArgb((int)rkHead.GetValue("Software\\zalbero_MainColorPref",true));

@@ -41,7 +41,7 @@ using Microsoft.Win32;
 			{
 				// Any failure while reading the color preference is swallowed and leaves the
 				// designer's Silver background.
-				RegistryKey DialogBoxesColorPrefValue = Registry.LocalMachine.OpenSubKey(@"Software\zalbero_DialogBoxesColorPref", true); 
+				RegistryKey DialogBoxesColorPrefValue = Registry.LocalMachine.OpenSubKey(@"Software\zalbero_DialogBoxesColorPref"); 
 				if (DialogBoxesColorPrefValue != null)
 				{
 					this.BackColor = Color.FromArgb((int)DialogBoxesColorPrefValue.GetValue(@"Software\zalbero_DialogBoxesColorPref", true));
