@@ -330,7 +330,8 @@ namespace PritaVia
 			}
 			else
 			{
-				lookUpResult = (LookUp)LookUpArray[rowToAdd];
+				// The grid shows only the filtered list; with no match there is no result.
+				lookUpResult = null;
 			}
 			this.Close();
 		}
@@ -482,7 +483,8 @@ namespace PritaVia
 			}
 			else
 			{
-				lookUpResult = (LookUp)LookUpArray[rowToAdd];
+				// The grid shows only the filtered list; with no match there is no result.
+				lookUpResult = null;
 			}
 
 			// This flag must be set before Close, or the Closing handler cancels the close.
@@ -492,8 +494,8 @@ namespace PritaVia
 		}
 
 		/// <summary>
-		/// This is valid only after OK has set lookUpResult; after Cancel it is null and the getter
-		/// throws.
+		/// This is valid only after OK has set lookUpResult; after Cancel, or OK with no match, it
+		/// is null and the getter throws.
 		/// </summary>
 		public string GetState
 		{

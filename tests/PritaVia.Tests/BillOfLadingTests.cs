@@ -242,6 +242,15 @@ namespace PritaVia.Tests
 			});
 			UI.Click(UI.Field<Control>(f, "cityStateSearchButton"));
 			Assert.Equal("Houston, TX, 77002", UI.Field<TextBox>(f, "ConsCityStateZipTextBox").Text);
+
+			// A filter that matches no city gives no result: the box keeps its text.
+			UI.WhenShown<CityStateAddresses>(delegate(CityStateAddresses c)
+			{
+				Text(c, "textBox", "Zq");
+				UI.Click(UI.Field<Control>(c, "ok"));
+			});
+			UI.Click(UI.Field<Control>(f, "cityStateSearchButton"));
+			Assert.Equal("Houston, TX, 77002", UI.Field<TextBox>(f, "ConsCityStateZipTextBox").Text);
 			Close(f);
 		}
 
