@@ -700,9 +700,10 @@ namespace PritaVia
 								break;
 
 							case "7":
+								// The three variants sit side by side, one step apart.
 								ReportDrawLabel(hm, "RADIOACTIVE_1_LABEL", false, null, i, horizontal, vertical, page);
-								ReportDrawLabel(hm, "RADIOACTIVE_2_LABEL", false, null, i, horizontal, vertical, page);
-								ReportDrawLabel(hm, "RADIOACTIVE_3_LABEL", false, null, i, horizontal, vertical, page);
+								ReportDrawLabel(hm, "RADIOACTIVE_2_LABEL", false, null, i, horizontal += 50, vertical, page);
+								ReportDrawLabel(hm, "RADIOACTIVE_3_LABEL", false, null, i, horizontal += 50, vertical, page);
 								break;
 
 							case "EMPTY":

@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -371,6 +373,23 @@ namespace PritaVia.Tests
 			// Row G (6), column B: column 0 holds the group letters.
 			Assert.Equal("G", marked[6, 0]);
 			Assert.Equal("T", marked[6, 2]);
+		}
+
+		[Fact]
+		public void ReportDrawsTheThreeRadioactiveLabelsSideBySide()
+		{
+			Add(Radioactive, "5");
+			string pdf = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\hazmat load report.pdf";
+			File.Delete(pdf);
+			// Answers the message shown when the shell cannot open the PDF.
+			Chain("");
+			UI.Call(main, "REPORT__Click", null, EventArgs.Empty);
+			string content = ObmevelTests.Run("qpdf", "--qdf --object-streams=disable \"" + pdf + "\" -");
+			ArrayList places = new ArrayList();
+			foreach (Match label in Regex.Matches(content, @"q 50 0 0 -50 (\S+ \S+) cm"))
+				if (!places.Contains(label.Groups[1].Value))
+					places.Add(label.Groups[1].Value);
+			Assert.Equal(3, places.Count);
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace PritaVia.Tests
 {
 	public class ObmevelTests
 	{
-		static string Run(string tool, string arguments)
+		internal static string Run(string tool, string arguments)
 		{
 			ProcessStartInfo start = new ProcessStartInfo(tool, arguments);
 			start.UseShellExecute = false;
