@@ -705,6 +705,7 @@ namespace PritaVia
 			string paramdescription = "";
 			
 			System.Collections.ArrayList listOfSubs = new ArrayList();
+			int chosen = Workspace.SelectedHMList.Count;
 			// A null or empty text returns false with no change.
 			if (file != "" && file != null)
 			{
@@ -934,10 +935,13 @@ namespace PritaVia
 				"ERROR!", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 
 						}
-						// A malformed record clears the whole selection, including materials
-						// accepted from earlier records in the same text and those chosen before
-						// the call.
-						Workspace.SelectedHMList.Clear();
+						// A malformed record drops the materials accepted from earlier records in
+						// the same text; those chosen before the call stay.
+						Workspace.SelectedHMList.RemoveRange(chosen, Workspace.SelectedHMList.Count - chosen);
+						while (HMTreeView.Nodes.Count > chosen)
+							HMTreeView.Nodes.RemoveAt(chosen);
+						LoadPlacards();
+						GetMessages();
 						return false;
 					}
 					if (_volume == "")

@@ -376,6 +376,18 @@ namespace PritaVia.Tests
 		}
 
 		[Fact]
+		public void ClientTextWithABadRecordTakesNoneOfItsMaterialsAndKeepsTheLoad()
+		{
+			Add(Sulfur, "10");
+			Chain("");
+			object taken = UI.Call(main, "GetMaterialsFromClient", "|Gasoline|3|UN1203|II|3|144,B1|Flammable|false|true|false|false|false|1200||false|false|false|false|false|false|false|false|false|false|false^|Gasoline|3|UN1203");
+			Assert.False((bool)taken);
+			Assert.True(messages.Contains("Cannot open file!"));
+			Assert.Equal("UN1350 10;", IDs());
+			Assert.Single(Tree().Nodes);
+		}
+
+		[Fact]
 		public void ReportDrawsTheThreeRadioactiveLabelsSideBySide()
 		{
 			Add(Radioactive, "5");
