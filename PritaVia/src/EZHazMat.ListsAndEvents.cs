@@ -623,7 +623,7 @@ namespace PritaVia
                     description+=" ";
                 }
 
-                if (hm.Hm.Label!="")
+                if (hm.Hm.Label!="" && hm.Hm.Label!=null)
                 {
                     string[] labels=null;
                     string s=null;

@@ -610,7 +610,7 @@ namespace PritaVia
 				PS += " ";
 			}
 
-			if (hm.Hm.Label != "")
+			if (hm.Hm.Label != "" && hm.Hm.Label != null)
 			{
 				string [] LabelListArr = null;
 				string LabelString = null;

@@ -594,7 +594,7 @@ namespace PritaVia
 				s += " ";
 			}
 
-			if(hm.Hm.Label  != "")
+			if(hm.Hm.Label  != "" && hm.Hm.Label != null)
 			{
 				string[] label=null;
 				string secondLabelPart=null;
