@@ -45,9 +45,8 @@ namespace PritaVia
 			return LocalArray;
 		}
 		/// <summary>
-		/// Adds at most one placard, covering only the first container that has no bulk entry. Its
-		/// marked flag, PIH, ID and class are taken from the first container in the input, whether
-		/// or not that one was bulk.
+		/// Adds at most one placard, covering only the first container that has no bulk entry, with
+		/// that container's marked flag, PIH, ID and class.
 		/// </summary>
 		private void CheckForTableI(ArrayList Container)
 		{		
@@ -60,14 +59,14 @@ namespace PritaVia
 					idContainer = (IDContainer)Container[i];
 					if(!FoundBulk(idContainer))
 					{
-						arrTemp.Add(idContainer.a_HM);
+						arrTemp.Add(idContainer);
                     }
 				}
 				// An empty input, or one where every container holds a bulk entry, adds nothing.
 				if(arrTemp.Count > 0)
 				{
-					idContainer = (IDContainer)Container[0];
-					g_PlacardList.Add(new Placard((ArrayList)arrTemp[0],idContainer.Marked,false, idContainer.PIH, idContainer.ID,idContainer.ClassID,GetClassName(idContainer.ClassID,idContainer.PIH,idContainer.IsFivePih),0,g_PNextPlacardPos,null));
+					idContainer = (IDContainer)arrTemp[0];
+					g_PlacardList.Add(new Placard(idContainer.a_HM,idContainer.Marked,false, idContainer.PIH, idContainer.ID,idContainer.ClassID,GetClassName(idContainer.ClassID,idContainer.PIH,idContainer.IsFivePih),0,g_PNextPlacardPos,null));
 				}
 			}
 		}
