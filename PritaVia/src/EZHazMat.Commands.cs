@@ -881,8 +881,7 @@ namespace PritaVia
 
 		/// <summary>
 		/// Changes the weight of a material through the WeightBulk dialog. A result of 0 or less is
-		/// treated as a cancel. Only a node under "Weight" sets index from its root; any other
-		/// selection uses index 0, so the first material gets the new weight.
+		/// treated as a cancel. The material is the root of the selected node.
 		/// </summary>
 		public void EditHazmatWeight()
 		{
@@ -900,12 +899,11 @@ namespace PritaVia
 					{
 						parent.Text = weight.ToString();
 					}
-					if(parent.Parent.Text == "Weight")
+					while(parent.Parent != null)
 					{
 						parent = parent.Parent;
-						parent = parent.Parent;
-						index = parent.Index;
 					}
+					index = parent.Index;
 					SelectedHM shm = (SelectedHM)Workspace.SelectedHMList[index];
 					// The entry is replaced by a new SelectedHM with the same fields and the new
 					// weight. Setting shm.Weight after that changes only the old object.
