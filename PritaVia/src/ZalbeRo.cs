@@ -437,11 +437,14 @@ namespace PritaVia {
 			}
 		}
 
-		private bool Encrypt(string inFile, string outFile)
+		private bool Encrypt(string inFile, string outFile, out string key)
 		{
+			key = null;
 			try
 			{
 				string secretKey = GenerateKey();
+				// The caller keeps a copy to decrypt with; the pinned key is zeroed below.
+				key = String.Copy(secretKey);
 
 				// Pin the key in memory
 				GCHandle pinnedKey = GCHandle.Alloc(secretKey, GCHandleType.Pinned);
