@@ -564,8 +564,8 @@ public partial class EZHazMat : System.Windows.Forms.Form
 			}
 			return false;
 		}
-		// Each "x = x + '|'" assignment also appends the separator to the stored property itself,
-		// so the material's fields change every time this runs.
+		// shm and h are copies of the stored structs, so the "x = x + '|'" assignments leave the
+		// stored material unchanged.
 		s += "|";
 		s += (h.Symbols = h.Symbols + "|");
 		s += (h.ShippingName = h.ShippingName + "|");
