@@ -937,9 +937,11 @@ namespace PritaVia
 						}
 						// A malformed record drops the materials accepted from earlier records in
 						// the same text; those chosen before the call stay.
-						Workspace.SelectedHMList.RemoveRange(chosen, Workspace.SelectedHMList.Count - chosen);
-						while (HMTreeView.Nodes.Count > chosen)
-							HMTreeView.Nodes.RemoveAt(chosen);
+						while (Workspace.SelectedHMList.Count > chosen)
+						{
+							DeleteFromSelectedHMList(chosen);
+							HMTreeView.Nodes[chosen].Remove();
+						}
 						LoadPlacards();
 						GetMessages();
 						return false;
